@@ -704,7 +704,7 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 			// The enemy turns toward the world origin, then up to 50 degrees either way. For
 			// example, an enemy at x = 10 on the z = 0 line faces yaw 270 and ends between 220 and
 			// 320.
-			Quaternion hitrot = (Quaternion) Quaternion.LookRotation((Vector3) -(Vector3) this.transform.position, (Vector3) (Vector3) colliderTrigger.transform.position);
+			Quaternion hitrot = (Quaternion) Quaternion.LookRotation((Vector3) (-(Vector3) this.transform.position), (Vector3) (Vector3) colliderTrigger.transform.position);
 			this.transform.rotation = (Quaternion) Quaternion.Euler((float) this.transform.rotation.x, (float) UnityEngine.Random.Range((float) ((Vector3) hitrot.eulerAngles).y - 50, (float) ((Vector3) hitrot.eulerAngles).y + 50), (float) this.transform.rotation.z);
 		}
 		// This stun ignores invulnerability but not Berserker or an escape in progress. It takes 1

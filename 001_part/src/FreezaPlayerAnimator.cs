@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using UnityStandardAssets.CrossPlatformInput;
+using Random = UnityEngine.Random;
 
 [Serializable]
 public class FreezaPlayerAnimator : MonoBehaviour {

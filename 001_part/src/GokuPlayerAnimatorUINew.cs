@@ -920,7 +920,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 					{
 						callrockcrush += 1;
 
-						UnityEngine.GameObject fx3 = (UnityEngine.GameObject)UnityEngine.Instantiate(RockCrushHitImpact, transform.position, transform.rotation);
+						UnityEngine.GameObject fx3 = (UnityEngine.GameObject)Instantiate(RockCrushHitImpact, transform.position, transform.rotation);
 						fx3.transform.parent = this.transform;
 
 					}
@@ -1316,7 +1316,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 
 									movetoback = movetobackcooldown[0];
 
-									UnityEngine.Object fx3 = UnityEngine.Instantiate(groundSmokeSlide, transform.position, transform.rotation);
+									UnityEngine.Object fx3 = Instantiate(groundSmokeSlide, transform.position, transform.rotation);
 
 								}
 
@@ -1413,7 +1413,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 		{
 			if (invuneravel == 0)
 			{
-				UnityEngine.GameObject combo = (UnityEngine.GameObject)UnityEngine.Instantiate(comboObj, transform.position, target.transform.rotation);
+				UnityEngine.GameObject combo = (UnityEngine.GameObject)Instantiate(comboObj, transform.position, target.transform.rotation);
 				combo.transform.parent = this.transform;
 			}
 		}
@@ -1503,7 +1503,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 		{
 			if (invuneravel == 0)
 			{
-				UnityEngine.GameObject combo = (UnityEngine.GameObject)UnityEngine.Instantiate(comboObj, target.transform.position, target.transform.rotation);
+				UnityEngine.GameObject combo = (UnityEngine.GameObject)Instantiate(comboObj, target.transform.position, target.transform.rotation);
 				combo.transform.parent = this.transform;
 			}
 		}
@@ -1535,7 +1535,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 		{
 			if (invuneravel == 0)
 			{
-				UnityEngine.Object fx4 = UnityEngine.Instantiate(kiblastObj, target.transform.position, target.transform.rotation);
+				UnityEngine.Object fx4 = Instantiate(kiblastObj, target.transform.position, target.transform.rotation);
 
 				energia -= gastoEnergy[1];
 			}
@@ -1563,7 +1563,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 			if (invuneravel == 0)
 			{
 				exCanvas.ExActive();
-				UnityEngine.Object fx4 = UnityEngine.Instantiate(especialObj, target.transform.position, target.transform.rotation);
+				UnityEngine.Object fx4 = Instantiate(especialObj, target.transform.position, target.transform.rotation);
 
 				energia -= gastoEnergy[3];
 			}
@@ -1595,7 +1595,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 			if (invuneravel == 0)
 			{
 				exCanvas.ExActive();
-				UnityEngine.Object fx4 = UnityEngine.Instantiate(especialObj2, targetesp2.transform.position, targetesp2.transform.rotation);
+				UnityEngine.Object fx4 = Instantiate(especialObj2, targetesp2.transform.position, targetesp2.transform.rotation);
 
 				energia -= gastoEnergy[3];
 			}
@@ -1635,7 +1635,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 			if (invuneravel == 0)
 			{
 
-				UnityEngine.Object fx5 = UnityEngine.Instantiate(dashObj, transform.position, target.transform.rotation);
+				UnityEngine.Object fx5 = Instantiate(dashObj, transform.position, target.transform.rotation);
 			}
 		}
 
@@ -1672,7 +1672,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 	{
 		yield return new UnityEngine.WaitForSeconds(1);
 
-		UnityEngine.GameObject fx = (UnityEngine.GameObject)UnityEngine.Instantiate(groundeffect, transform.position, transform.rotation);
+		UnityEngine.GameObject fx = (UnityEngine.GameObject)Instantiate(groundeffect, transform.position, transform.rotation);
 	}
 
 	public virtual System.Collections.IEnumerator Transformation()
@@ -1698,7 +1698,7 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 
 		int num = UnityEngine.Random.Range(0, 3);
 
-		UnityEngine.Object fx = UnityEngine.Instantiate(attack[1], reflectpoints[num].transform.position, reflectpoints[num].transform.rotation);
+		UnityEngine.Object fx = Instantiate(attack[1], reflectpoints[num].transform.position, reflectpoints[num].transform.rotation);
 	}
 
 	public virtual void Main()

@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StartTests : World
+    {
+        [Fact]
+        public void SplashLoadsTheMenuAfterItsWait()
+        {
+            Loading loading = Make<Loading>("Loading");
+            loading.tim = 1f;
+            loading.level = 1;
+
+            EngineLoop.Run(45);
+            Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+            Assert.True(loading != null);
+
+            EngineLoop.Run(10);
+            Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+            Assert.True(loading == null);
+        }
+    }
+}
