@@ -1,7 +1,8 @@
 // The start: does what the Unity engine does when the game opens, and no more. It creates the
 // splash scene with the real Loading component, runs frames until it loads the menu, then
 // creates the menu scene's objects with the game's real components, wiring the fields that the
-// scene would have wired, and runs a few frames, printing what the game logs.
+// scene would have wired (with its ad objects: interstitial, banner, store), and runs a few
+// frames, printing what the game logs.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -44,5 +45,14 @@ public static class Program
         settings.Qualitytext = new GameObject("QualityText").AddComponent<Text>();
         menu.AddComponent<Social>();
         menu.SetActive(true);
+
+        // The menu's ad objects: the interstitial follows the player's scene visits, so it is kept
+        // over scene loads; the banner and the store start with the menu.
+        GameObject intersticial = new GameObject("Intersticial");
+        intersticial.AddComponent<CallAd>();
+        intersticial.AddComponent<AControl>().interst = intersticial;
+        UnityEngine.Object.DontDestroyOnLoad(intersticial);
+        new GameObject("Banner").AddComponent<Banner>();
+        new GameObject("IAPManager").AddComponent<IAPManager>();
     }
 }

@@ -61,40 +61,40 @@ public class AControl : MonoBehaviour
         // ad is then requested for the next show.
         if (calls == 0 && scene == 7)
         {
-            interst.GetComponent<interstTest>().ShowInterstitial();
+            interst.GetComponent<CallAd>().ShowInterstitial();
             calls += 1;
             Debug.Log("Call AD");
-            interst.GetComponent<interstTest>().RequestInterstitial();
+            interst.GetComponent<CallAd>().RequestInterstitial();
         }
 
         if (calls == 0 && scene == 8)
         {
-            interst.GetComponent<interstTest>().ShowInterstitial();
+            interst.GetComponent<CallAd>().ShowInterstitial();
             calls += 1;
             Debug.Log("Call AD");
-            interst.GetComponent<interstTest>().RequestInterstitial();
+            interst.GetComponent<CallAd>().RequestInterstitial();
         }
 
         if (calls == 0 && scene == 10)
         {
-            interst.GetComponent<interstTest>().ShowInterstitial();
+            interst.GetComponent<CallAd>().ShowInterstitial();
             calls += 1;
             Debug.Log("Call AD");
-            interst.GetComponent<interstTest>().RequestInterstitial();
+            interst.GetComponent<CallAd>().RequestInterstitial();
         }
         if (calls == 0 && scene == 11)
         {
-            interst.GetComponent<interstTest>().ShowInterstitial();
+            interst.GetComponent<CallAd>().ShowInterstitial();
             calls += 1;
             Debug.Log("Call AD");
-            interst.GetComponent<interstTest>().RequestInterstitial();
+            interst.GetComponent<CallAd>().RequestInterstitial();
         }
         if (calls == 0 && scene == 14)
         {
-            interst.GetComponent<interstTest>().ShowInterstitial();
+            interst.GetComponent<CallAd>().ShowInterstitial();
             calls += 1;
             Debug.Log("Call AD");
-            interst.GetComponent<interstTest>().RequestInterstitial();
+            interst.GetComponent<CallAd>().RequestInterstitial();
         }
         // GetInt returns 0 for a missing key, so scene 12 stays ad-free until the flag is saved as
         // 1.
@@ -102,10 +102,10 @@ public class AControl : MonoBehaviour
         {
             if (calls == 0 && scene == 12)
             {
-                interst.GetComponent<interstTest>().ShowInterstitial();
+                interst.GetComponent<CallAd>().ShowInterstitial();
                 calls += 1;
                 Debug.Log("Call AD");
-                interst.GetComponent<interstTest>().RequestInterstitial();
+                interst.GetComponent<CallAd>().RequestInterstitial();
             }
         }
 

@@ -9,6 +9,6 @@ public class Callads : MonoBehaviour
         // Looks up the object by the exact name "Intersticial". Find returns null if no such
         // object exists.
         intersticial = GameObject.Find("Intersticial");
-        intersticial.GetComponent<interstTest>().ShowInterstitial();
+        intersticial.GetComponent<CallAd>().ShowInterstitial();
     }
 }

@@ -68,6 +68,8 @@ namespace UnityEngine
             UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.Reset();
             QualitySettings.Reset();
             SceneManager.Reset();
+            GoogleMobileAds.Api.InterstitialAd.Reset();
+            UnityEngine.Purchasing.UnityPurchasing.Reset();
         }
 
         /// <summary>Makes a prefab: an object that is not in the scene, gets no messages and is copied by Instantiate.</summary>

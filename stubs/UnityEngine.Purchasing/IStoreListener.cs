@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine.Purchasing.IStoreListener (the store does not run here): what the store
+// tells the game.
+namespace UnityEngine.Purchasing
+{
+    public interface IStoreListener
+    {
+        void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+        void OnInitializeFailed(InitializationFailureReason error);
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+        void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
+    }
+}
