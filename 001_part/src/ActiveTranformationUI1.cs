@@ -3,8 +3,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
-/// Same rule as ActiveTranformationUI, covering only fighters 1-3 and reading the
-/// "...TransformationSelecionado" keys.
+/// Same rule as ActiveTranformationUI, covering only fighters 1-3.
 /// </summary>
 [Serializable]
 public class ActiveTranformationUI1 : MonoBehaviour
@@ -22,9 +21,9 @@ public class ActiveTranformationUI1 : MonoBehaviour
     public virtual void Start()
     {
         playerSelecionado = PlayerPrefs.GetInt("PlayerSelecionado");
-        GokuTransformSelecionado = PlayerPrefs.GetInt("GokuTransformationSelecionado");
-        GohanTransformSelecionado = PlayerPrefs.GetInt("GohanTransformationSelecionado");
-        VegetaTransformSelecionado = PlayerPrefs.GetInt("VegetaTransformationSelecionado");
+        GokuTransformSelecionado = PlayerPrefs.GetInt("KugoFormSelecionado");
+        GohanTransformSelecionado = PlayerPrefs.GetInt("HanFormSelecionado");
+        VegetaTransformSelecionado = PlayerPrefs.GetInt("VergeFormSelecionado");
         // The non-short-circuit & gives the same result here as && because both sides are plain
         // comparisons.
         if (playerSelecionado == 1 & GokuTransformSelecionado != 0)
