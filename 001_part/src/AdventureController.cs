@@ -72,9 +72,8 @@ public class AdventureController : MonoBehaviour
             }
         }
 
-        // Not guarded by func, so CompleteStage starts again on every step while the count equals
-        // the limit until the scene changes.
-        if (esfera == esferaLimit)
+        // Guarded by func like the check above, so CompleteStage starts only once.
+        if (func && esfera == esferaLimit)
         {
             StartCoroutine(CompleteStage());
             func = false;
