@@ -62,7 +62,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     // Unity copies what it serializes: a script's public fields; an engine part keeps all its settings.
-                    if (!engineType && (!f.IsPublic || (f.Attributes & FieldAttributes.NotSerialized) != 0)) continue;
+                    if (!engineType && !f.IsPublic) continue;
                     if (f.IsInitOnly) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
