@@ -97,7 +97,7 @@ namespace UnityEngine
             while (Time.timeScale > 0f && fixedAccumulator >= Time.fixedDeltaTime - 1e-5f)
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
-                Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
+                Time.deltaTime = Time.fixedDeltaTime;
                 Broadcast("FixedUpdate");
                 RunStarts();
             }

@@ -63,7 +63,9 @@ namespace UnityEngine
                 {
                     // Unity copies what it serializes: a script's public fields; an engine part keeps all its settings.
                     if (!engineType && !f.IsPublic) continue;
-                    if (f.IsInitOnly) continue;
+#pragma warning disable SYSLIB0050
+                    if (f.IsInitOnly || f.IsNotSerialized) continue;
+#pragma warning restore SYSLIB0050
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }

@@ -58,6 +58,9 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
+        // Each renderer's material is its own, as Unity copies it on first use; a copy of the
+        // object does not share it.
+        [System.NonSerialized]
         private Material ownMaterial;
 
         /// <summary>Without meshes a renderer's bounds are the point where it stands.</summary>
