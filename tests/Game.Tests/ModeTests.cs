@@ -588,5 +588,42 @@ namespace Game.Tests
             EngineLoop.Run(52);
             Assert.InRange(mesh.blendShapeWeights[0], 0f, 3f);
         }
+
+        [Fact]
+        public void AfterImagesLeaveFrozenCopiesInTheNewMaterialAndRemoveTheOldOne()
+        {
+            GameObject body = EngineLoop.Prefab("A17");
+            body.AddComponent<Animator>();
+            body.AddComponent<A17PlayerAnimatorNew>();
+            body.AddComponent<AfterImage>();
+            AfterImageChangeMat change = body.AddComponent<AfterImageChangeMat>();
+            change.enabled = false;
+            GameObject skin = new GameObject("Skin");
+            skin.transform.parent = body.transform;
+            skin.AddComponent<SkinnedMeshRenderer>();
+            GameObject aura = new GameObject("Aura");
+            aura.transform.parent = body.transform;
+            change.Body = new[] { skin };
+            change.dasactivob = new[] { aura };
+            change.BodyNewMat = new Material();
+            AfterImage image = Make<AfterImage>("Fighter");
+            image.Body = body;
+            image.timercooldown = 0.11f;
+            image.timer = 0.01f;
+
+            EngineLoop.Run(2);
+            GameObject first = image.obj;
+            Assert.False(first.GetComponent<Animator>().enabled);
+            Assert.False(first.GetComponent<A17PlayerAnimatorNew>().enabled);
+            Assert.False(first.GetComponent<AfterImage>().enabled);
+            Assert.Same(change.BodyNewMat, first.transform.Find("Skin").GetComponent<Renderer>().material);
+            Assert.False(first.transform.Find("Aura").gameObject.active);
+
+            EngineLoop.Run(8);
+            Assert.NotSame(first, image.obj);
+            Assert.True(first != null);
+            EngineLoop.Run(16);
+            Assert.True(first == null);
+        }
     }
 }
