@@ -68,7 +68,6 @@ namespace Game.Tests
             Visit(2);
             Visit(14);
             Assert.Equal(3, InterstitialAd.Shown);
-            Assert.Empty(EngineLoop.Errors);
         }
 
         [Fact]
@@ -98,7 +97,6 @@ namespace Game.Tests
         {
             Make<Callads22>("Ad");
             EngineLoop.Run(1);
-            Assert.Empty(EngineLoop.Errors);
 
             Intersticial();
             Make<Callads22>("Ad");

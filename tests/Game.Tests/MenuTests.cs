@@ -9,11 +9,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The menu side's scenes, built from the game's real components as a scene wires them.</summary>
-    public abstract class MenuScene : World, IDisposable
+    public abstract class MenuScene : World
     {
-        /// <summary>A script that threw (the loop logs it and goes on) fails the test.</summary>
-        public void Dispose() => Assert.Empty(EngineLoop.Errors);
-
         protected static Scene Active => SceneManager.GetActiveScene();
 
         /// <summary>An array the Inspector leaves unwired is empty, not null.</summary>

@@ -7,12 +7,10 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>Scene helpers for the mode and world tests; each test also checks that no script threw.</summary>
-    public abstract class ModeWorld : World, System.IDisposable
+    public abstract class ModeWorld : World
     {
         // The course names the arcade keys are built from ("ArcadeMode" + name + "BatalhaStage").
         protected static readonly string[] Names = { "", "Easy", "Normal", "Hard" };
-
-        public void Dispose() => Assert.Empty(EngineLoop.Errors);
 
         protected static GameObject Obj(string name, string tag = "Untagged", bool active = true) =>
             new GameObject(name) { tag = tag, active = active };

@@ -10,14 +10,8 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>The player fighters on a rig carrying what their Start looks up, driven by the virtual stick and buttons.</summary>
-    public class PlayerFighterTests : World, IDisposable
+    public class PlayerFighterTests : World
     {
-        // No script of the fighters may throw in any of these tests.
-        public void Dispose()
-        {
-            Assert.Empty(EngineLoop.Errors);
-        }
-
         const int EnemyLayer = 8, ShotLayer = 9;
 
         static readonly string[] Parts =

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -6,12 +7,17 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Each test starts from an empty world.</summary>
-    public abstract class World
+    /// <summary>Each test starts from an empty world, and a script that threw (the loop logs it and goes on) fails it.</summary>
+    public abstract class World : IDisposable
     {
         protected World()
         {
             EngineLoop.Reset();
+        }
+
+        public void Dispose()
+        {
+            Assert.Empty(EngineLoop.Errors);
         }
 
         /// <summary>A scene object carrying the given script.</summary>
