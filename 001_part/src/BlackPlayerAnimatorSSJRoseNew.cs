@@ -428,7 +428,7 @@ public class BlackPlayerAnimatorSSJRoseNew : MonoBehaviour
 					TransformEffects.active = false;
 					transformEnergia -= Time.deltaTime * 5;
 				}
-				if(transformTime <= 0)
+				if(transformTime < 0)
 				{
 					transformTime = 0;
 					transformEnergia = 0;

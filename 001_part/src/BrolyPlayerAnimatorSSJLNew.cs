@@ -607,22 +607,21 @@ public class BrolyPlayerAnimatorSSJLNew : MonoBehaviour{
 
 
 						}
-
-						if (dashtimer < 0) {
-							Berserker = 0;
-							if (!transformado)
-								dasheffectobj.active = false;
-							else
-								dasheffectobj2.active = false;
-							wait = 0;
-							dashtimer = 0;
-
-
-						}
 					} else {
-						// Releasing Dash sets the timer to -0.1, so the cleanup branch above runs
-						// on the next step and then zeroes it.
+						// Releasing Dash sets the timer to -0.1, so the cleanup branch below turns
+						// the dash effect off and zeroes it.
 						dashtimer = -0.1f;
+					}
+					if (dashtimer < 0) {
+						Berserker = 0;
+						if (!transformado)
+							dasheffectobj.active = false;
+						else
+							dasheffectobj2.active = false;
+						wait = 0;
+						dashtimer = 0;
+
+
 					}
 				}
 

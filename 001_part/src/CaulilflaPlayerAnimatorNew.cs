@@ -910,7 +910,6 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 		
 		if (control == true)
 		if(invuneravel == 0)
-		if(pressed1 == true)
 		{
 			yield return 0;
 			exCanvas.ExActive();

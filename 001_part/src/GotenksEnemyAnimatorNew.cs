@@ -714,7 +714,7 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 								}
 
 
-							
+							}
 					
 					if (atacando == true) {
 						
@@ -752,7 +752,6 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 							}
 						}
 					}
-				}				
 				
 					}
 				}

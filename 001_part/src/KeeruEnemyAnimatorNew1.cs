@@ -149,6 +149,16 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 	}
 
 	public virtual void FixedUpdate () {
+		GetComponent<EnemyAnimator>().timers[1] = combotimer;
+		GetComponent<EnemyAnimator>().timers[2] = dashtimer;
+		GetComponent<EnemyAnimator>().timers[3] = kiblasttimer;
+		GetComponent<EnemyAnimator>().timers[4] = especialtimer;
+		GetComponent<EnemyAnimator>().timers[5] = scapetimer;
+		GetComponent<EnemyAnimator>().timers[6] = recomporresisttimer;
+		GetComponent<EnemyAnimator>().timers[7] = dist;
+		GetComponent<EnemyAnimator>().timers[8] = movetoback;
+		GetComponent<EnemyAnimator>().timers[9] = movetoback;
+		GetComponent<EnemyAnimator>().timers[10] = jumpbacktimer;
 		anim.SetFloat("combotimer", combotimer);
 		anim.SetFloat("dashtimer", dashtimer);
 		anim.SetFloat("kiblasttimer", kiblasttimer);

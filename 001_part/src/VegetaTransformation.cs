@@ -604,7 +604,7 @@ public class VegetaTransformation : MonoBehaviour
 			}
 			if (CrossPlatformInputManager.GetButtonUp("Charge"))
 			{
-				pressed = false;
+				transformCharging = false;
 			}
 			if (invuneravel == 0f)
 			{

@@ -262,10 +262,6 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
             }
 
 
-            if (invuneravel <= 0)
-            {
-                atacando = false;
-            }
 
 
             Debug.DrawRay(myTransform.position, transform.forward * 10f, Color.blue);

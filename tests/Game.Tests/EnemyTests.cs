@@ -332,7 +332,17 @@ namespace Game.Tests
                 Player(3f);
                 new GameObject("TransporteTarget");
                 MonoBehaviour enemy = (MonoBehaviour)make.MakeGenericMethod(type).Invoke(null, new object[] { AnimatorFor(type) });
-                EngineLoop.Run(150);
+                EngineLoop.Run(1);
+                // The newer fighters, set to combo with the player in reach, launch it after the hold and the wind-up, and their Animator shows it.
+                bool combos = type.Name.Contains("EnemyAnimatorNew");
+                if (combos) type.GetField("randomattack").SetValue(enemy, 0);
+                float combo = 0f;
+                for (int frame = 1; frame < 150; frame++)
+                {
+                    EngineLoop.Run(1);
+                    if (combos) combo = Math.Max(combo, enemy.GetComponent<Animator>().GetFloat("combotimer"));
+                }
+                if (combos && combo == 0f) failures.Add(type.Name + ": no combo reached its Animator");
                 foreach (string attack in new[] { "KiBlastStun", "ImpulsePunch", "ImpulseKiblast", "ImpulseEspecial" })
                 {
                     if (enemy != null) Hit(enemy, attack);

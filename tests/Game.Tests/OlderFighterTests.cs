@@ -390,10 +390,11 @@ namespace Game.Tests
                 EngineLoop.Run(120);
                 CrossPlatformInputManager.SetAxis("Vertical", 0);
                 EngineLoop.Run(30);
-                foreach (string button in new[] { "Attack", "Kiblast", "Especial", "Dash", "Jump", "Fire3", "Fire2" })
+                foreach (string button in new[] { "Attack", "Kiblast", "Especial", "Dash", "Jump", "Fire3", "Fire2", "Charge" })
                 {
                     Press(button, 40);
                 }
+                if (type.GetField("transformCharging")?.GetValue(script) is true) failures.Add(name + ": still charging after Charge was let go");
                 Input.PressButton("Fire1");
                 EngineLoop.Run(2);
                 Input.mousePosition = new Vector3(0, 500, 0);

@@ -396,18 +396,24 @@ namespace Game.Tests
             foreach (Type type in fighters)
             {
                 EngineLoop.Reset();
-                Rig(type);
+                MonoBehaviour fighter = Rig(type);
                 EngineLoop.Run(110);
                 CrossPlatformInputManager.SetAxis("Horizontal", 1f);
                 EngineLoop.Run(20);
                 // Charge first and long enough that the form copies transform, then the rest in that form.
                 Press("Charge", 240);
+                FieldInfo meter = type.GetField("transformEnergia");
+                if (meter != null && (float)meter.GetValue(fighter) == 0f) failed.Add(type.Name + ": Charge held, the form's meter is empty");
                 Release("Charge", 10);
                 foreach (string button in new[] { "Attack", "Dash", "Kiblast", "Especial" })
                 {
                     Press(button, 40);
                     Release(button, 60);
                 }
+                // The special of the form the fighter is in has fired; the computer-controlled one reads no buttons.
+                EngineLoop.Run(10);
+                if (type != typeof(KuririnPlayerAnimator1) && Count("especialObj(Clone)") + Count("especialObj2(Clone)") == 0)
+                    failed.Add(type.Name + ": Especial fired nothing");
                 if (EngineLoop.Errors.Count > 0) failed.Add(type.Name + ": " + EngineLoop.Errors[0]);
             }
             Assert.True(failed.Count == 0, string.Join("\n\n", failed));
