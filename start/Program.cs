@@ -48,10 +48,13 @@ public static class Program
 
         // The menu's ad objects: the interstitial follows the player's scene visits, so it is kept
         // over scene loads; the banner and the store start with the menu.
-        GameObject intersticial = new GameObject("Intersticial");
-        intersticial.AddComponent<CallAd>();
-        intersticial.AddComponent<AControl>().interst = intersticial;
-        UnityEngine.Object.DontDestroyOnLoad(intersticial);
+        if (GameObject.Find("Intersticial") == null)
+        {
+            GameObject intersticial = new GameObject("Intersticial");
+            intersticial.AddComponent<CallAd>();
+            intersticial.AddComponent<AControl>().interst = intersticial;
+            UnityEngine.Object.DontDestroyOnLoad(intersticial);
+        }
         new GameObject("Banner").AddComponent<Banner>();
         new GameObject("IAPManager").AddComponent<IAPManager>();
     }

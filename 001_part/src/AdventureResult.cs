@@ -75,12 +75,12 @@ public class AdventureResult : MonoBehaviour
         // Each collected orb is worth 15 power points, so 3 orbs give 45.
         esferaspower = esferas * (15);
         PowerAdquired = PlayerPrefs.GetInt("PowerAdquired");
-        // PowerAdquired is read back from PlayerPrefs and grows on every run of Start, so the
-        // whole stored total, not just this stage's orbs, is added to Power below. Example: stored
-        // 30 and 2 orbs gives 30 + 2 * 15 = 60, and Power rises by 60.
+        // The stage already added the stored power-ups to Power, so only the orbs' value is added
+        // below, while the label shows the whole gain. Example: stored 30 and 2 orbs show + 60,
+        // and Power rises by 30.
         PowerAdquired += esferaspower;
         PlayerPrefs.SetInt("PowerAdquired", PowerAdquired);
-        power = power + PowerAdquired;
+        power = power + esferaspower;
         PlayerPrefs.SetInt("Power", power);
         PowerAdquiredUI.text = (RuntimeServices.op_Addition("+ ", PowerAdquired.ToString("0")));
         // Starts at 1, so esferasUI[0] is never shown and the array needs at least esferas + 1

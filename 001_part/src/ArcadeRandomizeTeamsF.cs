@@ -46,7 +46,7 @@ public class ArcadeRandomizeTeamsF : MonoBehaviour {
 			value[getv]=0;
 			index --;
 		}
-		for(var a=1; a < randomizeTeam.Length -1; a++){
+		for(var a=1; a < randomizeTeam.Length; a++){
 			PlayerPrefs.SetInt("RandomTeamCourse1Leadear"+a, randomizeTeam[a]);
 		}
 	}

@@ -21,9 +21,8 @@ public class Unscale : MonoBehaviour
 		{
 			this.refScale = new Vector3(1f, 1f, 1f);
 		}
-		// myScale only changes when x is exactly 1; otherwise the last value is kept, starting
-		// from the scale read in Start.
-		if (this.refScale.x == 1)
+		// myScale is the inverse of the clamped reference scale, so the object keeps its size.
+		if (this.refScale.x >= 1)
 		{
 			this.myScale.x = 1 / this.refScale.x;
 			this.myScale.y = 1 / this.refScale.y;

@@ -62,20 +62,20 @@ public class ZoomEnemyDistance1 : MonoBehaviour
 	{
 		if (coli == 0) {
 			if (collider.gameObject.tag == "Enemy") {
-				// Only steps the count down when the slot above the current one is occupied.
-				if (this.Obj [hits + 1]) {
+				// Steps the count down when the current slot is occupied, and clears that slot.
+				if (this.Obj [hits]) {
 					hits--;
 					coli++;
 				}
-				Obj [hits] = null;
+				Obj [hits + 1] = null;
 			}
 
 			if (collider.gameObject.tag == "EnemySimple") {
-				if (this.Obj [hits + 1]) {
+				if (this.Obj [hits]) {
 					hits--;
 					coli++;
 				}
-				Obj [hits] = null;
+				Obj [hits + 1] = null;
 			}
 		}
 		coli = 0;

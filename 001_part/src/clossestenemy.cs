@@ -93,7 +93,6 @@ public class clossestenemy : MonoBehaviour
 							transform.rotation = Quaternion.Slerp(transform.rotation, rotto, rotspeed * Time.deltaTime);
 						}
 					}
-				}
 				
 				
 				// Same turn for each EnemySimple within mindist, toward the same lock target.
@@ -105,6 +104,7 @@ public class clossestenemy : MonoBehaviour
 						Debug.Log(enemytolock);
 						transform.rotation = Quaternion.Slerp(transform.rotation, rotto, rotspeed * Time.deltaTime);
 					}
+				}
 				}
 				
 			}

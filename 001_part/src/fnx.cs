@@ -9,6 +9,7 @@ public class fnx : MonoBehaviour
 	public ParticleSystem.Particle[] m_Particles1;
     public ParticleSystemRenderer m_Particles;
     public Material mat;
+    float cutoff;
     
 	// Use this for initialization
 	void Start ()
@@ -16,8 +17,8 @@ public class fnx : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Raises the renderer material's _Cutoff each step while particles are alive; with a cutoff
-	/// reset to zero each time, it only reaches deltaTime.
+	/// Raises the renderer material's _Cutoff each step while particles are alive; the cutoff is
+	/// kept across steps, so it keeps rising.
 	/// </summary>
 	void FixedUpdate ()
 	{
@@ -26,7 +27,6 @@ public class fnx : MonoBehaviour
             Material[] mat = new Material[numParticlesAlive];
             mat[i] = this.mat;
             m_Particles.material = mat[i];
-            float cutoff = 0;
 
 				cutoff += Time.deltaTime;
 				mat [i].SetFloat ("_Cutoff", cutoff);

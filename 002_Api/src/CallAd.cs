@@ -27,6 +27,7 @@ public class CallAd : MonoBehaviour {
 		if (interstitial != null && interstitial.IsLoaded())
 		{
 			interstitial.Show();
+			RequestInterstitial();
 		}
 	}
 

@@ -93,6 +93,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheAdSceneAfterACalladsSceneStillShowsAnInterstitial()
+        {
+            Intersticial();
+            Make<Callads>("Ad");
+            EngineLoop.Run(1);
+
+            Visit(7);
+            Assert.Equal(2, InterstitialAd.Shown);
+        }
+
+        [Fact]
         public void Callads22ShowsTheInterstitialAndSkipsAMissingOne()
         {
             Make<Callads22>("Ad");

@@ -126,6 +126,16 @@ namespace Game.Tests
             Assert.Equal("TeamOfTwo8(Clone)", GameObject.FindGameObjectWithTag("Enemy").name);
         }
 
+        [Fact]
+        public void TheTeamShuffleSavesALeaderForEveryStage()
+        {
+            ArcadeRandomizeTeamsF shuffle = Make<ArcadeRandomizeTeamsF>("Shuffle");
+            shuffle.value = Enumerable.Range(0, 11).ToArray(); shuffle.randomizeTeam = new int[11]; shuffle.s = new int[11]; shuffle.equ = new int[11];
+            EngineLoop.Run(20);
+            int[] leaders = Enumerable.Range(1, 10).Select(i => PlayerPrefs.GetInt("RandomTeamCourse1Leadear" + i)).ToArray();
+            Assert.Equal(Enumerable.Range(1, 10), leaders.OrderBy(l => l));
+        }
+
         private static ArcadeFinish Battle(int life, int stage)
         {
             Prefs(("ArcadeCourseNivel", 1), ("ArcadeLife", life), ("Power", 100), ("ArcadeModeEasyBatalhaStage", stage));
@@ -318,7 +328,7 @@ namespace Game.Tests
             result.PowerAdquiredUI = Label(); result.esferasUI = Images(3, false); result.playerselectObj = Objs(26, false);
             EngineLoop.Run(1);
             Assert.Equal("+ 33", result.PowerAdquiredUI.text);
-            Assert.Equal(136, PlayerPrefs.GetInt("Power"));
+            Assert.Equal(133, PlayerPrefs.GetInt("Power"));
             Assert.Equal(new[] { false, true, true }, result.esferasUI.Select(e => e.gameObject.active));
             Assert.True(result.playerselectObj[0].active);
         }
@@ -507,6 +517,24 @@ namespace Game.Tests
             EngineLoop.Run(300);
             Assert.Equal(5, zoom.hits);
             Assert.InRange(zoom.cam.orthographicSize, 8.95f, 9f);
+            for (int i = 0; i < 5; i++) zoom.gameObject.SendMessage("OnTriggerExit", Touch(i % 2 == 0 ? "Enemy" : "EnemySimple"));
+            EngineLoop.Run(300);
+            Assert.Equal(0, zoom.hits);
+            Assert.InRange(zoom.cam.orthographicSize, 3f, 3.05f);
+        }
+
+        [Fact]
+        public void TheSpecialTurnsTheFighterOnlyTowardARayLockedEnemy()
+        {
+            clossestenemy aim = Make<clossestenemy>("Fighter");
+            aim.targetray = aim.transform; aim.raydist = 10f; aim.mindist = 5f; aim.rotspeed = 5f; aim.layermask = 1; aim.especial = true;
+            GameObject simple = At("Simple", new Vector3(2f, 0f, 2f), "EnemySimple");
+            EngineLoop.Run(5);
+            Assert.Empty(EngineLoop.Errors);
+            Assert.Equal(0f, aim.transform.eulerAngles.y);
+            simple.AddComponent<BoxCollider>();
+            EngineLoop.Run(50);
+            Assert.InRange(aim.transform.eulerAngles.y, 30f, 45.1f);
         }
 
         [Fact]
@@ -574,6 +602,10 @@ namespace Game.Tests
             system.SetParticles(new[] { new ParticleSystem.Particle() }, 1);
             system.gameObject.AddComponent<ParticleFlow>();
             Make<rot>("Spin").foi = new Vector3(0f, 90f, 0f);
+            fnx fade = system.gameObject.AddComponent<fnx>();
+            fade.m_System = system; fade.m_Particles1 = new ParticleSystem.Particle[1]; fade.mat = new Material();
+            fade.m_Particles = system.gameObject.AddComponent<ParticleSystemRenderer>();
+            Make<Unscale>("Label").refObj = size.scale;
             EngineLoop.Run(50);
             Assert.Equal(2f, size.trail.widthMultiplier);
             Assert.Equal(line.pointAB.Select(p => p.transform.position), line.TrailLine.positions);
@@ -583,6 +615,8 @@ namespace Game.Tests
             system.GetParticles(particles);
             Assert.Equal(0.5f, particles[0].velocity.y, 3);
             Assert.Equal(90f, GameObject.Find("Spin").transform.eulerAngles.y, 1);
+            Assert.Equal(1f, fade.mat.floats["_Cutoff"], 3);
+            Near(new Vector3(1f / 6f, 1f, 1f), GameObject.Find("Label").transform.localScale);
             EngineLoop.Run(52);
             Assert.InRange(mesh.blendShapeWeights[0], 0f, 3f);
         }

@@ -1,3 +1,4 @@
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -20,6 +21,17 @@ namespace Game.Tests
             EngineLoop.Run(10);
             Assert.Equal("Menu", SceneManager.GetActiveScene().name);
             Assert.True(loading == null);
+        }
+
+        [Fact]
+        public void AReturnToTheMenuStillShowsOneInterstitialPerAdScene()
+        {
+            Program.Main();
+            SceneManager.LoadSceneAsync(1);
+            EngineLoop.Run(5);
+            SceneManager.LoadSceneAsync(7);
+            EngineLoop.Run(5);
+            Assert.Equal(1, InterstitialAd.Shown);
         }
     }
 }
