@@ -278,7 +278,7 @@ public class A18 : MonoBehaviour
             anim["Hit_001"].layer = 10;
             anim["dash_001"].layer = 10;
         }
-        if (invuneravel < 0)
+        if (invuneravel <= 0)
         {
             //priority
             anim["caido_001"].layer = 0;
@@ -486,8 +486,9 @@ public class A18 : MonoBehaviour
 
                 }
                 // Letting go of dash sets the timer just below zero so the block below clears the
-                // dash effect, Berserker and wait in one place.
-                if (pressed1 == false)
+                // dash effect, Berserker and wait in one place. It waits while a special runs, which
+                // keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }
@@ -619,6 +620,9 @@ public class A18 : MonoBehaviour
 
     void Update()
     {
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false ;
+
         if (destroyed == false && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -627,10 +631,7 @@ public class A18 : MonoBehaviour
                 pressed1 = false;
             }
 
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                pressed = false ;
-
-            if (invuneravel == 0 )
+            if (control && invuneravel == 0 )
             {
 
 
