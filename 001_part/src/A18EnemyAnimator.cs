@@ -159,6 +159,7 @@ public class A18EnemyAnimator : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -948,6 +949,7 @@ public class A18EnemyAnimator : MonoBehaviour
                     kiblasttimer = 0;
                     scapetimer = 0;
                     dasheffectobj.active = false;
+                    atacando = false;
 
                     Berserker = 0;
 
