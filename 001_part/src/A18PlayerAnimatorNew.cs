@@ -646,6 +646,10 @@ public class A18PlayerAnimatorNew : MonoBehaviour
 	{
 		Vector3 rayDirection = targetray.forward;
 		RaycastHit hit = default(RaycastHit);
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (control && !destroyed && invuneravel == 0f)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
