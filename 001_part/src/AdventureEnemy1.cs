@@ -175,6 +175,7 @@ public class AdventureEnemy1 : MonoBehaviour
         if (invuneravel > 0)
         {
             atacando = false; // enquanto invuneravel nao iniciar ataque
+            if (atacipationactiontime > 0) wait = 0;
             invuneravel -= Time.deltaTime;
         }
         if (invuneravel < 0) invuneravel = 0;
