@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 /// <summary>
-/// Wanders toward random points, and when within distMin of the current point or player winds up
+/// Wanders toward random points, pausing at each, and when within distMin of the player winds up
 /// and attacks.
 /// </summary>
 public class AdventureEnemy2 : MonoBehaviour
@@ -87,7 +87,7 @@ public class AdventureEnemy2 : MonoBehaviour
         }
         // Entering range clears the wander pause; wait resets only when not mid-attack so a
         // wind-up is not restarted.
-        if (dist < distMin)
+        if (Vector3.Distance(Player.position, myTransform.position) < distMin)
         { //cancela se meter porradaria
             searchMove = false;// mover somente se estiver fora de range
             tonewpositiontime = 0;
