@@ -83,32 +83,13 @@ public class AlignToGround : MonoBehaviour
 			}
 		}
 		
-		// The negative remainder is clamped to 0 so the check below can accept a new press. This
+		// The negative remainder is clamped to 0 so the check in Update can accept a new press. This
 		// also ends the blast state.
 		if(clickslidetime < 0) 
 		{
 			clickslidetime = 0;
 			kiblastataque = false;
 		}
-		
-		if(clickslidetime == 0)
-		{
-			if(Input.GetButtonDown("Fire1"))
-			{
-				clickPos = Input.mousePosition;
-				clickslidetime = clickslidetimecooldown;
-			}
-		}
-		
-		// Releases are ignored while a blast is running, so they cannot overwrite the next swipe.
-		if(kiblastataque == false)
-		{
-			if(Input.GetButtonUp("Fire1"))
-			{
-				releaseclickPos = Input.mousePosition;
-			}
-		}
-		
 		
 		force = GetComponent<Rigidbody>().velocity;
 		
@@ -215,6 +196,24 @@ public class AlignToGround : MonoBehaviour
 #region KiBlast
 	public void Update()
 	{
+		if(clickslidetime == 0)
+		{
+			if(Input.GetButtonDown("Fire1"))
+			{
+				clickPos = Input.mousePosition;
+				releaseclickPos = new Vector2(0,0);
+				clickslidetime = clickslidetimecooldown;
+			}
+		}
+		
+		// Releases are ignored while a blast is running, so they cannot overwrite the next swipe.
+		if(kiblastataque == false)
+		{
+			if(Input.GetButtonUp("Fire1"))
+			{
+				releaseclickPos = Input.mousePosition;
+			}
+		}
 		
 		if(CrossPlatformInputManager.GetButtonDown("Fire3"))//Kiblast
 		{
