@@ -76,7 +76,7 @@ public class Arcade : MonoBehaviour
 		//Fase Anterior
 		if(arcadeCourseNivel == 1)
 		{
-			arcadeCourseNivel = 3;
+			arcadeCourseNivel = MaxCourses;
 		}
 		else
 		{
