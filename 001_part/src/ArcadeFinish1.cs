@@ -123,9 +123,12 @@ public class ArcadeFinish1 : MonoBehaviour
 		
 	// Hides the canvas on the third deactivation object before the result screen opens.
 	desactiveobjects[ 2].GetComponent<Canvas>().enabled = false
-	;NormalStageNumberComplete[StageNumber] = 1
+	;if (Player != null)
+	{
+	NormalStageNumberComplete[StageNumber] = 1
 	;PlayerPrefs.SetInt(("ArcadeMode"+NivelName[nivel]+"BatalhaStage"+StageNumber+"Complete"), NormalStageNumberComplete[StageNumber])
 	;PlayerPrefs.SetInt("PowerAdquired", 10 * nivel)
+	;}
 
 	;yield return new WaitForSeconds(2)
 
