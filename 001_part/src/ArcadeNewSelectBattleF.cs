@@ -74,12 +74,12 @@ public class ArcadeNewSelectBattleF : MonoBehaviour
 		}
 		else if (nivel==2 && StageNumberComplete[teamNumber2] == 0 && teamNumber2 != 0)
 		{
-			GameObject spawnedTeam2 = (GameObject) UnityEngine.Object.Instantiate(team1[inimigoNumber[teamNumber2]], target.transform.position, target.transform.rotation);
+			GameObject spawnedTeam2 = (GameObject) UnityEngine.Object.Instantiate(team2[inimigoNumber[teamNumber2]], target.transform.position, target.transform.rotation);
 			Spawned = spawnedTeam2;
 		}
 		else if (nivel==3 && StageNumberComplete[teamNumber3] == 0 && teamNumber3 != 0)
 		{
-			GameObject spawnedTeam3 = (GameObject) UnityEngine.Object.Instantiate(team1[inimigoNumber[teamNumber3]], target.transform.position, target.transform.rotation);
+			GameObject spawnedTeam3 = (GameObject) UnityEngine.Object.Instantiate(team3[inimigoNumber[teamNumber3]], target.transform.position, target.transform.rotation);
 			Spawned = spawnedTeam3;
 		}
 	}
@@ -127,7 +127,7 @@ public class ArcadeNewSelectBattleF : MonoBehaviour
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ArcadeMode", NivelName[nivel]), "BatalhaStage"), StageNumber);
 			PlayerPrefs.SetInt("ArcadeTeamQuant", TeamQuant);
 			UnityEngine.Object.Destroy(Spawned);
-			GameObject spawnedTeam2 = (GameObject) UnityEngine.Object.Instantiate(team1[inimigoNumber[teamNumber2]], target.transform.position, target.transform.rotation);
+			GameObject spawnedTeam2 = (GameObject) UnityEngine.Object.Instantiate(team2[inimigoNumber[teamNumber2]], target.transform.position, target.transform.rotation);
 			Spawned = spawnedTeam2;
 		}
 		else if (TeamQuant == 3)
@@ -136,7 +136,7 @@ public class ArcadeNewSelectBattleF : MonoBehaviour
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ArcadeMode", NivelName[nivel]), "BatalhaStage"), StageNumber);
 			PlayerPrefs.SetInt("ArcadeTeamQuant", TeamQuant);
 			UnityEngine.Object.Destroy(Spawned);
-			GameObject spawnedTeam3 = (GameObject) UnityEngine.Object.Instantiate(team1[inimigoNumber[teamNumber3]], target.transform.position, target.transform.rotation);
+			GameObject spawnedTeam3 = (GameObject) UnityEngine.Object.Instantiate(team3[inimigoNumber[teamNumber3]], target.transform.position, target.transform.rotation);
 			Spawned = spawnedTeam3;
 		}
 	}
