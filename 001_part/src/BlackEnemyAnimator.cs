@@ -148,7 +148,7 @@ public class BlackEnemyAnimator : MonoBehaviour
         // its own.
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
         // With control off during the 2 s intro or stagger, attack and escape timers are held at
-        // zero so nothing starts.
+        // zero and the attacking flag is released, so nothing starts.
         if (control == false)
         {
             dashtimer = 0;
@@ -156,6 +156,7 @@ public class BlackEnemyAnimator : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -614,6 +615,7 @@ public class BlackEnemyAnimator : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
 
                 resistencia -=  4;
                 vida -= 1;
