@@ -147,13 +147,13 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 			position.y = -1.53f;
 			transform.position = position;
 		}
-		// This strips the x and z rotation components each step. The fall block below re-applies
-		// pitch afterwards.
+		// This strips the x and z rotation components each step unless falling. The fall block
+		// below applies pitch afterwards.
 		Quaternion rotation = transform.rotation;
-		rotation.z = 0;
+		if (!caindo)rotation.z = 0;
 		transform.rotation = rotation;
 		rotation = transform.rotation;
-		rotation.x = 0;
+		if (!caindo)rotation.x = 0;
 		transform.rotation = rotation;
 		if (caindo)
 		{
