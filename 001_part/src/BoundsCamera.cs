@@ -52,7 +52,6 @@ public class BoundsCamera : MonoBehaviour
 	public virtual void Update()
 	{
 		centerpoint = b.center;
-		this.transform.position = centerpoint;
 		if(((targets == null) ? 0 : targets.Length) == 1)
 		{
 			centerpoint = targets[0].transform.position;
