@@ -216,7 +216,7 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 				if(caidoDirection==0)caidoDirection=2;
 				if(caidoDirection==2){
 				movetoback =1;
-					float x = -Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 tmpEulerAngles = transform.eulerAngles;
 					tmpEulerAngles.x = x;
 					transform.eulerAngles = tmpEulerAngles;
