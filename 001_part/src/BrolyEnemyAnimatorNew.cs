@@ -225,13 +225,19 @@ public class BrolyEnemyAnimatorNew : MonoBehaviour
 		zeroZ = 0;
 		flatRotationZ = transform.rotation;
 		flatRotationZ.z = zeroZ;
-		transform.rotation = flatRotationZ;
+		if (!caindo)
+		{
+			transform.rotation = flatRotationZ;
+		}
 		int zeroX;
 		Quaternion flatRotationX;
 		zeroX = 0;
 		flatRotationX = transform.rotation;
 		flatRotationX.x = zeroX;
-		transform.rotation = flatRotationX;
+		if (!caindo)
+		{
+			transform.rotation = flatRotationX;
+		}
 		if (caindo)
 		{
 			control = false;
