@@ -617,6 +617,7 @@ public class BrolyPlayerAnimator : MonoBehaviour
 
     IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         if(colliderTrigger.gameObject.tag == "DeadZone")
         {
             StartCoroutine(MenosVida());
@@ -701,8 +702,11 @@ public class BrolyPlayerAnimator : MonoBehaviour
                 }
             }
         }
-        yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsBefore)
+        {
+            yield return new WaitForSeconds(0.05f);
+            hits = 0;
+        }
     }
 
     IEnumerator Combo() //Combo no inimigo
