@@ -23,7 +23,7 @@ public class CameraShake : MonoBehaviour
 		}
 		// The rest position is taken once at Start. Each shaking frame offsets from it by up to
 		// shakeamount in any direction.
-		originalpos = transform.position;
+		originalpos = cam.localPosition;
 	}
 
 	public virtual void Update()
