@@ -576,6 +576,7 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 	/// the end.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger) {
+		int hitsAtEntry = hits;
 		// The DeadZone counts the defeat once, saves it, starts the fall, and removes the enemy
 		// after 1 second.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
@@ -635,8 +636,10 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 				movetoback = movetobackcooldown[1];
 			}
 		}
+		bool raisedHits = hits > hitsAtEntry;
 		yield return new WaitForSeconds (0.05f);
-		hits = 0;
+		if (raisedHits)
+			hits = 0;
 	}
 
 	public virtual void Combo () {
