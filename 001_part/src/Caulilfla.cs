@@ -450,8 +450,9 @@ public class Caulilfla : MonoBehaviour
 				}
 				
 				// A negative dashtimer is the dash end signal; the block below clears Berserker,
-				// the dash effect and wait.
-				if(pressed1 == false)
+				// the dash effect and wait. It waits while a special runs, which keeps its
+				// Berserker.
+				if(pressed1 == false && especialtimer == 0)
 				dashtimer = -0.1f;
 				
 				if(dashtimer < 0)
@@ -577,6 +578,9 @@ public class Caulilfla : MonoBehaviour
 	
 	void Update ()
 	{		
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		pressed = false;
+
 		if(!destroyed)
 		{
 			if(invuneravel == 0)
@@ -590,10 +594,7 @@ public class Caulilfla : MonoBehaviour
 				}
 			
 			
-				if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
-				pressed = false;
-			
-				if(invuneravel == 0)
+				if(control && invuneravel == 0)
 				{
 					if (CrossPlatformInputManager.GetButtonDown("Dash"))
 					{
