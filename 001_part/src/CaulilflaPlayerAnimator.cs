@@ -488,7 +488,7 @@ public class CaulilflaPlayerAnimator : MonoBehaviour
 
     public virtual void Update()
 	{
-        if (destroyed == false && invuneravel == 0)
+        if (destroyed == false)
         {
 
             if (CrossPlatformInputManager.GetButtonUp("Dash"))
