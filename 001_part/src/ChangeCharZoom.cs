@@ -22,7 +22,7 @@ public class ChangeCharZoom : MonoBehaviour
 		if(value==0)
 		{
 			charnumber--;
-			if(charnumber<0) charnumber = 18;
+			if(charnumber<0) charnumber = chars.Length - 1;
 			
 			chars[charnumber].active = true;charr.active = false;
 		}
