@@ -203,9 +203,9 @@ if(powerPunchtimer > 0 && attacktimer == 0)
                     Quaternion rotation = Quaternion.LookRotation(Player.position - transform.position, transform.up * Time.deltaTime);
                     transform.rotation = Quaternion.Slerp(transform.rotation, rotation, rotspeed * Time.deltaTime);
                 }
-                // Inside distMin, a kiblast coroutine is started on every step until ataque is set
-                // by the trigger logic or movetopoint.
-                if (dist < distMin) StartCoroutine(Kiblast());
+                // Inside distMin, a kiblast coroutine is started once and ataque is set so no
+                // other starts until it finishes.
+                if (dist < distMin) { StartCoroutine(Kiblast()); ataque = true; }
 
             }
             if (ataque == true)
