@@ -156,6 +156,7 @@ public class EnemyController2 : MonoBehaviour
             dashobj.active = false;
             inMoviment = true;
             ataque = false;
+            berserkermode = false;
             powerPunchtimer = 0;
         }
         // The punch dash only moves while not stunned and off cooldown; a ray hit sets attacktimer
