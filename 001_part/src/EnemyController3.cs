@@ -60,6 +60,7 @@ public GameObject EspecialObj;
 public bool berserkermode;
 public Vector3 circulartpoint;
 public float movetopoint;
+private Vector3 lastposition;
 
 public void Start() 
 {
@@ -79,7 +80,8 @@ public void Start()
 
 public void FixedUpdate () {
 RaycastHit hit;
-Vector3 move = new Vector3(transform.position.x * Time.deltaTime*speed, 0, transform.position.z * Time.deltaTime*speed);
+Vector3 move = new Vector3(transform.position.x - lastposition.x, 0, transform.position.z - lastposition.z);
+lastposition = transform.position;
 
 if (Hitsresistencia <= 0)
     Stunned = true;
@@ -176,6 +178,7 @@ if (powerPunchtimer < 0)
         dashobj.active = false;
         inMoviment = true;
         ataque = false;
+        berserkermode = false;
         powerPunchtimer = 0;
     }
 
@@ -538,6 +541,7 @@ public IEnumerator Combo()
     attacktimer = attackcooldown;
     yield return new WaitForSeconds(0.5f);
     
+    randanim = Random.Range(0,4);
     combotimer = comboCooldown;
             GameObject atk = Instantiate(comboObj, target.transform.position, target.transform.rotation);
         atk.transform.parent = this.transform;
