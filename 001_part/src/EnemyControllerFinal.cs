@@ -92,6 +92,8 @@ public class EnemyControllerFinal : MonoBehaviour
 
     public Vector3 poss;
 
+	private int comboPunchCont;
+
 	public virtual void FixedUpdate ()
     {
 		myTransform = transform;
@@ -177,14 +179,15 @@ public class EnemyControllerFinal : MonoBehaviour
 
 			if (invuneravel == 0 && combotimer > 0) {
 				combotimer -= Time.deltaTime;
-					int cont = 0;
+					int cont = comboPunchCont;
                     transform.Translate(Vector3.forward * Time.deltaTime * dashspeed);
 					anim.CrossFade ("dash_001");
-				// Within 2 units, Punchs starts again on every step while the combo is still
+				// Within 2 units, Punchs starts once per combo while the combo is still
 				// running.
 				if (dist < 2 && cont == 0) {
 					StartCoroutine(Punchs());
 					cont = 1;	
+					comboPunchCont = 1;
 				}
 				
 			}
@@ -198,7 +201,7 @@ public class EnemyControllerFinal : MonoBehaviour
 			}
 
 			if (kiblasttimer > 0) kiblasttimer -= Time.deltaTime;
-			if (kiblasttimer <= 0) {
+			if (kiblasttimer < 0) {
                 atacando = false;
 				kiblasttimer = 0;
             }
@@ -234,7 +237,7 @@ public class EnemyControllerFinal : MonoBehaviour
 			}
 			
 			if (especialtimer > 0) especialtimer -= Time.deltaTime;
-			if (especialtimer <= 0) {
+			if (especialtimer < 0) {
                 atacando = false;
 				especialtimer = 0;
                 
@@ -420,6 +423,7 @@ public class EnemyControllerFinal : MonoBehaviour
 	{
 		yield return new WaitForSeconds (0.5f);
 
+		comboPunchCont = 0;
 		combotimer = combocooldown;
 		inattacktimer = combotimer;
 	}
