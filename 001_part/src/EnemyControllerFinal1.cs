@@ -210,9 +210,11 @@ public class EnemyControllerFinal1 : MonoBehaviour
 				}
 				
 			}
-			// Leaving attack range cancels the countdown before it can be decremented.
+			// Leaving attack range cancels the countdown before it can be decremented, so the next
+			// approach arms it again.
 			if (dist > distMin){
 				atacipationactiontime = 0;
+				wait = 0;
 			}
 					
 			if (atacipationactiontime > 0) atacipationactiontime -= Time.deltaTime;
@@ -338,7 +340,7 @@ public class EnemyControllerFinal1 : MonoBehaviour
 	{
 			// The negative timer ends the dash in the same step and resets wait.
 			dashtimer = -0.1f;
-			Instantiate (especialObj, target.transform.position, target.transform.rotation);
+			Instantiate (dashObj, target.transform.position, target.transform.rotation);
 			wait = 0;
 	}
 
