@@ -191,7 +191,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
             }
 
 
-            if (recomporresisttimer <= 0)
+            if (recomporresisttimer < 0)
             {
                 //reset rotation
                 var deg = Random.Range(0, 360);
@@ -227,7 +227,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
             if (inattacktimer > 0)
                 inattacktimer -= Time.deltaTime;
 
-            if (inattacktimer <= 0)
+            if (inattacktimer < 0)
             {
                 wait = 0;
                 inattacktimer = 0;
@@ -255,7 +255,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
             }
 
 
-            if (combotimer <= 0)
+            if (combotimer < 0)
             {
                 atacando = false;
 
@@ -273,7 +273,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
 
 
 
-            if (kiblasttimer <= 0)
+            if (kiblasttimer < 0)
             {
                 atacando = false;
 
@@ -317,7 +317,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
             }
 
 
-            if (dashtimer <= 0)
+            if (dashtimer < 0)
             {
                 dasheffectobj.active = false;
 
@@ -333,7 +333,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
             if (especialtimer > 0)
                 especialtimer -= Time.deltaTime;
 
-            if (especialtimer <= 0)
+            if (especialtimer < 0)
             {
                 atacando = false;
 
@@ -686,7 +686,7 @@ public class EnemyControllerFinal2 : MonoBehaviour {
         dashtimer = -0.1f;
 
         if (invuneravel == 0)
-            Instantiate(especialObj, target.transform.position, target.transform.rotation);
+            Instantiate(dashObj, target.transform.position, target.transform.rotation);
 
         wait = 0;
 
