@@ -188,7 +188,7 @@ public class EnemyControllerFinal3 : MonoBehaviour {
             }
 
 
-            if (recomporresisttimer <= 0)
+            if (recomporresisttimer < 0)
             {
                 //reset rotation
                 var deg = Random.Range(0, 360);
@@ -253,7 +253,7 @@ public class EnemyControllerFinal3 : MonoBehaviour {
             }
 
 
-            if (combotimer <= 0)
+            if (combotimer < 0)
             {
                 atacando = false;
                 wait = 0;
@@ -272,7 +272,7 @@ public class EnemyControllerFinal3 : MonoBehaviour {
 
 
 
-            if (kiblasttimer <= 0)
+            if (kiblasttimer < 0)
             {
                 atacando = false;
 
@@ -316,7 +316,7 @@ public class EnemyControllerFinal3 : MonoBehaviour {
             }
 
 
-            if (dashtimer <= 0)
+            if (dashtimer < 0)
             {
                 dasheffectobj.active = false;
 
@@ -332,7 +332,7 @@ public class EnemyControllerFinal3 : MonoBehaviour {
             if (especialtimer > 0)
                 especialtimer -= Time.deltaTime;
 
-            if (especialtimer <= 0)
+            if (especialtimer < 0)
             {
                 atacando = false;
 
@@ -705,7 +705,7 @@ public class EnemyControllerFinal3 : MonoBehaviour {
         dashtimer = -0.1f;
 
         if (invuneravel == 0)
-            Instantiate(especialObj, target.transform.position, target.transform.rotation);
+            Instantiate(dashObj, target.transform.position, target.transform.rotation);
 
         wait = 0;
 
