@@ -390,7 +390,7 @@ public class EnemyControllerFinal4 : UnityEngine.MonoBehaviour
 		// triggers this.
 		dashtimer = -0.1f;
 			if (invuneravel == 0)
-			Instantiate(especialObj,target.transform.position,target.transform.rotation);
+			Instantiate(dashObj,target.transform.position,target.transform.rotation);
 			wait = 0;
 	}
 	
