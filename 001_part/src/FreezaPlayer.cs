@@ -475,7 +475,7 @@ public class FreezaPlayer : MonoBehaviour {
 
                 // -0.1 marks a released dash. The block below turns it into the idle 0 and clears
                 // the dash effects in the same step.
-                if (pressed1 == false) dashtimer = -0.1f;
+                if (pressed1 == false && especialtimer == 0) dashtimer = -0.1f;
                 if (dashtimer < 0)
                 {
 
@@ -622,6 +622,8 @@ public class FreezaPlayer : MonoBehaviour {
 
     void Update()
     {
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+
         //If player is not destroyed
         if (destroyed == false)
         {
@@ -636,13 +638,11 @@ public class FreezaPlayer : MonoBehaviour {
                     dashtimer = -0.1f;
                     pressed1 = false;
                 }
-
-                if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
             }
 
 
             //enquanto o player nao estiver invuneravel ele pode usar os comandos;       
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                 //Apenas para ligar o dashantecipation;
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))
