@@ -672,9 +672,9 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 			}
 			
 			
-			// Holding Attack repeats the combo. Combo sets inattacktimer right away, so the gates
-			// above stop it from starting twice in a row.
-			if(CrossPlatformInputManager.GetButton("Attack")){
+			// Holding Attack repeats the combo. Combo sets inattacktimer right away, so checking it
+			// again here keeps a press from starting a second combo in the same frame.
+			if(inattacktimer == 0 && CrossPlatformInputManager.GetButton("Attack")){
 				StartCoroutine(Combo());	
 			}
 			}
@@ -979,13 +979,15 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 		
 		// Nothing in FixedUpdate counts dashtimer down, so a held dash lasts until release or
 		// until energy reaches zero. This refresh after 1 s renews dashtimer, Berserker and
-		// inattacktimer.
+		// inattacktimer, only if that dash is still running.
 		yield return new WaitForSeconds(1);
 		
 		
+		if(pressed1 == true && dashtimer > 0){
 		Berserker = Berserkercooldown;
 		dashtimer = dashcooldown;
 		inattacktimer = dashcooldown;
+		}
 		
 	}
 	public IEnumerator AttackPunch(){
