@@ -212,9 +212,9 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 
 		// While standing, height is pinned to the ring floor; falling frees it.
 		if (caindo == false) {
-			poss = transform.position;
-			poss.y = -1.53f;
-			transform.position = poss;
+			var pinned = transform.position;
+			pinned.y = -1.53f;
+			transform.position = pinned;
 		}
 
 		
