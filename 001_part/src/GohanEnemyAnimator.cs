@@ -158,9 +158,10 @@ public class GohanEnemyAnimator : MonoBehaviour {
 		inimigosmortos = PlayerPrefs.GetInt ("InimigosMortos");
 
 		if (control == false) {
-			// With control off, the attack timers are held at zero so no attack runs during
-			// startup or stagger.
+			// With control off, the attack timers are held at zero and the attacking flag is
+			// released, so no attack runs during startup or stagger.
 			dashtimer = combotimer = especialtimer = scapetimer = kiblasttimer =  0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -740,6 +741,7 @@ public class GohanEnemyAnimator : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				
 				resistencia -= 4;
 				vida -= 1;
