@@ -137,7 +137,7 @@ public class GohanEnemyAnimatorAdventureBoss : MonoBehaviour
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
         // With control lost (intro, stun, fall, death), pending attacks are dropped rather than
         // resumed later.
-        if (!control)
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;
