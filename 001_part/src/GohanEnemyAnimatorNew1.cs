@@ -672,11 +672,13 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 	/// ImpulsePunch that comes after about 1.05 seconds.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
+		bool registered = false;
 		if (colliderTrigger.gameObject.tag == "DeadZone") {
 			// Counts a fall only once and saves the new total. The object is removed one second
 			// later.
 			if (hits < 1) {
 				hits++;
+				registered = true;
 				inimigosmortos++;
 				PlayerPrefs.SetInt ("InimigosMortos", inimigosmortos);
 				caindo = true;
@@ -701,6 +703,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 			if (hits == 0 && colliderTrigger.gameObject.name == "KiBlastStun") {
 				resistencia--;
 				hits++;
+				registered = true;
 				movetoback = movetobackcooldown [0] /2;
 
 			}
@@ -713,6 +716,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 					control = false;
 					vida--;
 					hits++;
+					registered = true;
 					GetComponent<EnemyAnimator> ().hit1 = true;
 					// Control is cut for one second, and the stamina loss and knockback apply only
 					// after that.
@@ -728,6 +732,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 					resistencia--;
 					vida--;
 					hits++;
+					registered = true;
 					GetComponent<EnemyAnimator> ().hit = true;
 
 					movetoback = movetobackcooldown [0];
@@ -748,6 +753,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 				resistencia -= 4;
 				vida--;
 				hits++;
+				registered = true;
 				GetComponent<EnemyAnimator> ().hitImpact = true;
 				movetoback = movetobackcooldown [1];
 
@@ -758,7 +764,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 		}
 			
 			yield return new WaitForSeconds (.05f);
-			hits = 0;
+			if (registered) hits = 0;
 		
 
 	}
