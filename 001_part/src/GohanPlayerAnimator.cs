@@ -630,6 +630,9 @@ public class GohanPlayerAnimator : MonoBehaviour
 	
 		public void Update()
 		{
+			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+				pressed = false;
+
 			if(!destroyed && invuneravel == 0)
 			{
 				//Quando o Button Dash for solto...
@@ -738,6 +741,8 @@ public class GohanPlayerAnimator : MonoBehaviour
 		{	
 
 			
+			bool raised = false;
+
 			if(colliderTrigger.gameObject.tag == "DeadZone")
 			{
 				StartCoroutine(MenosVida());
@@ -781,6 +786,7 @@ public class GohanPlayerAnimator : MonoBehaviour
 						 	 hits += 1;
 							//Troca do Request Action
 							GetComponent<CharacterAnimator>().hit1 = true;
+							raised = true;
 							
 							//Delay de 1 segundo
 							yield return new WaitForSeconds(1);
@@ -812,6 +818,7 @@ public class GohanPlayerAnimator : MonoBehaviour
 
 						//Troca do Request Action
 						GetComponent<CharacterAnimator>().hit = true;
+						raised = true;
 
 							movetoback = movetobackcooldown[0];
 
@@ -851,6 +858,7 @@ public class GohanPlayerAnimator : MonoBehaviour
 						hits += 1;
 						//Troca do Request Action
 						GetComponent<CharacterAnimator>().hitImpact = true;
+						raised = true;
 
 						movetoback = movetobackcooldown[1];
 					}
@@ -860,7 +868,8 @@ public class GohanPlayerAnimator : MonoBehaviour
 			
 			yield return new WaitForSeconds(0.05f);
 
-			hits = 0;
+			if(raised)
+				hits = 0;
 		
 		}
 		
