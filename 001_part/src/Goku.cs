@@ -220,7 +220,7 @@ public class Goku : MonoBehaviour
 			anim["dash_001"].layer = 10;
 		}
 		
-		if(invuneravel <0) {
+		if(invuneravel <=0) {
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
 			anim["Hit"].layer = 0;
@@ -440,8 +440,9 @@ public class Goku : MonoBehaviour
 				}
 				
 				// -0.1 is a marker value: the block below sees it as negative, runs the
-				// end-of-dash cleanup, then resets dashtimer to 0.
-				if(!pressed1) dashtimer = -0.1f;
+				// end-of-dash cleanup, then resets dashtimer to 0. It waits while a special runs, which
+				// keeps its Berserker.
+				if(!pressed1 && especialtimer == 0) dashtimer = -0.1f;
 				
 				
 				if(dashtimer < 0) {
@@ -558,6 +559,10 @@ public class Goku : MonoBehaviour
 	 
 	 void Update () { 
 	 	
+		if(CrossPlatformInputManager.GetButtonUp ("Kiblast"))
+				{
+					pressed = false;
+				}
 		if(!destroyed && invuneravel == 0) {
 			
 			if(CrossPlatformInputManager.GetButtonUp ("Dash"))
@@ -565,11 +570,7 @@ public class Goku : MonoBehaviour
 					dashtimer = -0.1f;
 					pressed1 = false;
 				}
-			if(CrossPlatformInputManager.GetButtonUp ("Kiblast"))
-				{
-					pressed = false;
-				}
-			if(invuneravel == 0) {
+			if(control && invuneravel == 0) {
 				if(CrossPlatformInputManager.GetButtonDown ("Dash"))
 				{
 					pressed1 = true;
