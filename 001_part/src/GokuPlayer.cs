@@ -221,10 +221,9 @@ public class GokuPlayer : MonoBehaviour {
 			anim ["dash_001"].layer = 	10;
 		}
 
-		// This reset runs only in the one step where invuneravel is below zero, before the clamp
-		// further down sets it to 0. Moving that clamp above this block would skip the reset and
-		// leave hit clips on layer 10.
-		if (invuneravel < 0) {
+		// The clamp further down sets invuneravel to 0 in the same step as the decrement, never
+		// below, so this reset runs whenever it is not above zero.
+		if (invuneravel <= 0) {
 			anim ["caido_001"].layer =	0;
 			anim ["HitImpact"].layer =	0;
 			anim ["Hit"].layer =   		0;
@@ -439,8 +438,9 @@ public class GokuPlayer : MonoBehaviour {
 				}
 					
 				// -0.1 is a stop signal. The dashtimer < 0 check below turns it into a full reset
-				// of the dash state, including Berserker and the trail effect.
-				if (!pressed1) {
+				// of the dash state, including Berserker and the trail effect. It waits while a special
+				// runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0) {
 					dashtimer = -0.1f;
 				}
 				// acaba a contagem para conseguir andar
@@ -613,20 +613,20 @@ public class GokuPlayer : MonoBehaviour {
 	#region Update
 	public void Update () {
 
+		if (CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
+			pressed = false;
+		}
+
 		if (!destroyed && invuneravel == 0) {
 
 			if (CrossPlatformInputManager.GetButtonUp ("Dash")) {
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-
-			if (CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
-				pressed = false;
-			}
 		}
 
 		if (!destroyed) {
-			if (invuneravel == 0) {
+			if (control && invuneravel == 0) {
 
 				#region Dash
 				//DASH			
