@@ -557,6 +557,7 @@ public class GokuPlayerAnimator : MonoBehaviour {
     /// its 1 s stun, and about 0.05 s after other hits.
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+            bool counted = false;
             // Falling into a DeadZone destroys the object 1 s later, whatever the health.
             if (colliderTrigger.gameObject.tag == "DeadZone")
             {
@@ -586,6 +587,7 @@ public class GokuPlayerAnimator : MonoBehaviour {
                             if (resistencia <= 0) StartCoroutine(Groundeffect());
                             vida--;
                             hits++;
+                            counted = true;
                             GetComponent<CharacterAnimator>().hit1 = true;
                             // The punch's resistance loss of 4 and its knockback are applied only
                             // after this 1 second stun, when control comes back.
@@ -612,6 +614,7 @@ public class GokuPlayerAnimator : MonoBehaviour {
 
                         vida--;
                         hits++;
+                        counted = true;
                         GetComponent<CharacterAnimator>().hit = true;
                         movetoback = movetobackcooldown[0];
                         }
@@ -638,13 +641,14 @@ public class GokuPlayerAnimator : MonoBehaviour {
                     resistencia -= 4;
                 vida--;
                 hits++;
+                counted = true;
                 GetComponent<CharacterAnimator>().hitImpact = true;
                 movetoback = movetobackcooldown[1];
             }
         }
     }
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (counted) hits = 0;
     }
     #endregion
     #region Ataques
