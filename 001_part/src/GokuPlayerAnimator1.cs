@@ -230,8 +230,7 @@ movement =new Vector3(x*Time.deltaTime* speed, 0, z*Time.deltaTime* speed);
 
 
 // While invulnerable, the hit and fall clips are raised to layers 9 and 10 so they override
-// everything else. They return to their normal layers only in the frame where the timer goes
-// negative, before the clamp further down sets it to 0.
+// everything else. They return to their normal layers whenever the timer is not above 0.
 if(invuneravel>0)
 		{
 	anim["caido_001"].layer = 9 ;
@@ -240,7 +239,7 @@ if(invuneravel>0)
 	anim["Hit_001"].layer = 10 ;
 	anim["dash_001"].layer = 10 ;
 }
-			if(invuneravel<0)
+			if(invuneravel<=0)
 		 {
 	anim["caido_001"].layer = 0 ;
 	anim["HitImpact"].layer = 0 ;
@@ -758,7 +757,7 @@ if(control && !destroyed && !atacando && invuneravel==0 && !pressed && inattackt
 
 
 
-		if(!destroyed&&invuneravel==0)
+		if(!destroyed)
 		{
 if(CrossPlatformInputManager. GetButtonUp("Dash"))
 {
