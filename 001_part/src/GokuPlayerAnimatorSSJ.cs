@@ -105,6 +105,8 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
     public float transformActiveDelay;
     public bool pressed2;
     public int hits;
+    [NonSerialized]
+    private bool kiblastCancelled;
     public virtual IEnumerator Start()
     {
         exCanvas = GameObject.Find("ExCanvas").gameObject.GetComponent<ExSpeedLines>();
@@ -545,6 +547,7 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
     }
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        var hitsAtStart = hits;
         if (colliderTrigger.gameObject.tag == "DeadZone")
             StartCoroutine(MenosVida());
         // Every branch sets hits above 0, which blocks further hits and fruit until it returns to
@@ -594,6 +597,7 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
                 combotimer = 0;
                 especialtimer = 0;
                 kiblasttimer = 0;
+                kiblastCancelled = true;
                 scapetimer = 0;
                 pressed = false;
                 pressed1 = false;
@@ -613,8 +617,10 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
                 movetoback = movetobackcooldown[1];
             }
         }
+        var ownHit = hits > hitsAtStart;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (ownHit)
+            hits = 0;
     }
     public virtual IEnumerator Combo()
     {
@@ -686,10 +692,11 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
     {
         kiblasttimer = kiblastcooldown;
         inattacktimer = kiblastcooldown;
+        kiblastCancelled = false;
         // Energy is taken only if the blast actually fires after the wind-up, so a blast cut short
         // by a hit costs nothing.
         yield return new WaitForSeconds(kiblastcooldown);
-        if (control && invuneravel == 0)
+        if (control && invuneravel == 0 && !kiblastCancelled)
         {
             Instantiate(kiblastObj, target.transform.position, target.transform.rotation);
             energia -= gastoEnergy[1];
