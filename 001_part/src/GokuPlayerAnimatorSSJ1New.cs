@@ -677,7 +677,7 @@ public class GokuPlayerAnimatorSSJ1New : MonoBehaviour
         RaycastHit hit = new RaycastHit();
         
         //-> In Action Main Buttons
-        if (control && !destroyed && invuneravel == 0)
+        if (control && !destroyed)
         {
             // Button releases are read in Update because GetButtonUp lasts only one frame and
             // FixedUpdate can miss it.
