@@ -763,6 +763,9 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 
 	public void Update()
 	{
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		pressed = false;
+
 		if(!destroyed && invuneravel == 0)
 		{
 	
@@ -876,6 +879,7 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsBefore = hits;
 		if(colliderTrigger.gameObject.tag == "DeadZone")
 		{
 			StartCoroutine(MenosVida());
@@ -977,10 +981,12 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 	}}
 
 	// Any hit or LifeFruit is ignored while hits is nonzero. It is cleared 0.05 s after the
-	// trigger, but the punch branch waits 1 s first, so after a punch hit further hits are ignored
-	// for about 1.05 s.
+	// trigger that raised it, but the punch branch waits 1 s first, so after a punch hit further
+	// hits are ignored for about 1.05 s.
+	bool raised = hits > hitsBefore;
 	yield return new WaitForSeconds(0.05f);
 
+	if(raised)
 	hits = 0;
 	}
 
