@@ -182,9 +182,9 @@ public class Gotenks : MonoBehaviour
 			anim["Hit_001"].layer = 10;
 			anim["dash_001"].layer = 10;
 		}
-		// Invulnerability is clamped to 0 later in this step, so the layers are restored only on
-		// the step the countdown undershoots zero.
-		if (invuneravel < 0L)
+		// Invulnerability is clamped to 0 later in this step, so the layers are restored whenever
+		// the countdown is at or below zero.
+		if (invuneravel <= 0L)
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
@@ -328,8 +328,8 @@ public class Gotenks : MonoBehaviour
 					}
 				}
 				// Releasing the dash forces a negative timer, so the cleanup below runs in the
-				// same step.
-				if (!pressed1) dashtimer = -0.1f;
+				// same step. It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0) dashtimer = -0.1f;
 				if (dashtimer < 0L)
 				{
 					Berserker = 0;
@@ -424,6 +424,7 @@ public class Gotenks : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 		if (!destroyed && invuneravel == 0L)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -431,8 +432,7 @@ public class Gotenks : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
-			if (invuneravel == 0L)
+			if (control && invuneravel == 0L)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))
 				{
