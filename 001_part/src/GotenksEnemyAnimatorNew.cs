@@ -650,7 +650,7 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 				if (control) {
 					if (invuneravel == 0) {
 					if (scapetimer == 0) {
-							if (atacipationactiontime == 0) {
+							if (atacipationactiontime <= 0) {
 						if (randomattack == 0 || randomattack == 1) {
 									
 											
