@@ -194,7 +194,7 @@ public class Hitto : MonoBehaviour {
 		
 		
     } 
-		if(invuneravel < 0){
+		if(invuneravel <= 0){
 		anim["caido_001"].layer = 0;
 		anim["HitImpact"].layer = 0;
 		
@@ -397,7 +397,7 @@ public class Hitto : MonoBehaviour {
 					}
 						}
 			
-						if (!pressed1){
+						if (!pressed1 && especialtimer == 0){
 							dashtimer = -0.1f;
 						}
 			
@@ -537,6 +537,10 @@ public class Hitto : MonoBehaviour {
 	
 	public void Update () {
 		
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			pressed = false;
+		}
+		
 		if(!destroyed){
             if(invuneravel == 0){
 				
@@ -546,12 +550,7 @@ public class Hitto : MonoBehaviour {
 					dashtimer = -0.1f;
 					pressed1 = false;
 				}
-				
-				if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
-					pressed = false;
-				}
-					
-					if(invuneravel == 0){
+					if(control && invuneravel == 0){
 						
 						if(CrossPlatformInputManager.GetButtonDown("Dash")){
 							pressed1 = true;
