@@ -517,13 +517,13 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
                 #endregion
 
                 #region eixotimer
-                if (transform.position.x <= 25)
+                if (transform.position.x >= 25)
                     jumpbacktimer = 0;
-                if (transform.position.z <= 25)
+                if (transform.position.z >= 25)
                     jumpbacktimer = 0;
-                if (transform.position.x >= -25)
+                if (transform.position.x <= -25)
                     jumpbacktimer = 0;
-                if (transform.position.z >= -25)
+                if (transform.position.z <= -25)
                     jumpbacktimer = 0;
 
                 if (jumpbacktimer > 0)
