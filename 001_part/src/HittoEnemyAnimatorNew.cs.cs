@@ -162,16 +162,16 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 		int setz;
 		Quaternion changez; 
 		setz = 0; 
-		// These zero the raw quaternion x and z components, not Euler angles. Only y and w remain,
-		// which leaves a rotation about the vertical axis alone.
+		// While not falling, these zero the raw quaternion x and z components, not Euler angles.
+		// Only y and w remain, which leaves a rotation about the vertical axis alone.
 		changez = transform.rotation; 
-		changez.z = setz; 
+		if(!caindo) changez.z = setz; 
 		transform.rotation = changez; 
 		int setx;
 		Quaternion changex; 
 		setx = 0; 
 		changex = transform.rotation; 
-		changex.x = setx; 
+		if(!caindo) changex.x = setx; 
 		transform.rotation = changex; 
 		// The fall direction is latched on the first falling frame and never changes afterwards.
 		// Value 1 means the enemy was not being knocked back, so it tips forward and keeps moving
