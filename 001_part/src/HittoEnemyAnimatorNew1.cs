@@ -110,14 +110,14 @@ public class HittoEnemyAnimatorNew1 : MonoBehaviour {
             groundPosition.y = -1.53f;
             transform.position = groundPosition;
         }
-        {
+        if (caindo == false) {
             // These clear the quaternion's own x and z components, not Euler angles, leaving only
             // turning about y.
             Quaternion flatRotationZ = transform.rotation;
             flatRotationZ.z = 0;
             transform.rotation = flatRotationZ;
         }
-        {
+        if (caindo == false) {
             Quaternion flatRotationX = transform.rotation;
             flatRotationX.x = 0;
             transform.rotation = flatRotationX;
