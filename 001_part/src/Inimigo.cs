@@ -124,9 +124,8 @@ public class Inimigo : MonoBehaviour
                 if (rottime == 0 && Physics.Raycast(targetray[i].position, targetray[i].forward, out hit, raydist, layermask))
                 {
                     ChangeRotation();
-                    // Reads raw quaternion components, not Euler angles, so the random yaw ends up
-                    // near 0 within about ±61 degrees.
-                    newrot = Quaternion.Euler(transform.rotation.x, UnityEngine.Random.Range(hit.transform.rotation.y - 60, hit.transform.rotation.y + 60), transform.rotation.z);
+                    // Picks a random yaw within 60 degrees either side of the obstacle's heading.
+                    newrot = Quaternion.Euler(transform.eulerAngles.x, UnityEngine.Random.Range(hit.transform.eulerAngles.y - 60, hit.transform.eulerAngles.y + 60), transform.eulerAngles.z);
                 }
             }
             // While rottime is positive the enemy stands still and eases toward newrot; each
