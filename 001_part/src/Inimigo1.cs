@@ -140,9 +140,8 @@ public class Inimigo1 : MonoBehaviour
                 if (rottime == 0 && Physics.Raycast(targetray[i].position, targetray[i].forward, out hit, raydist, layermask))
                 {
                     ChangeRotation();
-                    // Uses raw quaternion components as angles, so the random yaw stays near 0
-                    // degrees.
-                    newrot = Quaternion.Euler(transform.rotation.x, UnityEngine.Random.Range(hit.transform.rotation.y - 60, hit.transform.rotation.y + 60), transform.rotation.z);
+                    // Picks a random yaw within 60 degrees either side of the obstacle's yaw.
+                    newrot = Quaternion.Euler(transform.eulerAngles.x, UnityEngine.Random.Range(hit.transform.eulerAngles.y - 60, hit.transform.eulerAngles.y + 60), transform.eulerAngles.z);
                 }
             }
             if (!(rottime <= 0f))
