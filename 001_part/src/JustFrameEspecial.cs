@@ -63,9 +63,9 @@ public float newSizeMultiple;
 
         } if(jf){
 			
-			// t is not accumulated, so each frame lands a fixed fraction from inicialscale, e.g.
+			// Each frame moves a fixed fraction of the remaining distance from the current scale, e.g.
 			// deltaTime 0.02 and speed 5 give 10% of the way to the target.
-			transform.localScale = Vector3.Lerp(inicialscale, inicialscale * newSizeMultiple, Time.deltaTime * speed);
+			transform.localScale = Vector3.Lerp(transform.localScale, inicialscale * newSizeMultiple, Time.deltaTime * speed);
 
         }
 
