@@ -683,7 +683,7 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
         // removed one second later while it falls.
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
-            if(hits<1)
+            if(caindo == false)
             {
                 hits++;
                 inimigosmortos++;
