@@ -105,7 +105,7 @@ public class KeeruEnemy : MonoBehaviour {
 		// latest saved count, which other enemies may have raised.
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		// While invulnerable, the fall and hit clips sit on high layers so other clips cannot
-		// override them. At exactly zero neither block runs and the layers keep their last values.
+		// override them. At zero or below the layers return to their defaults.
 		if (invuneravel > 0) {
 			anim["caido_001"].layer = 9;
 			anim["HitImpact"].layer = 10;
@@ -113,7 +113,7 @@ public class KeeruEnemy : MonoBehaviour {
 			anim["Hit_001"].layer = 10;
 			anim["dash_001"].layer = 10;
 		}
-		if (invuneravel < 0) {
+		if (invuneravel <= 0) {
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
 			anim["Hit"].layer = 0;
