@@ -568,6 +568,9 @@ public class KeeruPlayerAnimator : MonoBehaviour
     {
 
 
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+
         if (destroyed == false && invuneravel == 0)
         {
 
@@ -648,6 +651,7 @@ public class KeeruPlayerAnimator : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        var counted = false;
         // Dead zones kill regardless of invulnerability or the hit guard.
         if (colliderTrigger.gameObject.tag == "DeadZone")
             StartCoroutine(MenosVida());
@@ -680,6 +684,7 @@ public class KeeruPlayerAnimator : MonoBehaviour
                         hits++;
 
                         GetComponent<CharacterAnimator>().hit1 = true;
+                        counted = true;
                         // Resistance loss and knockback are applied only after the 1 second stun.
                         yield return new WaitForSeconds(1);
                         control = true;
@@ -704,6 +709,7 @@ public class KeeruPlayerAnimator : MonoBehaviour
                         hits++;
 
                         GetComponent<CharacterAnimator>().hit = true;
+                        counted = true;
 
                         movetoback = movetobackcooldown[0];
 
@@ -737,6 +743,7 @@ public class KeeruPlayerAnimator : MonoBehaviour
                     hits++;
 
                     GetComponent<CharacterAnimator>().hitImpact = true;
+                    counted = true;
 
                     movetoback = movetobackcooldown[1];
 
@@ -744,7 +751,8 @@ public class KeeruPlayerAnimator : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (counted)
+            hits = 0;
 
     }
 
