@@ -179,7 +179,7 @@ public class KidBuu : MonoBehaviour
 			anim["dash_001"].layer = 10;
 		}
 
-		if (invuneravel < 0)
+		if (invuneravel <= 0)
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
@@ -377,8 +377,9 @@ public class KidBuu : MonoBehaviour
 						fwd = stepAngle * fwd;
 					}
 				}
-				// -0.1 rather than 0 lets the block below clear the dash state in this same step.
-				if (pressed1 == false)
+				// -0.1 rather than 0 lets the block below clear the dash state in this same step;
+				// it waits while a special runs, which keeps its Berserker.
+				if (pressed1 == false && especialtimer == 0)
 					dashtimer = -0.1f;
 
 				if (dashtimer < 0)
@@ -496,6 +497,9 @@ public class KidBuu : MonoBehaviour
 	}
 	public void Update()
 	{
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			pressed = false;
+
 		if (destroyed == false && invuneravel == 0)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -504,10 +508,7 @@ public class KidBuu : MonoBehaviour
 				pressed1 = false;
 			}
 
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-				pressed = false;
-
-			if (invuneravel == 0)
+			if (control && invuneravel == 0)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))
 				{
