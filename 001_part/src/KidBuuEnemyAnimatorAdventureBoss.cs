@@ -123,9 +123,9 @@ public class KidBuuEnemyAnimatorAdventureBoss : MonoBehaviour
 			GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// Without control, these action timers are zeroed so no attack resumes when control
-		// returns.
-		if(!control){
+		// Without control (intro, stagger, fall, death), these action timers are zeroed so no
+		// attack resumes when control returns.
+		if(!control || caindo || destroyed || recomporresisttimer > 0){
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;
