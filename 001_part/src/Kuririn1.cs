@@ -106,9 +106,9 @@ public class Kuririn1 : MonoBehaviour
 			this.anim["dash_001"].layer = 10;
 		}
 
-		// Restores the normal layers. This runs only while invuneravel is negative at the start of
-		// the step.
-		if (!(this.invuneravel >= 0))
+		// Restores the normal layers. This runs while invuneravel is zero or negative at the start
+		// of the step.
+		if (!(this.invuneravel > 0))
 		{
 			this.anim["caido_001"].layer = 0;
 			this.anim["HitImpact"].layer = 0;
