@@ -743,11 +743,12 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = this.hits;
 		// A fall out of the arena counts one knockout in PlayerPrefs, starts the fall, and
 		// destroys the object after 1 s. hits stops a second DeadZone contact from counting again.
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
-			if (this.hits < 1)
+			if (this.hits < 1 && !this.caindo)
 			{
 				this.hits++;
 				this.inimigosmortos++;
@@ -827,8 +828,12 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 				}
 			}
 		}
+		bool openedGate = this.hits > hitsAtStart;
 		yield return new WaitForSeconds(0.05f);
-		this.hits = 0;
+		if (openedGate)
+		{
+			this.hits = 0;
+		}
 	}
 
 	/// <summary>
