@@ -610,6 +610,7 @@ public class KuririnPlayerAnimator : MonoBehaviour {
 
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
 
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
@@ -683,10 +684,11 @@ public class KuririnPlayerAnimator : MonoBehaviour {
                 }
             }
         }
-        // Each trigger coroutine clears hits when it finishes. That reopens damage after 0.05 s,
-        // or after about 1.05 s for the punch branch.
+        // Only the trigger coroutine that counted a hit clears hits when it finishes. That reopens
+        // damage after 0.05 s, or after about 1.05 s for the punch branch.
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
     /// <summary>
