@@ -234,7 +234,7 @@ public class KyabeEnemy : MonoBehaviour
                 transform.eulerAngles = npcPosition;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
             }
 
             if (invuneravel > 0)
