@@ -529,9 +529,9 @@ clossestenemy clossestenemy = GetComponent<clossestenemy>();
 public virtual void Update()
 {
 
-	if (destroyed == false && invuneravel == 0)
+	if (destroyed == false)
     {
-        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        if (invuneravel == 0 && CrossPlatformInputManager.GetButtonUp("Dash"))
         {
             dashtimer = (float) - 0.1f;
             pressed1 = false;
@@ -614,6 +614,7 @@ public virtual void Update()
 }
 
 public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
+    bool counted = false;
 	if (colliderTrigger.gameObject.tag == "DeadZone")
     {
         StartCoroutine(MenosVida());
@@ -642,6 +643,7 @@ public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
             }
             vida--;
             hits++;
+            counted = true;
             GetComponent<CharacterAnimator>().hit1 = true;
             // Control is returned, and resistencia and knockback are applied, only one second
             // later. hits stays 1 for that whole time, so no other hit registers.
@@ -660,6 +662,7 @@ public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
             resistencia--;
             vida--;
             hits++;
+            counted = true;
             GetComponent<CharacterAnimator>().hit = true;
             movetoback = movetobackcooldown[0];
 
@@ -686,6 +689,7 @@ public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
             resistencia -= 4;
             vida--;
             hits++;
+            counted = true;
             GetComponent<CharacterAnimator>().hitImpact = true;
             // movetobackcooldown needs at least two entries. Index 1 is used only for special
             // hits.
@@ -703,7 +707,7 @@ public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
     // hits blocks repeated trigger hits. It is cleared 0.05 s after the trigger, or after 1.05 s
     // for a punch hit.
     yield return new WaitForSeconds(0.05f);
-    hits = 0;
+    if (counted) hits = 0;
 
 
 }
