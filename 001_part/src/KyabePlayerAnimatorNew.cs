@@ -233,8 +233,8 @@ public class KyabePlayerAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch active for the whole
 					// backward fall.
 					movetoback = 1;
-					backwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					newAngleX3 = -backwardTilt;
+					backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					newAngleX3 = backwardTilt;
 					newAnglesX2 = transform.eulerAngles;
 					newAnglesX2.x = newAngleX3;
 					transform.eulerAngles = newAnglesX2;
