@@ -205,7 +205,7 @@ public class MiraiTrunks : MonoBehaviour
 			anim["dash_001"].layer = 10;
 
         }
-        if (invuneravel < 0)
+        if (invuneravel <= 0)
         {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 0;
@@ -402,8 +402,9 @@ public class MiraiTrunks : MonoBehaviour
 
                 }
                 // dashtimer is never counted down, so a dash lasts while pressed1 stays true.
-                // Setting it to -0.1 lets the reset block just below run in this same step.
-                if (pressed1 == false)
+                // Setting it to -0.1 lets the reset block just below run in this same step; it
+                // waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0)
                     dashtimer = -0.1f;
                 if (dashtimer < 0)
                 {
@@ -525,6 +526,9 @@ public class MiraiTrunks : MonoBehaviour
 
     public void Update()
     {
+        if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+
         //  Referente aos os inputs.
         if (!destroyed && invuneravel == 0)
             {
@@ -534,10 +538,7 @@ public class MiraiTrunks : MonoBehaviour
                     pressed1 = false;
                 }
 
-                if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                    pressed = false;
-
-                if (invuneravel == 0)
+                if (control && invuneravel == 0)
                 {
                 if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash"))
                 {
