@@ -595,7 +595,11 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
 
         if (destroyed == false)
         {
-            // All input, including button releases, is ignored while invuneravel is above zero.
+            if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            {
+                pressed = false;
+            }
+            // All other input, including the Dash release, is ignored while invuneravel is above zero.
             if (invuneravel == 0)
             {
 
@@ -721,6 +725,7 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
 
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
 
         // Falling into a DeadZone destroys the hero one second later, whatever the other states
         // are.
@@ -817,8 +822,10 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
         }
         // hits works as a short lock. Any trigger that lands a hit keeps every other hit and
         // LifeFruit out until this 0.05 second wait ends.
+        bool landedHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (landedHit)
+            hits = 0;
 
 
     }
