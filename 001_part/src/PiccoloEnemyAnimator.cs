@@ -142,6 +142,8 @@ public class PiccoloEnemyAnimator : MonoBehaviour
 
     public int hits;
 
+    private bool impulsePunchPending;
+
     /// <summary>
     /// Unity runs Start as a coroutine here. For the first 2 seconds control is false, which also
     /// keeps the attack timers at zero.
@@ -782,7 +784,9 @@ public class PiccoloEnemyAnimator : MonoBehaviour
                 GetComponent<EnemyAnimator>().hit1 = true;
                 // Control stays off for 1 s. The resistance loss and knockback land only after
                 // that, and hits stays set meanwhile, so other hits are blocked.
+                impulsePunchPending = true;
                 yield return new WaitForSeconds(1);
+                impulsePunchPending = false;
                 control = true;
                 resistencia -= 4;
                 movetoback = movetobackcooldown[0];
@@ -817,7 +821,10 @@ public class PiccoloEnemyAnimator : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (!impulsePunchPending)
+        {
+            hits = 0;
+        }
     }
 
     /// <summary>
