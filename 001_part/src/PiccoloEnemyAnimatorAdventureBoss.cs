@@ -114,6 +114,7 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
     public virtual void FixedUpdate()
     {
         bool forceTrue = true;
+        bool hadControl = control;
         // Once the intro component is inactive, control is forced back on every step, undoing any
         // earlier "control = false" that was not repeated this step.
         if (!GetComponent<InicialAnimAdventureMode>().active)
@@ -135,7 +136,7 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
         }
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
         // Without control, pending attacks are wiped so none resumes when control returns.
-        if (!control)
+        if (!hadControl)
         {
             dashtimer = 0;
             combotimer = 0;
