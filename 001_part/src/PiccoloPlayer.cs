@@ -172,7 +172,7 @@ public class PiccoloPlayer : MonoBehaviour {
 			anim["dash_001"].layer = 10;
 		}
 
-		if(invuneravel < 0)
+		if(invuneravel <= 0)
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
@@ -341,7 +341,8 @@ public class PiccoloPlayer : MonoBehaviour {
 
 				// Releasing the dash sets dashtimer to -0.1 rather than 0, so the block below runs
 				// once to clear Berserker, the dash effect and wait before dashtimer settles at 0.
-				if(!pressed1) dashtimer = -0.1f;
+				// It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 & especialtimer == 0) dashtimer = -0.1f;
 				if(dashtimer < 0) 
 				{
 					Berserker = 0;
@@ -445,6 +446,8 @@ public class PiccoloPlayer : MonoBehaviour {
 	/// frame and could be missed between physics steps.
 	/// </summary>
 	public virtual void Update(){
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+
 		if(!destroyed & invuneravel == 0)
 		{
 			// DASH
@@ -457,13 +460,8 @@ public class PiccoloPlayer : MonoBehaviour {
 				pressed1 = false;
 			}
 
-			if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
-			{
-				pressed = false;
-			}
-			
 
-			if(invuneravel == 0)
+			if(control & invuneravel == 0)
 			{
 				if(CrossPlatformInputManager.GetButtonDown("Dash"))
 				{
