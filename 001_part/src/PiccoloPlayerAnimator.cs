@@ -684,7 +684,7 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 				pressed1 = false;
 			}
 
-			if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			if(CrossPlatformInputManager.GetButtonUp("Kiblast") || !CrossPlatformInputManager.GetButton("Kiblast")){
 				pressed = false;
 			}
 
@@ -762,6 +762,8 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 	/// </summary>
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger){
 
+		bool contou = false;
+
 
 		if(colliderTrigger.gameObject.tag == "DeadZone"){
 			StartCoroutine(MenosVida());
@@ -786,6 +788,7 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 
 				vida --;
 				hits ++;
+				contou = true;
 
 				GetComponent<CharacterAnimator>().hit1 = true;
 
@@ -809,6 +812,7 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 				resistencia -= 1;
 				vida --;
 				hits++;
+				contou = true;
 				GetComponent<CharacterAnimator>().hit = true;
 				movetoback = movetobackcooldown [0];
 
@@ -844,6 +848,7 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 				movetoback = movetobackcooldown [1];
 
 				hits++;
+				contou = true;
 
 
 
@@ -854,7 +859,8 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 
 		yield return new WaitForSeconds(0.05f);
 
-		hits = 0;
+		if(contou)
+			hits = 0;
 
 
 	}
