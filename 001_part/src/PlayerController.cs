@@ -223,8 +223,8 @@ public class PlayerController : MonoBehaviour
 		{
 			transform.rotation = Quaternion.LookRotation(movement);
 		}
-		// control is reassigned on every ray, so after the loop it reflects only the last ray, at
-		// 50 degrees.
+		// control is set by the first ray and then only raised by later rays, so after the loop it
+		// is true when any ray found something close.
 		for (int j = 0; j < 11; j++)
 		{
 			Debug.DrawRay(targetray.position, probeDirection * hit.distance, Color.green);
@@ -233,7 +233,7 @@ public class PlayerController : MonoBehaviour
 				dist = Vector3.Distance(hit.point, transform.position);
 				control = true;
 			}
-			else
+			else if (j == 0)
 			{
 				control = false;
 			}
