@@ -331,7 +331,7 @@ if (Stunned == false)
     }
 
     // especialtime keeps berserkermode on through FixedUpdate for the whole cooldown.
-    if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Especial") && attacktimer == 0)
+    if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Especial") && attacktimer == 0 && especialtime == 0)
     {
         Debug.Log("aaasasas");
         anim.CrossFade("FinalFlash");
