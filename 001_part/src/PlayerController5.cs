@@ -397,7 +397,7 @@ public class PlayerController5 : MonoBehaviour
 							// IDENTIFICAR QUE O PLAYER E O NPC ESTÃO NA FRENTE UM DO OUTRO
 							control = true;
 						// SE NÃO ELE FICA SEM CONTATO VISUAL 
-							}else control = false;
+							}else if(angeles == 0) control = false;
 						forw2 = stepAngle * forw2;
 						
 					}
@@ -477,7 +477,7 @@ public class PlayerController5 : MonoBehaviour
 				KiBlast();
 			}
 			// DETERMINAR SE O PLAYER PODE USAR O ESPECIAL E INICIAR OS TIMERS
-			if(attacktimer ==0)
+			if(attacktimer ==0 && especialtime == 0)
 			if(CrossPlatformInputManager.GetButtonDown("Especial"))
 			{
 				Debug.Log("aaasasas");
