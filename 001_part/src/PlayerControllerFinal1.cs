@@ -197,7 +197,7 @@ public class PlayerControllerFinal1 : MonoBehaviour
             anim["Hit_001"].layer = 10;
         }
 
-        if (invuneravel < 0)
+        if (invuneravel <= 0)
         {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 2;
