@@ -185,7 +185,7 @@ public class PlayerControllerFinal3 : MonoBehaviour
             anim["Hit_001"].layer = 10;
             anim["dash_001"].layer = 10;
         }
-        if ( invuneravel < 0 )
+        if ( invuneravel <= 0 )
         {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 0;
@@ -417,7 +417,7 @@ public class PlayerControllerFinal3 : MonoBehaviour
                 }
                 // A negative dashtimer goes through the reset block below in the same step. That
                 // block clears Berserker, the dash effect and wait, then sets the timer back to 0.
-                if ( pressed1 == false)
+                if ( pressed1 == false || energia <= 0 )
                     dashtimer = -0.1f;
                 if (dashtimer < 0 )
                 {
