@@ -157,10 +157,10 @@ public class PlayerControllerFinal4 : MonoBehaviour
 			anim["Hit_001"].layer = 10;
 			anim["dash_001"].layer = 10;
 		}
-		// Only reached on the one step where the countdown below overshoots past zero, because it
-		// is clamped to 0 later in the same step. This is the only place the hit clips go back to
+		// Reached on every step where invulnerability has run out, since the countdown below is
+		// clamped to 0. This is the only place the hit clips go back to
 		// layer 0 and dash_001 to -1.
-		if(invuneravel < 0){
+		if(invuneravel <= 0){
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
 			anim["Hit"].layer = 0;
@@ -432,7 +432,7 @@ public class PlayerControllerFinal4 : MonoBehaviour
 
  public virtual void  Update ()
  {
- 	if(!destroyed && invuneravel == 0){
+ 	if(!destroyed){
  		 		 if(CrossPlatformInputManager.GetButtonUp("Dash")){
  		 	dashtimer = -0.1f;
  		 	pressed1 = false;
