@@ -249,9 +249,9 @@ public class PlayerControllerFinalF : MonoBehaviour {
 			anim["dash_001"].layer = 10;
 		}
 		
-		// This restore only sees a negative value on the step the timer dips below zero. It has to
-		// run before the clamp to 0 further down.
-		if (invuneravel < 0) {
+		// This restore runs whenever the timer is not positive, so it still runs after the clamp to
+		// 0 further down.
+		if (invuneravel <= 0) {
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
 			anim["Hit"].layer = 0;
