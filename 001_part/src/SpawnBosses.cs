@@ -37,7 +37,7 @@ void Shufle()
 {
 
 	// Shuffles slots loops..8, keeping a swap only when the two points lie further apart than
-	// distMin; otherwise it retries from the same slot.
+	// distMin or the slot is the last one; otherwise it retries from the same slot.
 	for (var i = loops; i < 9; i++) {
 	
 	temp1 = spawns[i];
@@ -49,13 +49,14 @@ void Shufle()
 	dist[i] = Vector3.Distance(temp1.transform.position, spawns[randomIndex].transform.position);
 		
 		
-	if(dist[i] > distMin)
+	if(dist[i] > distMin || i == spawns.Length - 1)
 	{
 	spawns[randomIndex] = temp1;
 	loops++;
 	}
 	else
 	{
+	spawns[i] = temp1;
 	// With every remaining candidate within distMin of temp1, this recursion can repeat without
 	// bound.
 	Shufle();
