@@ -35,7 +35,7 @@ if(control == true && Player == null)
 
 IEnumerator Finish () {
 
-if (survivalNivel == 1) {
+if (survivalNivel == 0 || survivalNivel == 1) {
 inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
 activeobjects[0].active = true;
