@@ -193,7 +193,7 @@ public class TenShinHan : MonoBehaviour {
                 anim["dash_001"].layer = 10;
             }
 
-            if (invuneravel < 0) {
+            if (invuneravel <= 0) {
 
                 anim["caido_001"].layer = 0; //sao as layers
                 anim["HitImpact"].layer = 0;
@@ -375,7 +375,7 @@ public class TenShinHan : MonoBehaviour {
                     }
 
                     // A negative timer makes the next block reset the dash and its effect.
-                    if (pressed1 == false)  dashtimer = -0.1f; //passou do limite do botao comeco a diminuir
+                    if (pressed1 == false && especialtimer == 0)  dashtimer = -0.1f; //passou do limite do botao comeco a diminuir
 
 
                     if (dashtimer < 0) {
@@ -487,6 +487,8 @@ public class TenShinHan : MonoBehaviour {
 
     public virtual void Update() {
 
+        if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+
         if (!destroyed && invuneravel == 0) {
 
             if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) {
@@ -494,9 +496,7 @@ public class TenShinHan : MonoBehaviour {
                 pressed1 = false;
             }
 
-            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
-
-            if (invuneravel == 0) {
+            if (control && invuneravel == 0) {
 
                 if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash")) {
                     pressed1 = true;
