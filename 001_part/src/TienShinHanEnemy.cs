@@ -190,7 +190,7 @@ using UnityEngine;
 					this.anim["Hit_001"].layer = 10;
 					this.anim["dash_001"].layer = 10;
 				}
-				if (this.invuneravel < (float)0)
+				if (this.invuneravel <= (float)0)
 				{
 					this.anim["caido_001"].layer = 0;
 					this.anim["HitImpact"].layer = 0;
