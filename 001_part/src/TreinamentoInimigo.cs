@@ -130,9 +130,10 @@ public  class TreinamentoInimigo : MonoBehaviour
 		movetoback = movetobackcooldown[1];
 		// The collider is turned off so the blast cannot hit anything during the 0.1-second wait
 		// before it is destroyed.
-		destroymagia.GetComponent<BoxCollider>().enabled = false;
+		var magia = destroymagia;
+		magia.GetComponent<BoxCollider>().enabled = false;
 		yield return new WaitForSeconds(0.1f);
-		Destroy(destroymagia);
+		Destroy(magia);
 		Instantiate(attack[1], target.transform.position, this.transform.rotation);
 	}
 	public virtual void Main()
