@@ -416,11 +416,13 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
-    		// The family's previous selection starts at 0, so panel 0 is hidden on the first click
-    		// and must exist.
+    		// Each family's previous selection starts at 0, so panel 0 of every family is hidden on
+    		// the first click and must exist.
+    		HideSelectedFormPanels();
     		KugoFormsCharUnlockCanvas[kugoselected].active = false;
     		kugoselected = character;
     		KugoFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     		
     		// Hides base panels 1 to 9 so a form panel is not shown over a character panel. This
     		// needs at least 10 entries in CharUnlockCanvas. The selected index is left unchanged,
@@ -435,9 +437,11 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
+    		HideSelectedFormPanels();
     		VergeFormsCharUnlockCanvas[vergeselected].active = false;
     		vergeselected = character;
     		VergeFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     	
     		for (var i = 1; i < 10; i++)
     			CharUnlockCanvas[i].active = false;
@@ -449,9 +453,11 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
+    		HideSelectedFormPanels();
     		HanFormsCharUnlockCanvas[hanselected].active = false;
     		hanselected = character;
     		HanFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     	
     		for (var i = 1; i < 10; i++)
     			CharUnlockCanvas[i].active = false;
@@ -463,9 +469,11 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
+    		HideSelectedFormPanels();
     		MiraiFormsCharUnlockCanvas[miraiselected].active = false;
     		miraiselected = character;
     		MiraiFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     	
     		for (var i = 1; i < 10; i++)
     			CharUnlockCanvas[i].active = false;
@@ -477,9 +485,11 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
+    		HideSelectedFormPanels();
     		TenkoFormsCharUnlockCanvas[tenkoselected].active = false;
     		tenkoselected = character;
     		TenkoFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     	
     		for (var i = 1; i < 10; i++)
     			CharUnlockCanvas[i].active = false;
@@ -491,9 +501,11 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
+    		HideSelectedFormPanels();
     		KuroFormsCharUnlockCanvas[Kuroselected].active = false;
     		Kuroselected = character;
     		KuroFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     	
     		// Kuro and Getto use bounds 22 and 23 rather than 10, so they hide more base panels
     		// and need CharUnlockCanvas to hold at least 22 or 23 entries.
@@ -507,9 +519,11 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     	if (clickbuttonTimer == 0)
     	{
     		clickbuttonTimer = 0.25f;
+    		HideSelectedFormPanels();
     		GettoFormsCharUnlockCanvas[Gettoselected].active = false;
     		Gettoselected = character;
     		GettoFormsCharUnlockCanvas[character].active = true;
+    		CharUnlockCanvas[selected].active = false;
     	
     		for (var i = 1; i < 23; i++)
     			CharUnlockCanvas[i].active = false;
@@ -517,6 +531,17 @@ public class UnlockCharacter2 : UnityEngine.MonoBehaviour
     }
 
 
+
+    private void HideSelectedFormPanels()
+    {
+        KugoFormsCharUnlockCanvas[kugoselected].active = false;
+        VergeFormsCharUnlockCanvas[vergeselected].active = false;
+        HanFormsCharUnlockCanvas[hanselected].active = false;
+        MiraiFormsCharUnlockCanvas[miraiselected].active = false;
+        TenkoFormsCharUnlockCanvas[tenkoselected].active = false;
+        KuroFormsCharUnlockCanvas[Kuroselected].active = false;
+        GettoFormsCharUnlockCanvas[Gettoselected].active = false;
+    }
 
     /// <summary>
     /// Throttled, so a second click within 0.25 s cannot charge twice. The timer is set even when
