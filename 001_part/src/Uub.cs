@@ -162,7 +162,7 @@ public class Uub : MonoBehaviour
             anim["Hit_001"].layer = 10;
             anim["dash_001"].layer = 10;
         }
-        if (invuneravel < 0)
+        if (invuneravel <= 0)
         {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 0;
@@ -340,8 +340,8 @@ public class Uub : MonoBehaviour
                     }
                 }
                 // Releasing Dash pushes dashtimer below zero so the next block clears the dash
-                // state in the same step.
-                if (!pressed1)
+                // state in the same step. It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }
@@ -461,6 +461,7 @@ public class Uub : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
         if (!destroyed && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -468,8 +469,7 @@ public class Uub : MonoBehaviour
                 dashtimer = -0.1f;
                 pressed1 = false;
             }
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))
                 {
