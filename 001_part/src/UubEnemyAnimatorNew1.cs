@@ -159,13 +159,13 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 			
 		}
 		var newRotY23 = 0;
-		// Zeroes the raw quaternion z and then x components, not Euler angles, leaving rotation
-		// about the up axis only.
-		var rotz = transform.rotation;rotz.z = newRotY23;
+		// Except while falling, zeroes the raw quaternion z and then x components, not Euler
+		// angles, leaving rotation about the up axis only.
+		var rotz = transform.rotation;if (!caindo) rotz.z = newRotY23;
 		transform.rotation = rotz;
 		
 		var newRotX23 = 0;
-		var rotx = transform.rotation;rotx.x = newRotX23;
+		var rotx = transform.rotation;if (!caindo) rotx.x = newRotX23;
 		transform.rotation = rotx;
 		
 		//INATACKO
