@@ -193,9 +193,9 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 		_rot = transform.rotation;
 		float _newZRotation;
 		// Zeroing the raw quaternion x and z components, not the Euler angles, strips pitch and
-		// roll each step so only yaw survives. The falling branch below re-applies its tilt after
-		// this.
-		_rot.z = _newZRotation = _z;
+		// roll each step so only yaw survives. While falling this is skipped so the tilt applied
+		// below can accumulate.
+		if(caindo == false)_rot.z = _newZRotation = _z;
 		Quaternion _newRotation;
 		transform.rotation = _newRotation = _rot;
 		
@@ -204,7 +204,7 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 		_x = 0;
 		_rot2 = transform.rotation;
 		float _newXRotation;
-		_rot2.x = _newXRotation = _x;
+		if(caindo == false)_rot2.x = _newXRotation = _x;
 		Quaternion _newRotation2;
 		transform.rotation = _newRotation2 = _rot2;
 		if(caindo == true){
