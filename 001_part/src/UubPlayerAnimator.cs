@@ -430,10 +430,10 @@ public class UubPlayerAnimator : MonoBehaviour
 
     public virtual void Update()
     {
-        if (((!destroyed) 
-        && (invuneravel == 0)))
+        if ((!destroyed))
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
+            if (((invuneravel == 0) 
+            && CrossPlatformInputManager.GetButtonUp("Dash")))
             {
                 // Same -0.1 trick: it forces the dash cleanup in the next FixedUpdate.
                 dashtimer = -0.1f;
