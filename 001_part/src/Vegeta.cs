@@ -193,7 +193,7 @@ public class Vegeta : MonoBehaviour
             anim ["Hit_001"].layer = 10;
             anim ["dash_001"].layer = 10;
         }
-        if(invuneravel < 0)
+        if(invuneravel <= 0)
         {
             anim ["caido_001"].layer = 0;
             anim ["HitImpact"].layer = 0;
@@ -416,8 +416,9 @@ public class Vegeta : MonoBehaviour
                 if(dashtimer < 0)
                 {
                     // Ending a dash also ends Berserker, so immunity from dashing does not outlast
-                    // it.
-                    Berserker = 0;
+                    // it. A running special keeps its own Berserker.
+                    if(especialtimer == 0)
+                        Berserker = 0;
                     dasheffectobj.active = false;
                     wait = 0;
                     dashtimer = 0;
@@ -551,6 +552,11 @@ public class Vegeta : MonoBehaviour
     // Update is called once per frame
     public virtual void Update () 
     {
+        if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+        {
+            pressed = false;
+        }
+
         if(!destroyed)
         {
             if(invuneravel == 0)
@@ -560,13 +566,9 @@ public class Vegeta : MonoBehaviour
                     dashtimer = -0.1f;
                     pressed1 = false;
                 }
-                if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                {
-                    pressed = false;
-                }
 
                 /**inputs**/
-                if(invuneravel == 0)
+                if(control && invuneravel == 0)
                 {
                     if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash"))
                     {
