@@ -129,7 +129,7 @@ public virtual void FixedUpdate()
             anim["dash_001"].layer    = 10;
 		}
 		
-		if(invuneravel < 0)
+		if(invuneravel <= 0)
 		{
 		   anim["caido_001"].layer   = 0;
            anim["HitImpact"].layer   = 0;
