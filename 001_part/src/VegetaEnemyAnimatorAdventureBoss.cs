@@ -182,8 +182,8 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
                 // Kept at 1 every step so the backward-fall condition stays true for the whole
                 // fall.
                 movetoback=1;
-                float variabley = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-                float variablez = -variabley;
+                float variabley = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+                float variablez = variabley;
                 var variablex = transform.eulerAngles;
                 variablex.x = variablez;
                 transform.eulerAngles = variablex;
