@@ -486,7 +486,7 @@ public class VegetaPlayerAnimatorSSJ3New : MonoBehaviour
 				
 			    // Releasing the dash sets dashtimer negative so the block below treats it as
 			    // finished this same frame.
-			    if( pressed1 == false){
+			    if( pressed1 == false && especialtimer == 0){
 			    	dashtimer = -0.1f;
 			    }
 
