@@ -155,6 +155,7 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 	public float[] jflimit;
 	public GameObject jfeffect;
 	public bool jf;
+	private bool jfAttackDown;
 
 	public IEnumerator Start()
 	{
@@ -319,7 +320,7 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 				if(jftimer > jflimit[0]
 					&& jftimer < jflimit[1])
 				{jfeffect.SetActive(true);			
-					if(jf==false && CrossPlatformInputManager.GetButtonDown("Attack")){
+					if(jf==false && jfAttackDown){
 						jf = true;
 						StartCoroutine(EspecialBig());
 					}
@@ -331,6 +332,7 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 				jftimer = 0;
 				jf = false;				
 			}
+			jfAttackDown = false;
 
 			
 		 //Slide
@@ -604,6 +606,8 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 	}
 	
 	public void Update(){
+		if(CrossPlatformInputManager.GetButtonDown("Attack")) jfAttackDown = true;
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 	
 	
 		 Vector3 direction = targetray.forward;
