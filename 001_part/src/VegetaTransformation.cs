@@ -181,6 +181,8 @@ public class VegetaTransformation : MonoBehaviour
 
 	public float transformTime;
 
+	private float transformDuration;
+
 	public bool transformCharging;
 
 	public float transformEnergia;
@@ -191,6 +193,7 @@ public class VegetaTransformation : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
+		transformDuration = transformTime;
 		exCanvas = GameObject.Find("ExCanvas").gameObject.GetComponent<ExSpeedLines>();
 		energia = 100f;
 		delaytocharge = 3f;
@@ -262,7 +265,7 @@ public class VegetaTransformation : MonoBehaviour
 			anim["Hit_001"].layer = 10;
 			anim["dash_001"].layer = 10;
 		}
-		if (invuneravel < 0f)
+		if (invuneravel <= 0f)
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
@@ -307,6 +310,7 @@ public class VegetaTransformation : MonoBehaviour
 			{
 				transformEnergia = 100f;
 				transformado = true;
+				transformTime = transformDuration;
 			}
 			TransformEffects.active = false;
 			transformBody.active = false;
@@ -321,6 +325,7 @@ public class VegetaTransformation : MonoBehaviour
 		{
 			transformTime = 0f;
 			transformado = false;
+			transformEnergia = 0f;
 		}
 		// This runs every physics step while health is at or below zero and starts MenosVida each
 		// time. The object is destroyed one second after the first start.
@@ -471,10 +476,11 @@ public class VegetaTransformation : MonoBehaviour
 						forward = stepAngle * forward;
 					}
 				}
-				if (!pressed1)
+				if (!pressed1 && especialtimer == 0f)
 				{
 					// Setting dashtimer below zero lets the block underneath clear the dash effect
 					// and Berserker and set the timer back to zero within the same step.
+					// It waits while a special runs, which keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 				if (dashtimer < 0f)
@@ -591,6 +597,10 @@ public class VegetaTransformation : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (!destroyed && invuneravel == 0f)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -598,15 +608,11 @@ public class VegetaTransformation : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-			{
-				pressed = false;
-			}
 			if (CrossPlatformInputManager.GetButtonUp("Charge"))
 			{
 				transformCharging = false;
 			}
-			if (invuneravel == 0f)
+			if (control && invuneravel == 0f)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))
 				{
@@ -645,10 +651,7 @@ public class VegetaTransformation : MonoBehaviour
 					charge = false;
 					StartCoroutine(Especial());
 				}
-				if (CrossPlatformInputManager.GetButton("Charge"))
-				{
-					transformCharging = true;
-				}
+				transformCharging = CrossPlatformInputManager.GetButton("Charge");
 				if (CrossPlatformInputManager.GetButtonDown("Pause"))
 				{
 					// Debug.Break pauses only in the editor.
