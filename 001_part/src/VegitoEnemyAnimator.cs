@@ -775,6 +775,7 @@ public class VegitoEnemyAnimator : MonoBehaviour {
     }
 
     public IEnumerator OnTriggerEnter (Collider colliderTrigger) {
+		int hitsAtStart = hits;
 
 		// Destruction is delayed by one second, and the kill is saved at once.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
@@ -922,7 +923,9 @@ public class VegitoEnemyAnimator : MonoBehaviour {
         // wait ends. For ImpulsePunch the latch also spans its one-second wait, so the block lasts
         // more than a second.
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) {
+            hits = 0;
+        }
     }
 
     /// <summary>
