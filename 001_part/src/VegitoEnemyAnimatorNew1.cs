@@ -76,6 +76,7 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 	public bool caindo;
 	public UnityEngine.Vector3 caindoRotation;
 	public int caidoDirection;
+	private bool impulseWaiting;
 	
 	public VegitoEnemyAnimatorNew1() {
 		// 5 degrees per ray step, so an 11-ray sweep covers 50 degrees.
@@ -793,7 +794,9 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 				vida--;
 				hits++;
 				GetComponent<EnemyAnimator>().hit1 = true;
+				impulseWaiting = true;
 				yield return new UnityEngine.WaitForSeconds(1f);
+				impulseWaiting = false;
 				control = true;
 				resistencia -= 4;
 				movetoback = movetobackcooldown[0];
@@ -828,7 +831,10 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 		}
 
 		yield return new UnityEngine.WaitForSeconds(0.05f);
-		hits = 0;
+		if (!impulseWaiting)
+		{
+			hits = 0;
+		}
 	}
 	
 	public virtual void Combo()
