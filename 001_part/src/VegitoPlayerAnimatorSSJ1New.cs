@@ -645,7 +645,7 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 			  }
 			
 			  // Setting dashtimer to -0.1 instead of 0 makes the clamp below run its cleanup: dash
-			  // effects are turned off and Berserker is reset.
+			  // effects are turned off and, outside a special, Berserker is reset.
 			  if(pressed1==false){
 				  dashtimer = -0.1f;
 			  }
@@ -653,7 +653,8 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 			        
 					
 					if(dashtimer<0){
-						Berserker = 0;
+						if(especialtimer==0)
+							Berserker = 0;
 						if(transformado==false)
 							dasheffectobj.active = false;
 						if(transformado==true)
@@ -845,10 +846,8 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 			 
 			 
 			 if(destroyed==false){ 
-				if(invuneravel==0){
-					
 					// Releasing Dash sets the timer to -0.1 so the FixedUpdate cleanup runs.
-					if(CrossPlatformInputManager.GetButtonUp("Dash")){
+					if(invuneravel==0 && CrossPlatformInputManager.GetButtonUp("Dash")){
 						dashtimer=-0.1f;
 						pressed1=false;
 					}
@@ -856,6 +855,8 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 					if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
 				    pressed=false;
 				    }
+					
+				if(invuneravel==0){
 					
 					if(CrossPlatformInputManager.GetButtonUp("Charge")){
 						transformCharging = false;
