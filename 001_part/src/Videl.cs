@@ -262,7 +262,7 @@ public class Videl : MonoBehaviour {
 			anim["dash_001"].layer = 10;
 		}
 
-		if (invuneravel < 0) {
+		if (invuneravel <= 0) {
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
 			anim["Hit"].layer = 0;
@@ -457,7 +457,8 @@ public class Videl : MonoBehaviour {
 
 				// -0.1 rather than 0, so the next line runs the dash clean-up once and then sets
 				// it to 0. Update only reloads the dash when dashtimer is 0.
-				if (!pressed1) { dashtimer = -0.1f; }												// Setar o dashtimer para -0.1 se nao tiver pressionado o botao de dash
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0) { dashtimer = -0.1f; }												// Setar o dashtimer para -0.1 se nao tiver pressionado o botao de dash
 	
 				if (dashtimer < 0) { Berserker = 0; dasheffectobj.SetActive(false); wait = 0; dashtimer = 0;}						// Anulando o dash se nao tiver pressionado o botao 
 				
@@ -585,7 +586,11 @@ public class Videl : MonoBehaviour {
 	
 	public virtual void Update ()
 	{
-		// No input is read while destroyed or invulnerable.
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {											// Se soltar o botao
+			pressed = false;
+		}
+
+		// No other input is read while destroyed or invulnerable.
 		if (!destroyed && invuneravel == 0) { 																// Botoes e suas ações
 			
 			if (CrossPlatformInputManager.GetButtonUp("Dash")) {											// Se soltar o botao outra vez
@@ -593,17 +598,13 @@ public class Videl : MonoBehaviour {
 				pressed1 = false;
 			}
 			
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {											// Se soltar o botao
-				pressed = false;
-			}
-
 			// Pressing Dash starts 0.3 s of anticipation before the dash moves.
 			if (CrossPlatformInputManager.GetButtonDown("Dash")) {											// Se apertar o botao de dash soma um dash 
 				pressed1 = true;
 				dashantecipationtimer = 0.3f;
 			}
 			
-			if (invuneravel == 0) {
+			if (control && invuneravel == 0) {
 				
 				// While the button is held and energy remains, dashtimer is reloaded from
 				// dashcooldown.
