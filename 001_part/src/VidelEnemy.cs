@@ -117,8 +117,8 @@ public class VidelEnemy : MonoBehaviour
             anim["Hit_001"].layer = 10;
             anim["dash_001"].layer = 10;
         }
-        // Base layers come back only on a step that starts with invuneravel below zero.
-        if (!(invuneravel >= 0))
+        // Base layers come back on any step that starts with invuneravel at or below zero.
+        if (!(invuneravel > 0))
         {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 0;
