@@ -459,7 +459,6 @@ public class VidelEnemyAnimatorNew : MonoBehaviour
 					{
 						transform.Translate(Vector3.forward * Time.deltaTime * dashspeed * (float)2);
 					}
-					especialtimer -= Time.deltaTime;
 					FEagleKick -= Time.deltaTime;
 				}
 				if (!(especialtimer >= 0f))
