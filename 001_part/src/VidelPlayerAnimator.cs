@@ -497,6 +497,10 @@ public class VidelPlayerAnimator : MonoBehaviour {
 	}
 	public	void Update(){
 		
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			pressed  = false;
+		}
+		
 		if(!destroyed && invuneravel == 0){
 				
 				
