@@ -176,8 +176,7 @@ public class ZamasuEnemy : MonoBehaviour
 		// one adds to it.
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		// While invulnerable, hit and fall clips are raised to layers 9-10 so they override
-		// attacks. They drop back only when invuneravel is negative, before it is clamped to 0
-		// further down.
+		// attacks. They drop back once invuneravel is no longer positive.
 		if (!(invuneravel <= 0f))
 		{
 			anim["caido_001"].layer = 9;
@@ -186,7 +185,7 @@ public class ZamasuEnemy : MonoBehaviour
 			anim["Hit_001"].layer = 10;
 			anim["dash_001"].layer = 10;
 		}
-		if (!(invuneravel >= 0f))
+		if (!(invuneravel > 0f))
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;
