@@ -245,7 +245,7 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 				transform.eulerAngles = get;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 
