@@ -101,6 +101,9 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 
 	public int hits;
 
+	private float stunTimer;
+	private bool deathCounted;
+
 
 	public ZamasuEnemyAnimatorAdventure(){
 		// 5 degrees about up; 11 rays stepped by this cover a 50 degree fan to one side of
@@ -128,7 +131,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 	
 	public virtual void FixedUpdate () {
 		// control is recomputed here each step, so a false set elsewhere holds only if it is set
-		// again every step, as recovery and death do.
+		// again every step, as recovery, death and a punch stun do.
 		if (!GetComponent<InicialAnimAdventureMode>().active) control = true;
 		if (control) {
 			// Mirrors these timers into EnemyAnimatorAdventure.timers slots 1 to 10 while in
@@ -143,6 +146,10 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 			GetComponent<EnemyAnimatorAdventure> ().timers [8] = movetoback;
 			GetComponent<EnemyAnimatorAdventure> ().timers [9] = movetoback;
 			GetComponent<EnemyAnimatorAdventure> ().timers [10] = jumpbacktimer;
+		}
+		if (stunTimer > 0) {
+			stunTimer -= Time.deltaTime;
+			control = false;
 		}
 		// Re-read every step so kills recorded by other enemies are included before this one adds
 		// its own.
@@ -567,9 +574,11 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
 		// Runs as a coroutine. hits latches one registered impact and is reset 0.05 s after this
 		// contact's handling ends, so other contacts in that window are ignored.
+		int hitsBefore = hits;
 		if (colliderTrigger.gameObject.tag == "DeadZone") {
 			// The guard counts the kill once; the object is removed after 1 s.
-			if (hits < 1) {
+			if (!deathCounted) {
+				deathCounted = true;
 				hits += 1;
 				inimigosmortos += 1;
 				PlayerPrefs.SetInt ("InimigosMortos",inimigosmortos);
@@ -604,6 +613,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 			if (Berserker == 0 && scapetimer == 0 && hits == 0) {
 				if (colliderTrigger.gameObject.name == "ImpulsePunch") {
 					control = false;
+					stunTimer = 1f;
 					vida -= 1;
 					hits += 1;
 					GetComponent<EnemyAnimatorAdventure> ().hit1 = true;
@@ -643,7 +653,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 			}
 		}
 		yield return new WaitForSeconds (0.05f);
-		hits = 0;
+		if (hits > hitsBefore) hits = 0;
 	}
 
 	public virtual IEnumerator Combo(){
