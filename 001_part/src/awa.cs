@@ -244,7 +244,7 @@ public class awa : MonoBehaviour
 				transform.eulerAngles = escapeRotation;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if (invuneravel > 0)
