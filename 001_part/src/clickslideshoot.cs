@@ -41,6 +41,7 @@ public class clickslideshoot : MonoBehaviour
 		if(clickslidetime==0 && CrossPlatformInputManager.GetButtonDown("Fire1"))
 		{
 			clickPos = Input.mousePosition;
+			releaseclickPos = clickPos;
 			clickslidetime = clickslidetimecooldown;
 		}
 		
