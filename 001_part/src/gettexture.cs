@@ -28,8 +28,11 @@ public class gettexture : MonoBehaviour
 			print ("aaaaaaaaaaaaassssssssssss");
 			// Renderer.material hands back that object's own material instance, which the particle
 			// renderer then takes.
-			mat = hit.transform.gameObject.GetComponent<Renderer> ().material;
-			gameObject.GetComponent<ParticleSystemRenderer> ().material = mat;
+			var rend = hit.transform.gameObject.GetComponent<Renderer> ();
+			if (rend != null) {
+				mat = rend.material;
+				gameObject.GetComponent<ParticleSystemRenderer> ().material = mat;
+			}
 		}
 	}
 }
