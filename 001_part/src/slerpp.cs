@@ -15,7 +15,7 @@ public class slerpp : MonoBehaviour
 	public virtual void  Start (){startTime = Time.time;}
 	
 	/// <summary>
-	/// The position moves between the two offsets from a centre shifted 0.3 on x; Time.time / 10
+	/// The position arcs between the two transforms about a centre shifted 0.3 on x; Time.time / 10
 	/// reaches 1 after 10 seconds, and fracComplete is only logged.
 	/// </summary>
 	public virtual void  Update (){
@@ -47,5 +47,6 @@ public class slerpp : MonoBehaviour
 		// Perform the Slerp relative to the centrePoint.
 		
 		transform.position = Vector3.Slerp( startRelCenter, endRelCenter, Time.time / 10 );
+		transform.position += centrePoint;
 	}
 }
