@@ -71,6 +71,7 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 	public UnityEngine.GameObject speedbody = null;
 	public int inimigosmortos = 0;
 	public int hits = 0;
+	private bool deadZoneCounted = false;
 	
 	public System.Collections.IEnumerator Start()
 	{
@@ -655,10 +656,11 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 	
 	public System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider colliderTrigger)
 	{
-		// Only the first DeadZone contact counts, because hits < 1. The object is destroyed 1
-		// second later.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		// Only the first DeadZone contact counts, because deadZoneCounted is set on it. The object
+		// is destroyed 1 second later.
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			UnityEngine.PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);
