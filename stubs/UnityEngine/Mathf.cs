@@ -10,6 +10,13 @@ namespace UnityEngine
             return a + (b - a) * Clamp(t, 0f, 1f);
         }
 
+        // Lerp that turns the short way round the circle.
+        public static float LerpAngle(float a, float b, float t)
+        {
+            float delta = ((b - a) % 360f + 540f) % 360f - 180f;
+            return a + delta * Clamp(t, 0f, 1f);
+        }
+
         public static float Clamp(float value, float min, float max)
         {
             return value < min ? min : value > max ? max : value;
