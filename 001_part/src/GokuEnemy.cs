@@ -118,7 +118,7 @@ public class GokuEnemy:MonoBehaviour
 			anim["dash_001"].layer = 10;
 		}
 		
-		if(invuneravel < 0)
+		if(invuneravel <= 0)
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;

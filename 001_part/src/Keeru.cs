@@ -279,7 +279,7 @@ using System;
 				anim["dash_001"].layer = 10; //ultima animação priority-top
 		
 			}
-			if (invuneravel < 0){
+			if (invuneravel <= 0){
 				anim["caido_001"].layer = 0;
 				anim["HitImpact"].layer = 0;
 				anim["Hit"].layer = 0;

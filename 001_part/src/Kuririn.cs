@@ -163,7 +163,7 @@ public class Kuririn : MonoBehaviour {
 		}
 
 
-		if (invuneravel < 0) {
+		if (invuneravel <= 0) {
 			anim ["caido_001"].layer = 0;
 			anim ["HitImpact"].layer = 0;
 			anim ["Hit"].layer = 0;
