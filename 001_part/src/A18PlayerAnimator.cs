@@ -494,6 +494,7 @@ public class A18PlayerAnimator : MonoBehaviour {
 	}
 	
 	IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsBefore = hits;
 		if(colliderTrigger.gameObject.tag == "DeadZone"){
 				StartCoroutine( MenosVida() );
 		}
@@ -556,8 +557,9 @@ public class A18PlayerAnimator : MonoBehaviour {
 			}
 			// Any hit sets hits to 1, which blocks other hits until this reset. For an enemy
 			// punch, the 1 s stun comes first, so the block lasts about 1.05 s.
+			bool tookHit = hits > hitsBefore;
 			yield return new WaitForSeconds(0.05f);
-			hits = 0;
+			if (tookHit) hits = 0;
 			
 	}
 	

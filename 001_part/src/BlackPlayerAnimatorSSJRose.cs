@@ -898,6 +898,7 @@ public class BlackPlayerAnimatorSSJRose : MonoBehaviour {
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsBefore = hits;
 		
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
@@ -1014,8 +1015,9 @@ public class BlackPlayerAnimatorSSJRose : MonoBehaviour {
 
 
 		}
+		bool tookHit = hits > hitsBefore;
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (tookHit) hits = 0;
 	}
 	
 

@@ -757,6 +757,7 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
 
         // DeadZone is checked before the invulnerability test, so it removes the fighter even
         // while invuneravel is above 0.
@@ -854,8 +855,9 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
             }
         }
 
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
     /// <summary>

@@ -654,6 +654,7 @@ public class GotenksPlayerAnimator : MonoBehaviour
     //Colisoes 
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         // Unity runs an IEnumerator OnTriggerEnter as a coroutine. DeadZone ignores
         // invulnerability and hits, and removes the object after 1 s without setting destroyed.
         if (colliderTrigger.gameObject.tag == "DeadZone")
@@ -686,7 +687,7 @@ public class GotenksPlayerAnimator : MonoBehaviour
                 hits++;
                 GetComponent<CharacterAnimator>().hit1 = true;
                 // Resistance loss and knockback apply only after this 1 s stun, so this branch
-                // holds hits at 1 for about 1.05 s unless another copy clears it.
+                // holds hits at 1 for about 1.05 s.
                 yield return new WaitForSeconds(1);
                 control = true;
 
@@ -736,8 +737,9 @@ public class GotenksPlayerAnimator : MonoBehaviour
             }
         }
 
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
     //Colisoes***
     

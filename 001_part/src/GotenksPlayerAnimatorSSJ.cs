@@ -564,6 +564,7 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 	// Function called when a collider enters the trigger.
 	public IEnumerator OnTriggerEnter (Collider colliderTrigger)
 	{
+		int hitsBefore = hits;
 		if(colliderTrigger.gameObject.tag == "DeadZone"){
 			StartCoroutine(MenosVida());
 		}
@@ -620,8 +621,9 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 					StartCoroutine(Groundeffect());
 				resistencia-=4;movetoback=movetobackcooldown[1];vida-=1;
 				hits+=1;GetComponent<CharacterAnimator>().hitImpact=true;}}
+		bool tookHit = hits > hitsBefore;
 		yield return new WaitForSeconds(0.05f);
-		hits=0;
+		if(tookHit) hits=0;
 	}
 
 	public IEnumerator Combo()

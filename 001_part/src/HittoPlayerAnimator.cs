@@ -569,6 +569,7 @@ public class HittoPlayerAnimator : MonoBehaviour
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
             StartCoroutine(MenosVida());
@@ -646,8 +647,9 @@ public class HittoPlayerAnimator : MonoBehaviour
                 }
             }
         }
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
 

@@ -521,6 +521,7 @@ public class KamePlayerAnimator : MonoBehaviour
     /// </summary>
     IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         if(colliderTrigger.gameObject.tag == "DeadZone")
             StartCoroutine(MenosVida());
         // Can push vida above 6; the cap is applied on the next physics step.
@@ -579,8 +580,9 @@ public class KamePlayerAnimator : MonoBehaviour
             }
 
         } 
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
 
 
 

@@ -588,6 +588,7 @@ public class KidBuuPlayerAnimator : MonoBehaviour
     //used with hit triggers
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         if(colliderTrigger.gameObject.tag=="DeadZone")
         {
             StartCoroutine(MenosVida());
@@ -656,9 +657,10 @@ public class KidBuuPlayerAnimator : MonoBehaviour
 
         }
             //manter apenas um hit de cada tipo de acerto
+            bool tookHit = hits > hitsBefore;
             yield return new WaitForSeconds(0.05f);
-            // This reset runs after every trigger, including ones that scored no hit.
-            hits = 0;
+            // Only the trigger that scored the hit resets it.
+            if (tookHit) hits = 0;
         
 
 

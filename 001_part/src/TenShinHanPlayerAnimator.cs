@@ -601,6 +601,7 @@ public class TenShinHanPlayerAnimator : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsBefore = hits;
 		
 		
 		if (colliderTrigger.gameObject.tag == "DeadZone")
@@ -694,8 +695,9 @@ public class TenShinHanPlayerAnimator : MonoBehaviour
             }
         }
 
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (tookHit) hits = 0;
 	}
 
 	

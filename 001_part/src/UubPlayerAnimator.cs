@@ -488,6 +488,7 @@ public class UubPlayerAnimator : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         if ((colliderTrigger.gameObject.tag == "DeadZone"))
         {
             StartCoroutine(MenosVida());
@@ -549,8 +550,9 @@ public class UubPlayerAnimator : MonoBehaviour
             }
         }
 
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
     /// <summary>

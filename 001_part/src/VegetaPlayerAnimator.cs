@@ -684,6 +684,7 @@ if (destroyed == false)
 	//Rotina Colisao.
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsBefore = hits;
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
 			StartCoroutine(MenosVida());
@@ -796,8 +797,9 @@ movetoback = movetobackcooldown[0];
 					}
 					}
 		}
+		bool tookHit = hits > hitsBefore;
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (tookHit) hits = 0;
 	}
 
 	//Rotina Combo.

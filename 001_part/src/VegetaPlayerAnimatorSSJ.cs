@@ -690,6 +690,7 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 	
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) 
 	{ 
+		int hitsBefore = hits;
 		//Morte
 		if(colliderTrigger.gameObject.tag == "DeadZone")
 		{
@@ -775,8 +776,9 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 			}
 		}
 		
+		bool tookHit = hits > hitsBefore;
 		yield return new   WaitForSeconds(0.05f);
-					hits = 0;
+					if (tookHit) hits = 0;
 	}
 	
 	/// <summary>

@@ -760,6 +760,7 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         //scape se morrer
         if (colliderTrigger.gameObject.tag == "DeadZone")
             StartCoroutine(MenosVida());
@@ -841,8 +842,9 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
             }
 
         }
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
     public virtual IEnumerator Combo()

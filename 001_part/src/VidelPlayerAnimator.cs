@@ -572,6 +572,7 @@ public class VidelPlayerAnimator : MonoBehaviour {
 	}
 	
 	public	IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+			int hitsBefore = hits;
 			
 			if(colliderTrigger.gameObject.tag == "DeadZone"){
 				StartCoroutine(MenosVida());
@@ -644,8 +645,9 @@ public class VidelPlayerAnimator : MonoBehaviour {
 			}
 			// hits makes one hit count per contact window. It returns to zero 0.05 s after the
 			// trigger, or about 1.05 s after a punch hit.
+			bool tookHit = hits > hitsBefore;
 			yield return new WaitForSeconds(0.05f);
-			hits = 0;
+			if (tookHit) hits = 0;
 	}
 	
 	/// <summary>

@@ -757,6 +757,7 @@ public class ZamasuPlayerAnimator : MonoBehaviour
 
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
 
         #region Vida
         if (colliderTrigger.gameObject.tag == "DeadZone")
@@ -852,8 +853,9 @@ public class ZamasuPlayerAnimator : MonoBehaviour
         }
 
         // After this short delay hits is cleared, so hits that land in the same moment count once.
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
     public IEnumerator Combo()

@@ -700,6 +700,7 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
     /// </summary>
     IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsBefore = hits;
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
             StartCoroutine("MenosVida");
@@ -778,8 +779,9 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
 
 
         }
+        bool tookHit = hits > hitsBefore;
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (tookHit) hits = 0;
     }
 
     IEnumerator Combo()
