@@ -529,6 +529,11 @@ public class KuririnPlayerAnimator : MonoBehaviour {
     {
         if (destroyed != true)
         {
+            if (CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
+            {
+                pressed = false;
+            }
+
             if (invuneravel == 0)
             {
                 if (CrossPlatformInputManager.GetButtonUp("Dash") == true)
@@ -537,11 +542,6 @@ public class KuririnPlayerAnimator : MonoBehaviour {
                     // ends the dash on the next physics step.
                     dashtimer = -0.1f;
                     pressed1 = false;
-                }
-
-                if (CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
-                {
-                    pressed = false;
                 }
 
                 if (invuneravel == 0)

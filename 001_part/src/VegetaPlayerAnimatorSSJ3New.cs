@@ -603,13 +603,13 @@ public class VegetaPlayerAnimatorSSJ3New : MonoBehaviour
 	public virtual void  Update (){
 		Vector3 Origin1 = targetray.forward;
 		RaycastHit hit;
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			pressed = false;
+		}
 		if(control == true && destroyed == false && invuneravel == 0){
 			if(CrossPlatformInputManager.GetButtonUp("Dash")){
 				dashtimer = -0.1f;
 				pressed1 = false;
-			}
-			if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
-				pressed = false;
 			}
 			if(CrossPlatformInputManager.GetButtonUp("Charge")){
 				transformCharging = false;
