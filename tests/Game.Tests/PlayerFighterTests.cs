@@ -270,6 +270,59 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStaggerNeitherReopensThePunchStunNorKeepsAKiBlastReleasedDuringItAndTheSpecialWardsOffPunches()
+        {
+            Type[] fighters =
+            {
+                typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator), typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator),
+                typeof(PiccoloPlayerAnimator), typeof(UubPlayerAnimator), typeof(VegetaPlayerAnimatorSSJ3New),
+                typeof(VegetaPlayerAnimatorSSJBlueNew), typeof(VegitoPlayerAnimatorSSJ1New), typeof(VidelPlayerAnimator),
+            };
+            List<string> failed = new List<string>();
+            foreach (Type type in fighters)
+            {
+                EngineLoop.Reset();
+                MonoBehaviour fighter = Rig(type);
+                FieldInfo vida = type.GetField("vida");
+                EngineLoop.Run(110);
+
+                // Another contact during the one-second punch stun does not let a second punch count.
+                if (!type.Name.EndsWith("New"))
+                {
+                    Touch(fighter, "ImpulsePunchEnemy");
+                    Touch(fighter, "Wall");
+                    Touch(fighter, "ImpulsePunchEnemy");
+                    if ((int)vida.GetValue(fighter) != 5) failed.Add(type.Name + ": a second punch counted during the stun");
+                    EngineLoop.Run(100);
+                }
+
+                // Kiblast let go while staggered: the fighter walks again once the stagger is over.
+                Press("Kiblast", 2);
+                type.GetField("resistencia").SetValue(fighter, 0);
+                Touch(fighter, "ImpulseKiblastEnemy");
+                if ((float)type.GetField("invuneravel").GetValue(fighter) == 0f) failed.Add(type.Name + ": no stagger");
+                Release("Kiblast", 120);
+                float x = fighter.transform.position.x;
+                CrossPlatformInputManager.SetAxis("Horizontal", 1f);
+                EngineLoop.Run(20);
+                CrossPlatformInputManager.SetAxis("Horizontal", 0f);
+                if (fighter.transform.position.x < x + 1f) failed.Add(type.Name + ": does not walk after the stagger");
+                EngineLoop.Run(150);
+
+                // A punch during the special's wind-up does not land.
+                if (type == typeof(VegetaPlayerAnimatorSSJ3New) || type == typeof(VegitoPlayerAnimatorSSJ1New))
+                {
+                    int life = (int)vida.GetValue(fighter);
+                    Press("Especial", 5);
+                    Touch(fighter, "ImpulsePunchEnemy");
+                    if ((int)vida.GetValue(fighter) != life) failed.Add(type.Name + ": a punch landed during the special");
+                }
+                if (EngineLoop.Errors.Count > 0) failed.Add(type.Name + ": " + EngineLoop.Errors[0]);
+            }
+            Assert.True(failed.Count == 0, string.Join("\n", failed));
+        }
+
+        [Fact]
         public void TheDeadZoneStartsTheFallAndTheLastLifeRemovesTheFighter()
         {
             GokuPlayerAnimatorNew goku = Rig<GokuPlayerAnimatorNew>();
