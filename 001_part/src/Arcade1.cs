@@ -124,7 +124,7 @@ public class Arcade1 : MonoBehaviour
 	{
 		if(arcadeCourseNivel == 1)
 		{
-			arcadeCourseNivel = 3;
+			arcadeCourseNivel = MaxCourses;
 		}
 		else
 		{
