@@ -447,20 +447,21 @@ public class UnlockCharacter : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Form select handlers swap the visible form panel and then hide a range of main-character
+	/// Form select handlers hide the form panel each character shows and the selected
+	/// main-character panel, swap the visible form panel and then hide a range of main-character
 	/// panels. The loop bound grows per character: 10, 15, 22, 23, 24, 25, 26. CharUnlockCanvas
 	/// must be at least that long for each handler used.
 	/// </summary>
 	public virtual void  SelectCharKugo ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
-			// kugoselected starts at 0 unless set in the Inspector. So the first click hides entry
-			// 0 of the form canvas array, which must therefore exist.
+			// The form selections start at 0 unless set in the Inspector. So the first click hides
+			// entry 0 of every form canvas array, which must therefore exist.
+			HideSelectedFormPanels();
 			KugoFormsCharUnlockCanvas[kugoselected].active = false;
 			kugoselected = character;
 			KugoFormsCharUnlockCanvas[character].active = true;
-			// Other characters' form panels are not hidden here. Only main-character panels are
-			// cleared, so two form panels from different characters can be visible at once.
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 10; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -468,9 +469,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharVerge ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			VergeFormsCharUnlockCanvas[vergeselected].active = false;
 			vergeselected = character;
 			VergeFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 10; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -478,9 +481,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharHan ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			HanFormsCharUnlockCanvas[hanselected].active = false;
 			hanselected = character;
 			HanFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 10; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -488,9 +493,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharMirai ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			MiraiFormsCharUnlockCanvas[miraiselected].active = false;
 			miraiselected = character;
 			MiraiFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 10; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -498,9 +505,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharTenko ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			TenkoFormsCharUnlockCanvas[tenkoselected].active = false;
 			tenkoselected = character;
 			TenkoFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 10; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -508,9 +517,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharFuri ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			FuriFormsCharUnlockCanvas[Furiselected].active = false;
 			Furiselected = character;
 			FuriFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			// This bound is 15, higher than the 10 used above. The Furi prerequisite below is
 			// character 14, so that panel falls inside the hidden range.
 			for(int i = 1; i < 15; i++)
@@ -520,9 +531,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharKuro ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			KuroFormsCharUnlockCanvas[Kuroselected].active = false;
 			Kuroselected = character;
 			KuroFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 22; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -530,9 +543,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharGetto ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			GettoFormsCharUnlockCanvas[Gettoselected].active = false;
 			Gettoselected = character;
 			GettoFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 23; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -540,9 +555,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharBrow ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			BrowFormsCharUnlockCanvas[Browselected].active = false;
 			Browselected = character;
 			BrowFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 24; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -550,9 +567,11 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharGoji ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			GojiFormsCharUnlockCanvas[Gojiselected].active = false;
 			Gojiselected = character;
 			GojiFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 25; i++)
 				CharUnlockCanvas[i].active = false;
 		}
@@ -560,12 +579,27 @@ public class UnlockCharacter : MonoBehaviour {
 	public virtual void  SelectCharJin ( int character  ){
 		if(clickbuttonTimer == 0){
 			clickbuttonTimer = 0.25f;
+			HideSelectedFormPanels();
 			JinFormsCharUnlockCanvas[Jinselected].active = false;
 			Jinselected = character;
 			JinFormsCharUnlockCanvas[character].active = true;
+			CharUnlockCanvas[selected].active = false;
 			for(int i = 1; i < 26; i++)
 				CharUnlockCanvas[i].active = false;
 		}
+	}
+	void HideSelectedFormPanels (){
+		KugoFormsCharUnlockCanvas[kugoselected].active = false;
+		VergeFormsCharUnlockCanvas[vergeselected].active = false;
+		HanFormsCharUnlockCanvas[hanselected].active = false;
+		MiraiFormsCharUnlockCanvas[miraiselected].active = false;
+		TenkoFormsCharUnlockCanvas[tenkoselected].active = false;
+		FuriFormsCharUnlockCanvas[Furiselected].active = false;
+		KuroFormsCharUnlockCanvas[Kuroselected].active = false;
+		GettoFormsCharUnlockCanvas[Gettoselected].active = false;
+		BrowFormsCharUnlockCanvas[Browselected].active = false;
+		GojiFormsCharUnlockCanvas[Gojiselected].active = false;
+		JinFormsCharUnlockCanvas[Jinselected].active = false;
 	}
 	/// <summary>
 	/// Buys a main character. A purchase lowers Power and writes the new total and the unlock flag
