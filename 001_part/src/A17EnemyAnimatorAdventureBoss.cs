@@ -300,13 +300,13 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
             }
 
             // Recovery just ended. The boss picks a random heading and starts an escape dash
-            // toward poss, a world point 50 units from the origin along the new facing.
+            // toward poss, a point 50 units ahead of it along the new facing.
             if (recomporresisttimer < 0)
             {
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x, Random.Range(0, 360), transform.eulerAngles.z);
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -290,7 +290,7 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 			}
 
 			// When the recovery countdown passes zero, the enemy turns to a random yaw and escapes
-			// toward a point 50 units from the world origin along that facing. Resetting the timer
+			// toward a point 50 units ahead of it along that facing. Resetting the timer
 			// to 0 lets dist update again.
 			if (recomporresisttimer >= 0)
 			{
@@ -306,7 +306,7 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = numrr;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

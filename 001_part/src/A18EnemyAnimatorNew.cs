@@ -271,7 +271,7 @@ public class A18EnemyAnimatorNew : MonoBehaviour
             control = false;
         }
         // Recovery just ended: pick a random heading and run an escape dash toward poss, a point
-        // 50 units from the world origin along that heading.
+        // 50 units ahead of the enemy along that heading.
         if(recomporresisttimer < 0){
             int random = Random.Range(0, 360);
             Vector3 newrot = transform.eulerAngles;
@@ -279,7 +279,7 @@ public class A18EnemyAnimatorNew : MonoBehaviour
             transform.eulerAngles = newrot;
             scapetimer = scapecooldown;
             recomporresisttimer = 0;
-            poss = transform.forward * 50;
+            poss = transform.position + transform.forward * 50;
             control = true;
         }
         if(invuneravel > 0)

@@ -282,8 +282,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
 
             }
             // Recovery ends on the step the timer passes zero. The enemy turns to a random heading
-            // and escapes toward poss. poss is 50 units from the world origin along that heading,
-            // not from the enemy.
+            // and escapes toward poss. poss is 50 units from the enemy along that heading.
             if (recomporresisttimer < 0)
             {
                 var randomAngle = UnityEngine.Random.Range(0, 360);
@@ -294,7 +293,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
                 transform.eulerAngles = angles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

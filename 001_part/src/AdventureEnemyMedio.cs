@@ -355,8 +355,8 @@ public class AdventureEnemyMedio : MonoBehaviour
 				}
 				
 				// Recovery ends on the step the timer overshoots zero. The enemy then faces a
-				// random heading and flees. poss is 50 units from the world origin along that
-				// heading, not measured from the enemy.
+				// random heading and flees. poss is 50 units from the enemy along that
+				// heading.
 				if(recomporresisttimer < 0){
 					
 					int randomrotscape	=	Random.Range(0,360);
@@ -371,7 +371,7 @@ public class AdventureEnemyMedio : MonoBehaviour
 
 					recomporresisttimer		=	0;
 					
-					poss					=	transform.forward * 50;
+					poss					=	transform.position + transform.forward * 50;
 					
 		        	control					=	true;
 					           	

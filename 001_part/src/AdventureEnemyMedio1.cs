@@ -191,8 +191,7 @@ public class AdventureEnemyMedio1 : MonoBehaviour
             }
 
             // This runs once, when recovery crosses below zero. It picks a random heading and
-            // starts an escape. poss is 50 units from the world origin along that heading, not 50
-            // units from the enemy.
+            // starts an escape. poss is 50 units from the enemy along that heading.
             if (recomporresisttimer < 0)
             {
                 Vector3 scapeAngles = transform.eulerAngles;
@@ -200,7 +199,7 @@ public class AdventureEnemyMedio1 : MonoBehaviour
                 transform.eulerAngles = scapeAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * (float) 50;
+                poss = transform.position + transform.forward * (float) 50;
                 control = true;
             }
 

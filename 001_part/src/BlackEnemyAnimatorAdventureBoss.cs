@@ -372,8 +372,7 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
             }
 
             // Recovery ending: the boss picks a random heading and starts an escape dash. poss is
-            // 50 units along that heading, measured from the world origin rather than from the
-            // boss.
+            // 50 units along that heading, measured from the boss.
             if (!(recomporresisttimer >= 0))
             {
                 var escapeAngle = UnityEngine.Random.Range(0, 360);
@@ -385,7 +384,7 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
                 transform.eulerAngles = newEscapeAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -219,8 +219,8 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 				recomporresisttimer -= Time.deltaTime;
 				control=false;
 			};
-			// When the stun ends, the enemy takes a random heading and escapes toward a point 50
-			// units from the origin along that heading.
+			// When the stun ends, the enemy takes a random heading and escapes toward a point 1
+			// unit ahead of it along that heading.
 			if(!(recomporresisttimer >= 0)){;
 				int equ = Random.Range (0, 360);
 				Vector3 our = transform.eulerAngles;
@@ -228,7 +228,7 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 				transform.eulerAngles = our;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward;
+				poss = transform.position + transform.forward;
 				poss *= 50;
 				control=true;
 			};

@@ -352,7 +352,7 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
                 control = false;
             }
             // Runs only after the recovery countdown has passed below zero. The fighter turns to a
-            // random yaw and escapes toward poss, which is a world point 50 units from the origin
+            // random yaw and escapes toward poss, which is a point 50 units ahead of it
             // along the new facing.
             if (!(recomporresisttimer >= 0))
             {
@@ -364,7 +364,7 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
                 transform.eulerAngles = newEscapeEuler = escapeEuler;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             // While invulnerable, atacando is cleared on every step, so no attack can stay armed.

@@ -190,7 +190,7 @@ public class CauliflaEnemyAnimator : MonoBehaviour
                 control = false;
             }
             // A negative recovery timer means the stagger just ended. The fighter faces a random
-            // yaw and escapes toward poss, a point 50 units from the world origin in that
+            // yaw and escapes toward poss, a point 50 units ahead of it in that
             // direction.
             if (recomporresisttimer < 0)
             {
@@ -200,7 +200,7 @@ public class CauliflaEnemyAnimator : MonoBehaviour
                 transform.eulerAngles = fixpoint;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             if (invuneravel > 0)

@@ -277,7 +277,7 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 			
 			
 			
-			// Recovery just ended. poss is a world point 50 units from the origin along the new
+			// Recovery just ended. poss is a point 50 units ahead of the boss along the new
 			// random heading, and the escape dash steers toward it.
 			if(recomporresisttimer < 0)
 			{
@@ -286,7 +286,7 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 			transform.eulerAngles = InitialRotaion;
 			scapetimer = scapecooldown;
 			recomporresisttimer = 0;
-			poss = transform.forward * 50;
+			poss = transform.position + transform.forward * 50;
 			control = true;
 			}
 			

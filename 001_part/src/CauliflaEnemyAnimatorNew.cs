@@ -290,12 +290,12 @@ recomporresisttimer -= Time.deltaTime;
 control = false;
 }
 // The stun timer has just passed zero. Pick a random heading and escape toward a point 50 units
-// along it. poss is that offset used as a world point.
+// along it from the enemy.
 if (recomporresisttimer < 0 ){	
 transform.eulerAngles = new Vector3 (transform.eulerAngles.x, Random.Range (0, 360), transform.eulerAngles.z);
 scapetimer = scapecooldown;
 recomporresisttimer = 0;
-poss =  transform.forward * 50;
+poss =  transform.position + transform.forward * 50;
 control = true;
 }
 if (invuneravel > 0){

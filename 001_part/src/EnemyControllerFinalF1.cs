@@ -174,9 +174,9 @@ public class EnemyControllerFinalF1 : MonoBehaviour {
 
 				recomporresisttimer=0;
 
-				// poss is a direction scaled by 50 and then used as a world point, which the
+				// poss is the point 50 units ahead along the new facing, which the
 				// escape dash steers toward.
-				poss = transform.forward*50;
+				poss = transform.position + transform.forward*50;
 			}
 			
 

@@ -324,7 +324,7 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

@@ -372,7 +372,7 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 			}
 
 			// The stagger ends by facing a random direction and starting an escape dash. poss is a
-			// world point 50 units from the origin along the new facing.
+			// point 50 units ahead of the boss along the new facing.
 			if (recomporresisttimer < 0)
 			{
 				int rott = UnityEngine.Random.Range(0, 360);
@@ -383,7 +383,7 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 
 				recomporresisttimer = 0;
 
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 
 				control = true;
 			}

@@ -311,7 +311,7 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 			}
 			// The stagger ends only when the timer crosses below zero. If resistenciacooldown is 0
 			// this branch never runs, so no random heading or escape follows. poss is 50 units
-			// from the world origin along the new facing, not from the enemy.
+			// from the enemy along the new facing.
 			if (recomporresisttimer < 0f)
 			{
 				int x = UnityEngine.Random.Range(0, 360);
@@ -320,7 +320,7 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 				Vector3 eulerAngles6 = (transform.eulerAngles = eulerAngles5);
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 				control = true;
 			}
 			if (invuneravel > 0f)

@@ -245,8 +245,8 @@ pointtomove.y = Player.position.y;
 			control = false;
 		}
 		
-		// On recovery, pick a random heading and flee toward poss, a point 50 units from the world
-		// origin along that heading.
+		// On recovery, pick a random heading and flee toward poss, a point 50 units ahead
+		// along that heading.
 		if (recomporresisttimer < 0){
 			float LookRot = Random.Range(0, 360);
 			Vector3 rot2 = transform.eulerAngles;
@@ -254,7 +254,7 @@ pointtomove.y = Player.position.y;
 			transform.eulerAngles = rot2;
 			scapetimer = scapecooldown;
 			recomporresisttimer = 0;
-			poss = transform.forward * 50;
+			poss = transform.position + transform.forward * 50;
 			control = true;
 		}
 

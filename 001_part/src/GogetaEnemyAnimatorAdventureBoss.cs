@@ -226,9 +226,9 @@ public class GogetaEnemyAnimatorAdventureBoss : MonoBehaviour
                 transform.eulerAngles = escapeAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                // poss is the new facing direction scaled to 50. The escape steering below uses it
-                // as a world point.
-                poss = transform.forward * 50;
+                // poss is the point 50 units ahead along the new facing. The escape steering below
+                // steers toward it.
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             // While invulnerable, atacando is held false. Gates below need invuneravel to be

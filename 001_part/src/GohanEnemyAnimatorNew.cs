@@ -319,8 +319,8 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 				recomporresisttimer -= Time.deltaTime;
 				control = false;
 			}
-			// Recovery over: pick a random heading and escape. poss is 50 units from the world
-			// origin along that heading, not from the fighter.
+			// Recovery over: pick a random heading and escape. poss is 50 units from the fighter
+			// along that heading.
 			if (!(recomporresisttimer >= 0f))
 			{
 				int num6 = UnityEngine.Random.Range(0, 360);
@@ -329,7 +329,7 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = eulerAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 				control = true;
 			}
 			if (!(invuneravel <= 0f))

@@ -130,9 +130,9 @@ public class GokuEnemyAnimator : MonoBehaviour {
 		scapetimer = scapecooldown;
 		recomporresisttimer =0;
 
-		// poss is a direction scaled to 50 units, and the escape steers toward it as a point.
-		// Facing +z, for example, gives the point (0, 0, 50).
-		poss = transform.forward * 50;
+		// poss is the point 50 units ahead along the new facing, and the escape steers toward it.
+		// Facing +z from the origin, for example, gives the point (0, 0, 50).
+		poss = transform.position + transform.forward * 50;
 		control = true;
 		}
 

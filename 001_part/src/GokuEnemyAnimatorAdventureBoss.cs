@@ -296,8 +296,7 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 		control=false;
 	}
 	// Recovery ends when the timer goes negative. The boss then picks a random heading and flees.
-	// poss is 50 units along the new forward direction, measured from the world origin, not from
-	// the boss.
+	// poss is 50 units along the new forward direction, measured from the boss.
 	if (recomporresisttimer < 0)
 	{
 		var rod = Random.Range(0, 360);
@@ -306,7 +305,7 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 		transform.eulerAngles = rotepv;
 		scapetimer = scapecooldown;
 		recomporresisttimer = 0;
-		poss = transform.forward * 50;
+		poss = transform.position + transform.forward * 50;
 		control=true;
 	}
 	if (invuneravel > 0)

@@ -164,7 +164,7 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 				this.control = false;
 			}
 			// The recovery ends on the tick the timer overshoots below zero. poss is 50 units from
-			// the world origin along the new random heading, and the escape dash below steers
+			// the enemy along the new random heading, and the escape dash below steers
 			// toward that point.
 			if (this.recomporresisttimer < 0)
 			{
@@ -173,7 +173,7 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = escapeEuler;
 				this.scapetimer = this.scapecooldown;
 				this.recomporresisttimer = 0f;
-				this.poss = transform.forward * 50;
+				this.poss = transform.position + transform.forward * 50;
 				this.control = true;
 			}
 			if (this.invuneravel > 0)

@@ -285,7 +285,7 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 				scapetimer = scapecooldown;
 				
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			

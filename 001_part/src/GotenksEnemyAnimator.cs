@@ -247,8 +247,8 @@ public class GotenksEnemyAnimator : MonoBehaviour
 				control = false;
 			}
 			// This runs on the one step where recovery overshoots below zero. It picks a random
-			// heading and starts an escape dash. 386 steers toward poss as a world point, 50 units
-			// from the origin along the new heading.
+			// heading and starts an escape dash. 386 steers toward poss, a point 50 units
+			// ahead of the enemy along the new heading.
 			if (recomporresisttimer < 0f)
 			{
 				int y = UnityEngine.Random.Range(0, 360);
@@ -257,7 +257,7 @@ public class GotenksEnemyAnimator : MonoBehaviour
 				transform.eulerAngles = eulerAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 				control = true;
 			}
 			if (invuneravel > 0f)

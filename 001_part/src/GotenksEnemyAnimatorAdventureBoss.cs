@@ -265,8 +265,7 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 
 			// The recovery timer is counted past zero before this runs, so a negative value marks
 			// its end. The boss then takes a random heading, escapes toward poss and regains
-			// control. poss is 50 units from the world origin along that heading, not from the
-			// boss.
+			// control. poss is 50 units from the boss along that heading.
 			if (!((recomporresisttimer >= 0)))
 			{
 				int randomYaw = UnityEngine.Random.Range(0, 360);
@@ -277,7 +276,7 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 				transform.eulerAngles = newEscapeEuler = escapeEuler;
 				scapetimer = (scapecooldown);
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

@@ -308,7 +308,7 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 				control = false;
 			}
 			// The recovery timer goes negative only on the step it runs out. The enemy then takes
-			// a random heading and escapes toward poss, a point 50 units from the world origin
+			// a random heading and escapes toward poss, a point 50 units ahead of it
 			// along that heading.
 			if (recomporresisttimer < 0f)
 			{
@@ -317,7 +317,7 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 				base.transform.eulerAngles = eulerAngles3;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = base.transform.forward * 50f;
+				poss = base.transform.position + base.transform.forward * 50f;
 				control = true;
 			}
 			if (invuneravel > 0f)

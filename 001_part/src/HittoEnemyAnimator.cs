@@ -210,9 +210,9 @@ public class HittoEnemyAnimator : MonoBehaviour
 				transform.eulerAngles = randomYRotation;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				// This point is 50 units from the world origin along the new facing, not from the
-				// enemy, and the escape steers toward it.
-				poss = transform.forward * 50;
+				// This point is 50 units from the enemy along the new facing, and the escape steers
+				// toward it.
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

@@ -260,8 +260,8 @@ public class KameEnemyAnimator : MonoBehaviour
 				this.control = false;
 			}
 			// A negative recovery timer is the one-step "recovery over" signal, because it is
-			// reset to 0 right here. poss is the new forward scaled by 50 and is used as a world
-			// point, so the escape steers toward a spot 50 units from the origin.
+			// reset to 0 right here. poss is the point 50 units ahead along the new forward, so
+			// the escape steers away from the enemy's own spot.
 			if (this.recomporresisttimer < 0)
 			{
 				int _randomAngle = UnityEngine.Random.Range(0, 360);
@@ -270,7 +270,7 @@ public class KameEnemyAnimator : MonoBehaviour
 				this.transform.eulerAngles = _euler;
 				this.scapetimer = this.scapecooldown;
 				this.recomporresisttimer = 0;
-				this.poss = this.transform.forward * 50;
+				this.poss = this.transform.position + this.transform.forward * 50;
 				this.control = true;
 			}
 			if (this.invuneravel > 0)

@@ -338,7 +338,7 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 				control = false;
 			}
 			// When recovery ends, the boss faces a random heading and starts an escape. poss is 50
-			// units along that heading, measured from the world origin.
+			// units along that heading, measured from the boss.
 			if (recomporresisttimer < 0)
 			{
 				var rand = UnityEngine.Random.Range(0, 360);
@@ -347,7 +347,7 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 				_ = transform.eulerAngles = _yInitializer6;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if (invuneravel > 0)

@@ -244,8 +244,7 @@ using System;
 					control = false;
 				}
 				// Recovery ends here. The enemy turns to a random heading and escapes toward poss,
-				// a point 50 units from the world origin along that heading, not from its own
-				// position.
+				// a point 50 units from its own position along that heading.
 				if(recomporresisttimer<0)
 				{
 					var g3 = UnityEngine.Random.Range(0, 360);
@@ -254,7 +253,7 @@ using System;
 					Vector3 newAngles = transform.eulerAngles = g2;
 					scapetimer = scapecooldown;
 					recomporresisttimer = 0;
-					poss = transform.forward * 50;
+					poss = transform.position + transform.forward * 50;
 					control = true;
 				}
 				

@@ -183,7 +183,7 @@ public class KeeruEnemyAnimator : MonoBehaviour
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x, randomivel, transform.eulerAngles.z);
 		scapetimer=scapecooldown;
 			recomporresisttimer=0;
-			poss=transform.forward * 50;
+			poss=transform.position + transform.forward * 50;
 			
 		control=true;
 		}

@@ -197,8 +197,8 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
             }
 
             // The countdown overshoots below zero for exactly one step, which ends the stagger.
-            // The enemy turns to a random heading and escapes toward poss, a point 50 units from
-            // the world origin along that heading.
+            // The enemy turns to a random heading and escapes toward poss, a point 50 units ahead
+            // of it along that heading.
             if (recomporresisttimer < 0)
             {
                 var randomscape = Random.Range(0, 360);
@@ -207,7 +207,7 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
                 transform.eulerAngles = newscaperotation;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

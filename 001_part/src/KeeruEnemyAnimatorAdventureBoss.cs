@@ -261,9 +261,9 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 				transform.eulerAngles = euler;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				// This is a world point 50 units from the origin along the new facing. The escape
+				// This is a point 50 units ahead of the boss along the new facing. The escape
 				// branch steers toward it.
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 				
 			}

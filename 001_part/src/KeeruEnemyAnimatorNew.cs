@@ -263,7 +263,7 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		control = false;
 		}
 		// When recovery ends the boss faces a random heading and flees toward poss. poss is
-		// forward × 50 read as a world point, so with forward (1,0,0) it heads to (50,0,0).
+		// 50 units ahead, so at the origin with forward (1,0,0) it heads to (50,0,0).
 		if (recomporresisttimer < 0){
 		int randimatgivenum = UnityEngine.Random.Range(0,360);
 		Vector3 randimatgive = transform.eulerAngles;
@@ -271,7 +271,7 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		transform.eulerAngles = randimatgive;
 		scapetimer = scapecooldown;
 		recomporresisttimer = 0;
-		poss = transform.forward * 50;
+		poss = transform.position + transform.forward * 50;
 		control = true;
 		}
 		if (invuneravel > 0 ){

@@ -289,7 +289,7 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 				control = false;
 			}
 			// The stagger ends here. The enemy faces a random heading and escape-dashes toward a
-			// point 50 units from the origin along it. dist resumes updating once the timer is
+			// point 50 units ahead along it. dist resumes updating once the timer is
 			// back at zero.
 			if(recomporresisttimer < 0){
 				int i = Random.Range(0, 360);
@@ -298,7 +298,7 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 				transform.eulerAngles = yyy;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward*50;
+				poss = transform.position + transform.forward*50;
 				control = true;
 			}
 

@@ -209,7 +209,7 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
             }
             // Recovery ends when the timer passes zero. The enemy then faces a random yaw and
             // escape-dashes toward poss. poss is 50 units along the new facing, measured from the
-            // world origin rather than from the enemy.
+            // enemy.
             if (recomporresisttimer < 0)
             {
                 int r = Random.Range (0, 360);
@@ -218,7 +218,7 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
                 transform.eulerAngles = rot;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             if (invuneravel > 0)

@@ -275,7 +275,7 @@ public class KidBuuEnemyAnimatorNew : MonoBehaviour
 			}
 
 			// A negative timer means recovery just ended. The body faces a random yaw and starts
-			// an escape run toward poss, taken from the new facing scaled by 50.
+			// an escape run toward poss, 50 units ahead along the new facing.
 			if (recomporresisttimer < 0)
 			{
 				int randomrot = UnityEngine.Random.Range(0, 360);
@@ -284,7 +284,7 @@ public class KidBuuEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = tm;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 
 				control = true;
 			}

@@ -276,7 +276,7 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
 
             // The step the stagger timer goes negative ends the stagger. The enemy faces a random
             // direction and starts an escape dash. poss is later used as a target point, so it
-            // lies 50 units from the world origin along the new facing.
+            // lies 50 units from the enemy along the new facing.
             if (recomporresisttimer < 0)
             {
                 int randomrot = Random.Range(0, 360);
@@ -285,7 +285,7 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
                 transform.eulerAngles = rotation;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -262,9 +262,9 @@ public class KuririnEnemyAnimator : MonoBehaviour
 				scapetimer = scapecooldown;//scapetimer (0) vira scapecooldown (1)
 				recomporresisttimer = 0;//volta a ter a resitencia
 
-				// poss is a point 50 units along the new facing, measured from the world origin.
+				// poss is a point 50 units along the new facing, measured from the enemy.
 				// The scape steering aims at it.
-				poss = transform.forward * 50;//ataque de fugir
+				poss = transform.position + transform.forward * 50;//ataque de fugir
 
 				control = true;//control é true
 			}

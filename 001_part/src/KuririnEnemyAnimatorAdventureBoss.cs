@@ -256,7 +256,7 @@ public class KuririnEnemyAnimatorAdventureBoss : MonoBehaviour
                 control = false;
             }
             // Recovery ends on the step its timer goes negative. The boss picks a random heading
-            // and starts an escape dash. poss is a world point 50 units from the world origin
+            // and starts an escape dash. poss is a point 50 units from the boss
             // along that heading, and the escape steers toward it.
             if (recomporresisttimer < 0)
             {
@@ -264,7 +264,7 @@ public class KuririnEnemyAnimatorAdventureBoss : MonoBehaviour
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x, rndscape, transform.eulerAngles.z);
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             if (invuneravel > 0)

@@ -276,8 +276,7 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
                 control = false;
             }
             // The recovery timer has just crossed zero. The fighter picks a random heading and
-            // escapes toward poss. poss is the new forward scaled to 50 and used as a world point,
-            // not as an offset from the current position.
+            // escapes toward poss. poss is the point 50 units ahead along the new forward.
             if (recomporresisttimer < 0)
             {
                 int rotYFinal = Random.Range(0, 360);
@@ -286,7 +285,7 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
                 transform.eulerAngles = rotCurFinal;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

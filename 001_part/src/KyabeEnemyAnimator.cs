@@ -197,9 +197,8 @@ public class KyabeEnemyAnimator : MonoBehaviour
                 transform.eulerAngles = new Vector3 (transform.eulerAngles.x, dot, transform.eulerAngles.z);
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                // This is a world point 50 units from the origin along the new heading, not an
-                // offset from the enemy.
-                poss = transform.forward * 50;
+                // This is a point 50 units from the enemy along the new heading.
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

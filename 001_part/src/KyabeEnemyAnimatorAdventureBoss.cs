@@ -224,7 +224,7 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
             }
 
             // When the stun ends, the boss turns to a random yaw from 0 to 359 and starts an
-            // escape run. poss is the point 50 units from the world origin along that new heading.
+            // escape run. poss is the point 50 units from the boss along that new heading.
             if (recomporresisttimer < 0) {
                 int r;
                 r = Random.Range(0, 360);
@@ -234,7 +234,7 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
                 transform.eulerAngles = girar;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -283,9 +283,9 @@ public class KyabeEnemyAnimatorNew : MonoBehaviour
 				
 				recomporresisttimer = 0;
 				
-				// This is a world point 50 units from the origin along the new facing, not an
-				// offset from the enemy. The escape dash steers toward it.
-				poss = transform.forward * 50;
+				// This is a point 50 units from the enemy along the new facing.
+				// The escape dash steers toward it.
+				poss = transform.position + transform.forward * 50;
 				
 				control = true;
 			}

@@ -273,7 +273,7 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 				transform.eulerAngles = _tmpvar_97;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

@@ -273,9 +273,8 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
                 scapetimer = scapecooldown;
 
                 recomporresisttimer = 0;
-                // This point is 50 units from the world origin along the new heading, not from the
-                // enemy's position.
-                poss = transform.forward * 50;
+                // This point is 50 units from the enemy's position along the new heading.
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

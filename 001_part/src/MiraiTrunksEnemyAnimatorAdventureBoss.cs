@@ -260,9 +260,9 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 					scapetimer = scapecooldown;
 					recomporresisttimer = 0;
 					// poss is later used as a world point in LookRotation(poss - position). The
-					// escape steers toward a spot 50 units from the world origin along the new
-					// random heading, not 50 units ahead of the boss.
-					poss = transform.forward*50;
+					// escape steers toward a spot 50 units ahead of the boss along the new
+					// random heading.
+					poss = transform.position + transform.forward*50;
 					control = true;
 				}
 				// Timers follow one pattern: decrement while positive, then clamp to exactly 0

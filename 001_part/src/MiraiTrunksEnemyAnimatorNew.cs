@@ -328,9 +328,9 @@ public int caidoDirection;
 					
 		scapetimer = scapecooldown;
 			recomporresisttimer = 0;
-			// Poss is 50 units along the new facing, measured from the world origin, not from the
-			// enemy. The escape steers toward it.
-			poss = transform.forward * 50;
+			// Poss is 50 units along the new facing, measured from the enemy. The escape steers
+			// toward it.
+			poss = transform.position + transform.forward * 50;
 			
 			control = true;
 		}

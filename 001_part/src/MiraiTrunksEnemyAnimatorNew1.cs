@@ -301,7 +301,7 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 				control = false;
 			}
 			// Recovery ends on the step the timer crosses below zero. The fighter turns to a
-			// random heading and flees toward poss, a point 50 units from the origin along that
+			// random heading and flees toward poss, a point 50 units ahead of it along that
 			// heading.
 			if (recomporresisttimer < 0f)
 			{
@@ -311,7 +311,7 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 				transform.eulerAngles = eulerAngles3;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 				control = true;
 			}
 			if (invuneravel > 0f)

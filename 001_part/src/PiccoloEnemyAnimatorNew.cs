@@ -285,9 +285,9 @@ public class PiccoloEnemyAnimatorNew : MonoBehaviour
                 transform.eulerAngles = escapeAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                // poss is forward × 50 used as a world point. The escape run below steers toward
+                // poss is the point 50 units ahead along the new facing. The escape run below steers toward
                 // it.
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
 
             }

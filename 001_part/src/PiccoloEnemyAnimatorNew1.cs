@@ -233,14 +233,14 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
                 control = false;
             }
             // The recovery end is seen as a negative timer. The enemy turns to a random heading
-            // and flees toward poss, a point 50 units from the world origin along that new
+            // and flees toward poss, a point 50 units ahead of it along that new
             // heading.
             if (recomporresisttimer < 0)
             {
                 transform.eulerAngles = new Vector3(transform.eulerAngles.x, UnityEngine.Random.Range(0, 360), transform.eulerAngles.z);
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             if (invuneravel > 0)

@@ -233,8 +233,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 				control = false;
 			}
 			// When recovery ends the enemy faces a random yaw and runs an escape dash. poss is
-			// used as a world point 50 units from the origin along the new facing, not relative to
-			// the enemy.
+			// a point 50 units from the enemy along the new facing.
 			if (recomporresisttimer < 0)
 			{
 
@@ -245,7 +244,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
 
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 
 				control = true;
 			}

@@ -251,8 +251,8 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 						}	
 				
 		// Recovery ends when the timer goes negative. The boss turns to a random heading and
-		// starts an escape run. poss is 50 units along that heading, measured from the world
-		// origin, and the run steers toward it.
+		// starts an escape run. poss is 50 units along that heading, measured from the boss,
+		// and the run steers toward it.
 		if (recomporresisttimer < 0) {
 								int randomDir1 = Random.Range (0, 360);
 								Vector3 rota = transform.eulerAngles;
@@ -260,7 +260,7 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 								transform.eulerAngles = rota;	
 								scapetimer = scapecooldown;
 								recomporresisttimer = 0;
-								poss = transform.forward * 50;
+								poss = transform.position + transform.forward * 50;
 								control = true;
 						}
 				

@@ -300,7 +300,7 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
 
 		
 		// The recovery timer is negative only on the step it expires. The enemy then takes a
-		// random heading and escapes toward a point 50 units from the world origin along that
+		// random heading and escapes toward a point 50 units ahead of it along that
 		// heading.
 		if(recomporresisttimer < 0)
 		{
@@ -311,7 +311,7 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
             transform.eulerAngles = mirot;
             scapetimer = scapecooldown;
 			recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 		control = true;
 		
 		}

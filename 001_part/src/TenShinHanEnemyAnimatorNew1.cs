@@ -266,8 +266,8 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
 
             // A negative recovery timer is the signal that the stagger just ended, so this block
             // runs once. The fighter takes a random heading, starts an escape dash and gets
-            // control back. poss is the new forward direction times 50, and the escape steering at
-            // 436 treats it as a world-space point.
+            // control back. poss is the point 50 units ahead along the new forward, and the escape
+            // steering at 436 steers toward it.
             if (recomporresisttimer < 0)
             {
                 int random = Random.Range(0, 360);
@@ -276,7 +276,7 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
                 transform.eulerAngles = newRot;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -365,7 +365,7 @@ public class TrunksEnemy : MonoBehaviour {
 			//Reseta o recomporresisttimer
 			recomporresisttimer = 0;
 			//Define aonde ele deve ir
-			poss = transform.forward * 50;
+			poss = transform.position + transform.forward * 50;
 		}
 		//Decrementa o invuneravel...
 		if(invuneravel > 0){

@@ -177,7 +177,7 @@ public class UubEnemyAnimator : MonoBehaviour {
 				transform.eulerAngles = ScapeAngleNow;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if(invuneravel > 0){

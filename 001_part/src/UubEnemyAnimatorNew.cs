@@ -349,7 +349,7 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 			}
 			
 			// Recovery ends when its timer passes zero. The enemy turns to a random heading and
-			// escapes toward poss, a world point 50 units from the origin along that heading.
+			// escapes toward poss, a point 50 units ahead of it along that heading.
 			if(recomporresisttimer < 0)
 			{
 				int randomdirect = Random.Range(0,360);
@@ -364,7 +364,7 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 				
 				recomporresisttimer = 0;
 				
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 
 				control = true;
 				

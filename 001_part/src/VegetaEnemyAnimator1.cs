@@ -189,7 +189,7 @@ public class VegetaEnemyAnimator1 : MonoBehaviour
             if (recomporresisttimer > 0)
                 recomporresisttimer -= Time.deltaTime;
 
-            // On recovery the enemy faces a random heading. poss is 50 units from the world origin
+            // On recovery the enemy faces a random heading. poss is 50 units from the enemy
             // in that direction, and the escape steers toward it.
             if (recomporresisttimer < 0)
             {
@@ -199,7 +199,7 @@ public class VegetaEnemyAnimator1 : MonoBehaviour
                 transform.eulerAngles = banana;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
             }
 
             if (invuneravel > 0)

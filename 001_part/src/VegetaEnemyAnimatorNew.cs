@@ -306,7 +306,7 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 
 			}
 			// The recovery timer just passed zero: face a random direction and escape toward a
-			// point 50 units from the origin along that facing.
+			// point 50 units ahead along that facing.
 			if (recomporresisttimer < 0) {
 
 				int chance = UnityEngine.Random.Range(0, 360);
@@ -318,7 +318,7 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 				
 				recomporresisttimer = 0;
 
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 				
 			}

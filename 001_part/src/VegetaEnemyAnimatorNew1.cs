@@ -310,7 +310,7 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 				control = false;
 			}
 			// Recovery ends on the step the timer drops below zero. The fighter turns to a random
-			// yaw and escape-dashes toward poss, a point 50 units from the world origin along the
+			// yaw and escape-dashes toward poss, a point 50 units ahead of it along the
 			// new facing.
 			if (!(recomporresisttimer >= 0f))
 			{
@@ -320,7 +320,7 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 				transform.eulerAngles = eulerAngles3;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 				control = true;
 			}
 			// Countdown timers here are clamped to exactly 0 once they go negative, because most

@@ -309,9 +309,9 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                 this.transform.eulerAngles = eulerAngles;
                 this.scapetimer = this.scapecooldown;
                 this.recomporresisttimer = 0;
-                // poss is forward * 50 measured from the world origin, not from the boss. The
-                // escape steers toward that fixed world point.
-                poss = this.transform.forward * 50;
+                // poss is forward * 50 measured from the boss. The
+                // escape steers toward that world point.
+                poss = this.transform.position + this.transform.forward * 50;
                 this.control = true;
             }
 

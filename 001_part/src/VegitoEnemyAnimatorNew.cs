@@ -209,8 +209,8 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
                 control = false;
             }
             // Runs once, on the step the recovery timer passes below zero. The enemy gets a random
-            // heading and an escape dash toward poss. poss is forward * 50 measured from the world
-            // origin, not from the enemy's position.
+            // heading and an escape dash toward poss. poss is forward * 50 measured from the enemy's
+            // position.
             if (recomporresisttimer < 0)
             {
 				var rnd = Random.Range(0, 360);
@@ -219,7 +219,7 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = InitialRotaion;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
             }
 

@@ -184,14 +184,14 @@ public class VidelEnemyAnimator : MonoBehaviour {
 			}
 			
 			// Runs once when recovery passes below zero. The enemy picks a random heading and
-			// flees toward a point 50 units from the world origin along it.
+			// flees toward a point 50 units ahead of it along it.
 			if (recomporresisttimer < 0) {
 				Vector3 escapeAngles = this.transform.eulerAngles;
 				escapeAngles.y = Random.Range(0, 360);
 				this.transform.eulerAngles = escapeAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = this.transform.forward * 50;
+				poss = this.transform.position + this.transform.forward * 50;
 				control = true;
 			}
 			

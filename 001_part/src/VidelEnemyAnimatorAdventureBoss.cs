@@ -251,7 +251,7 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                 control = false;
             }
             // The stagger ends only when the countdown overshoots below zero. The enemy then turns
-            // to a random yaw and flees toward poss, a point 50 units from the world origin along
+            // to a random yaw and flees toward poss, a point 50 units ahead of it along
             // that new heading.
             if (recomporresisttimer < 0)
             {
@@ -260,7 +260,7 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                 this.transform.eulerAngles = escapeAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = this.transform.forward * 50;
+                poss = this.transform.position + this.transform.forward * 50;
                 control = true;
             }
             if (invuneravel > 0)

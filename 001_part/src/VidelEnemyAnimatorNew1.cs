@@ -234,8 +234,8 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
             }
 
             // This only runs once the recovery timer has counted past zero. The enemy then faces a
-            // random yaw and escape-dashes toward poss. poss is a point 50 units from the world
-            // origin along the new facing.
+            // random yaw and escape-dashes toward poss. poss is a point 50 units from the enemy
+            // along the new facing.
             if (!(recomporresisttimer >= 0))
             {
                 int randomAngle = Random.Range(0, 360);
@@ -245,7 +245,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = scapecooldown;
 
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -301,7 +301,7 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
                 transform.eulerAngles = eulerAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -281,7 +281,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
         }
 
         // Recovery ends when the timer goes negative. The boss faces a random yaw and
-        // escape-dashes toward poss. poss is forward times 50, used as a world point.
+        // escape-dashes toward poss. poss is 50 units ahead of the boss along forward.
         if (recomporresisttimer < 0)
         {
             var newrotatey = UnityEngine.Random.Range(0, 360);
@@ -290,7 +290,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
             transform.eulerAngles = __euler;
             scapetimer = scapecooldown;
             recomporresisttimer = 0;
-            poss = transform.forward * 50;
+            poss = transform.position + transform.forward * 50;
             control = true;
         }
 

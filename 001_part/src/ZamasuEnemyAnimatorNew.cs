@@ -251,7 +251,7 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = angles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if (!(invuneravel <= 0))

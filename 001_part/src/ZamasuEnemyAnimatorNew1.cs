@@ -177,8 +177,8 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
                 recomporresisttimer -= Time.deltaTime;
                 control = false;
             }
-            // Stagger over: face a random heading and start an escape dash. poss is forward * 50
-            // used as a world position, i.e. 50 units from the origin along the new heading.
+            // Stagger over: face a random heading and start an escape dash. poss is 50 units
+            // ahead of the enemy along the new heading.
             if (recomporresisttimer < 0)
             {
                 int randomY = UnityEngine.Random.Range(0, 360);
@@ -187,7 +187,7 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
                 transform.eulerAngles = eulerAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50f;
+                poss = transform.position + transform.forward * 50f;
                 control = true;
             }
             if (invuneravel > 0)

@@ -272,7 +272,7 @@ public class gw : MonoBehaviour
 				transform.eulerAngles = escapeAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * (float)(50);
+				poss = transform.position + transform.forward * (float)(50);
 				control = true;
 			}
 			if (!(invuneravel <= 0))
