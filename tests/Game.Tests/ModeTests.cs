@@ -112,14 +112,14 @@ namespace Game.Tests
             for (int i = 1; i <= 10; i++) PlayerPrefs.SetInt("RandomTeamCourse1Leadear" + i, 11 - i);
             ArcadeNewSelectBattleF select = Make<ArcadeNewSelectBattleF>("Select");
             select.NivelName = Names; select.inimigoNumber = new int[11]; select.StageNumberComplete = new int[11];
-            select.team1 = Prefabs(11, "Leader"); select.target = Obj("Preview");
+            select.team1 = Prefabs(11, "Leader"); select.team2 = Prefabs(11, "PairPreview"); select.target = Obj("Preview");
             EngineLoop.Run(1);
             select.TeamQuant = 2;
             select.SaveEnemyOrTeam(3);
             select.SaveBattlePrefs(3);
             Assert.Equal(3, PlayerPrefs.GetInt("ArcadeTeam"));
             Assert.Equal(2, PlayerPrefs.GetInt("ArcadeTeamQuant"));
-            Assert.NotNull(GameObject.Find("Leader8(Clone)"));
+            Assert.NotNull(GameObject.Find("PairPreview8(Clone)"));
             ArcadeGetBattlePrefF battle = Make<ArcadeGetBattlePrefF>("Spawner");
             battle.NivelName = Names; battle.inimigoNumber1 = new int[11]; battle.EnemyTeam2 = Prefabs(11, "TeamOfTwo", "Enemy");
             EngineLoop.Run(1);
@@ -192,6 +192,24 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("ArcadeModeEasyBatalhaStage4Complete"));
             EngineLoop.Run(110);
             Assert.Equal(scene, SceneName);
+        }
+
+        [Fact]
+        public void TheSimpleFinishMarksNoStageWhenTheFighterFalls()
+        {
+            Prefs(("ArcadeCourseNivel", 1), ("ArcadeModeEasyBatalhaStage", 4));
+            GameObject fighter = Obj("Fighter", "Player");
+            Obj("Rival", "Enemy");
+            ArcadeFinish1 finish = Make<ArcadeFinish1>("ArcadeFinish");
+            finish.NivelName = Names; finish.NormalStageNumberComplete = new int[11]; finish.tridowns = new int[4]; finish.activeobjects = Objs(4, false);
+            finish.inimigos = new GameObject[0]; finish.desactiveobjects = Objs(3, true); finish.desactiveobjects[2].AddComponent<Canvas>();
+            EngineLoop.Run(60);
+            Object.Destroy(fighter);
+            EngineLoop.Run(2);
+            Assert.Equal(0, PlayerPrefs.GetInt("ArcadeModeEasyBatalhaStage4Complete"));
+            Assert.False(PlayerPrefs.HasKey("PowerAdquired"));
+            EngineLoop.Run(110);
+            Assert.Equal("ResultScreen", SceneName);
         }
 
         [Fact]
@@ -374,6 +392,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WithNoStoredLevelTheFallenFighterIsPaidAsOnLevelOne()
+        {
+            Prefs(("InimigosMortos", 3), ("Power", 10));
+            SurvivalFinish finish = Make<SurvivalFinish>("Finish");
+            finish.activeobjects = Objs(1, false);
+            GameObject fighter = Obj("Fighter", "Player");
+            EngineLoop.Run(60);
+            Object.Destroy(fighter);
+            EngineLoop.Run(2);
+            Assert.Equal(40, PlayerPrefs.GetInt("Power"));
+            EngineLoop.Run(110);
+            Assert.Equal("ResultScreen2", SceneName);
+        }
+
+        [Fact]
         public void DefeatsAndTheBestAreCountedAndTheFallenFighterIsPaidByKills()
         {
             Prefs(("InimigosMortos", 9), ("MaxInimigosMortos", 5), ("SurvivalNivel", 2), ("Power", 10));
@@ -505,12 +538,12 @@ namespace Game.Tests
             BoundsCamera frame = Make<BoundsCamera>("Frame");
             frame.cam = Obj("Cam").AddComponent<Camera>();
             frame.targets = new[] { At("A", new Vector3(-6f, 0f, 0f)), At("B", new Vector3(6f, 0f, 2f)) };
-            frame.maxzoom = 4f; frame.minzoom = 10f; frame.speed = 1f;
+            frame.maxzoom = 4f; frame.minzoom = 10f; frame.speed = 1f; frame.offset = new Vector3(0f, 2f, -5f);
             ZoomEnemyDistance1 zoom = Make<ZoomEnemyDistance1>("Zoom");
             zoom.cam = Obj("Cam").AddComponent<Camera>();
             zoom.speed = 1f; zoom.zoomMin = 3f; zoom.zoomMax = 9f; zoom.Obj = new GameObject[8];
             EngineLoop.Run(300);
-            Assert.Equal(new Vector3(0f, 0f, 1f), frame.transform.position);
+            Near(new Vector3(0f, 2f, -4f), frame.transform.position);
             Assert.InRange(frame.cam.orthographicSize, 8.7f, 8.8f);
             Assert.InRange(zoom.cam.orthographicSize, 3f, 3.02f);
             for (int i = 0; i < 5; i++) zoom.gameObject.SendMessage("OnTriggerEnter", Touch(i % 2 == 0 ? "Enemy" : "EnemySimple"));
