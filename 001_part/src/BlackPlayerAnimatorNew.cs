@@ -602,6 +602,8 @@ public class BlackPlayerAnimatorNew : MonoBehaviour
 		rayDirection = targetray.forward;
 		RaycastHit hit;
 		hit = default(RaycastHit);
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			pressed = false;
 		if (control && !destroyed && invuneravel == 0)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -609,8 +611,6 @@ public class BlackPlayerAnimatorNew : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-				pressed = false;
 			// Pressing Dash opens a 0.3 s anticipation window before the dash moves, which shows
 			// the anticipation effect.
 			if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -517,6 +517,10 @@ public class BrolyPlayerAnimator : MonoBehaviour
     {
         if (!(destroyed == true))
         {
+            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
+            {
+                pressed = false;
+            }
             if (invuneravel == 0)
             {
                 if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash") == true)
@@ -525,10 +529,6 @@ public class BrolyPlayerAnimator : MonoBehaviour
                     pressed1 = false;
                 }
                 
-                if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
-                {
-                    pressed = false;
-                }
                 if (invuneravel == 0)
                 {
                     if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash") == true)

@@ -618,6 +618,10 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 	
 	public void Update(){
 		
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			pressed = false;
+		}
+		
 		if(destroyed == false)
 		if(invuneravel == 0){
 		
@@ -627,10 +631,6 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 			dashtimer = -0.1f;
 			pressed1 = false;
 			
-		}
-		
-		if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
-			pressed = false;
 		}
 		
 		if(invuneravel == 0){

@@ -527,6 +527,10 @@ if (invuneravel == 0) {
 		Vector3 direction = targetray.forward;
 		RaycastHit hit=new RaycastHit();
 
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {
+			pressed = false;
+		}
+
 		if (control && !destroyed && invuneravel == 0) {
 			if (CrossPlatformInputManager.GetButtonUp("Dash")) {
 				
@@ -534,10 +538,6 @@ if (invuneravel == 0) {
 				pressed1 = false;
 			}
 
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {
-				pressed = false;
-			
-			}
 
 
 

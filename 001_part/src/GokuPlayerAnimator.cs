@@ -451,6 +451,7 @@ public class GokuPlayerAnimator : MonoBehaviour {
         #region c
         if (destroyed == false)
         {
+            if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
             if (invuneravel == 0)
             {
                 // The -0.1 makes FixedUpdate's dashtimer < 0 branch run the dash teardown.
@@ -459,7 +460,6 @@ public class GokuPlayerAnimator : MonoBehaviour {
                     dashtimer = -0.1f;
                     pressed1 = false;
                 }
-                if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
                 if (invuneravel == 0)
                 {
                     if (CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -487,7 +487,7 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
     }
     public virtual void Update()
     {
-        if (!destroyed && invuneravel == 0)
+        if (!destroyed)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))
             {

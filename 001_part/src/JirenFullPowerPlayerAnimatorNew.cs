@@ -622,6 +622,11 @@ public class JirenFullPowerPlayerAnimatorNew : MonoBehaviour
 		Vector3 forward = targetray.forward;
 		RaycastHit hit = new RaycastHit();
 
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) 
+		{
+			pressed = false;
+		}
+
 		if (control && !destroyed && invuneravel == 0) {
 			// Dash release sets dashtimer to -0.1 so FixedUpdate ends the dash on its next step.
 			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -630,11 +635,6 @@ public class JirenFullPowerPlayerAnimatorNew : MonoBehaviour
 				pressed1 = false;
 			}
 
-			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) 
-			{
-				pressed = false;
-				
-			}
 
 
             if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Charge")) 

@@ -713,6 +713,8 @@ public class PiccoloPlayerAnimatorNew : MonoBehaviour
     {
         Vector3 rayDirection = targetray.forward;
         RaycastHit hit = default(RaycastHit);
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
         if (control && !destroyed && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -721,8 +723,6 @@ public class PiccoloPlayerAnimatorNew : MonoBehaviour
                 pressed1 = false;
             }
 
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                pressed = false;
             // Pressing Dash starts the 0.3 second wind-up. Holding Dash then starts dashtimer once
             // the character is idle and has energy left.
             if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))
