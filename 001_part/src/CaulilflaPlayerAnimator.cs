@@ -580,6 +580,7 @@ public class CaulilflaPlayerAnimator : MonoBehaviour
 	#region Ataques
 	IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsBefore = hits;
 
 		#region control
 		if(colliderTrigger.gameObject.tag == "DeadZone")
@@ -666,8 +667,10 @@ public class CaulilflaPlayerAnimator : MonoBehaviour
 			#endregion
 
 		}
+		bool raised = hits > hitsBefore;
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (raised)
+			hits = 0;
 	}
 	#region Combo
 

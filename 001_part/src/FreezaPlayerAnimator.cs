@@ -728,6 +728,7 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 	/// count only once. In the punch branch that window is about 1.05 s because of the inner wait.
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsBefore = hits;
 		if(colliderTrigger.gameObject.tag == "DeadZone"){
 			StartCoroutine(MenosVida());
 		}
@@ -821,8 +822,10 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 		}
 		}
 		
+		bool raised = hits > hitsBefore;
 		yield return new WaitForSeconds(0.05f);
 		
+		if(raised)
 		hits = 0;
 	}
 	
