@@ -439,6 +439,49 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AKiblastLetGoWhileStaggeredNoLongerHoldsTheFighterStill()
+        {
+            foreach (Type type in new[] { typeof(A18PlayerAnimatorNew), typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator),
+                typeof(GohanPlayerAnimator), typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ1New), typeof(GokuPlayerAnimatorSSJ3),
+                typeof(BlackPlayerAnimatorNew), typeof(GohanPlayerAnimatorNew), typeof(JirenFullPowerPlayerAnimatorNew), typeof(PiccoloPlayerAnimatorNew) })
+            {
+                EngineLoop.Reset();
+                MonoBehaviour fighter = Rig(type);
+                EngineLoop.Run(110);
+                Press("Kiblast", 5);
+                // The ki blast hit breaks the last resistance: the fighter is staggered when the button is let go.
+                type.GetField("resistencia").SetValue(fighter, 0);
+                Touch(fighter, "ImpulseKiblastEnemy");
+                Assert.True((float)type.GetField("invuneravel").GetValue(fighter) > 0f, type.Name);
+                Release("Kiblast", 120);
+                float x = fighter.transform.position.x;
+                CrossPlatformInputManager.SetAxis("Horizontal", 1f);
+                EngineLoop.Run(20);
+                Assert.True(fighter.transform.position.x > x + 1f, type.Name);
+            }
+        }
+
+        [Fact]
+        public void AfterAPunchLandsAnotherTouchDoesNotCutItsOneSecondHitWindowShort()
+        {
+            foreach (Type type in new[] { typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator), typeof(GohanPlayerAnimator),
+                typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ3) })
+            {
+                EngineLoop.Reset();
+                MonoBehaviour fighter = Rig(type);
+                EngineLoop.Run(110);
+                FieldInfo vida = type.GetField("vida");
+                // The fighter brushes a wall in the frame the punch lands, then the next punch comes in.
+                fighter.gameObject.SendMessage("OnTriggerEnter", Shot("Wall", 0, Vector3.zero).GetComponent<BoxCollider>());
+                Touch(fighter, "ImpulsePunchEnemy");
+                Assert.Equal(5, (int)vida.GetValue(fighter));
+                EngineLoop.Run(10);
+                Touch(fighter, "ImpulsePunchEnemy");
+                Assert.True(5 == (int)vida.GetValue(fighter), type.Name);
+            }
+        }
+
+        [Fact]
         public void EveryPlayerFighterRunsWithStickAndButtonsWithoutThrowing()
         {
             Type[] fighters = typeof(GokuPlayerAnimatorNew).Assembly.GetTypes()
