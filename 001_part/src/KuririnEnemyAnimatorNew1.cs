@@ -745,10 +745,10 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 	{
 		int hitsAtStart = this.hits;
 		// A fall out of the arena counts one knockout in PlayerPrefs, starts the fall, and
-		// destroys the object after 1 s. hits stops a second DeadZone contact from counting again.
+		// destroys the object after 1 s. caindo stops a second DeadZone contact from counting again.
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
-			if (this.hits < 1 && !this.caindo)
+			if (!this.caindo)
 			{
 				this.hits++;
 				this.inimigosmortos++;

@@ -144,6 +144,8 @@ public class PiccoloEnemyAnimator : MonoBehaviour
 
     private bool impulsePunchPending;
 
+    private bool deadZoneCounted;
+
     /// <summary>
     /// Unity runs Start as a coroutine here. For the first 2 seconds control is false, which also
     /// keeps the attack timers at zero.
@@ -744,8 +746,9 @@ public class PiccoloEnemyAnimator : MonoBehaviour
     {
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
-            if (hits < 1)
+            if (!deadZoneCounted)
             {
+                deadZoneCounted = true;
                 hits = hits + 1;
                 // The running kill count is saved under InimigosMortos, which FixedUpdate re-reads
                 // every step. The object is destroyed one second later.

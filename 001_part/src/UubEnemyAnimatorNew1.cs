@@ -681,7 +681,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 		{
 			// Counted once per enemy. Adds one to the kill total shared in PlayerPrefs and starts
 			// the fall; the object is destroyed 1 s later.
-			if (hits < 1)
+			if (caindo == false)
 			{
 				hits++;
 				inimigosmortos++;

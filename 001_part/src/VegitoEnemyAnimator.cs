@@ -131,6 +131,7 @@ public class VegitoEnemyAnimator : MonoBehaviour {
 	/// Per-trigger latch, reset 0.05 s after the triggering event finishes.
 	/// </summary>
 	public int hits;
+	private bool deadZoneCounted;
 
     public IEnumerator Start() {
         Player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -778,7 +779,8 @@ public class VegitoEnemyAnimator : MonoBehaviour {
 		int hitsAtStart = hits;
 
 		// Destruction is delayed by one second, and the kill is saved at once.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted) {
+            deadZoneCounted = true;
             hits++;
             inimigosmortos++;
             PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

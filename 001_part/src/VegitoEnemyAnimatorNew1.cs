@@ -761,7 +761,7 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider colliderTrigger)
 	{
-		if ((colliderTrigger.gameObject.tag == "DeadZone") && (hits < 1))
+		if ((colliderTrigger.gameObject.tag == "DeadZone") && (!caindo))
 		{
 			hits++;
 			inimigosmortos++;

@@ -722,9 +722,9 @@ public class VidelEnemyAnimatorNew : MonoBehaviour
 
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
-		// hits < 1 counts a fall into the dead zone only once. The object is removed 1 s later,
+		// caindo counts a fall into the dead zone only once. The object is removed 1 s later,
 		// leaving time for the fall.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;

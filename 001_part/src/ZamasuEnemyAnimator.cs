@@ -105,6 +105,7 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 
     public int inimigosmortos;
     public int hits;
+    private bool deadZoneCounted;
 
 
 	// Use this for initialization
@@ -590,8 +591,9 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 
 		// The defeat is counted in PlayerPrefs only once, and the object is removed 1 second
 		// later.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits = hits+1;
             inimigosmortos = inimigosmortos+1 ;
             PlayerPrefs.SetInt("InimigosMortos", inimigosmortos) ;
