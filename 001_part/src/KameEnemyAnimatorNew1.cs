@@ -674,11 +674,11 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
 
     /// <summary>
     /// Unity runs this IEnumerator form as a coroutine. hits works as a debounce: a counted hit
-    /// blocks further hits, but every call clears hits 0.05 s after it finishes, including calls
-    /// that counted nothing.
+    /// blocks further hits until the call that counted it clears hits 0.05 s after it finishes.
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // The defeat is counted once, on top of the total reread each physics step. The object is
         // removed one second later while it falls.
         if (colliderTrigger.gameObject.tag == "DeadZone")
@@ -757,7 +757,7 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     public virtual void Combo()

@@ -673,10 +673,11 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 
 	/// <summary>
 	/// Runs as one coroutine per trigger. hits lets a single hit count and is reset 0.05 s after
-	/// each trigger, so hits inside that window are ignored.
+	/// the trigger that counted it, so hits inside that window are ignored.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter	 (Collider colliderTrigger)	 
 	{
+		int hitsAtStart = hits;
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
 			// Counted once per enemy. Adds one to the kill total shared in PlayerPrefs and starts
@@ -767,7 +768,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 		}
 
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 
 	public virtual void Combo()

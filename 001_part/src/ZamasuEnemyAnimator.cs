@@ -587,6 +587,7 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 
 
 		// The defeat is counted in PlayerPrefs only once, and the object is removed 1 second
@@ -672,7 +673,7 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 		}
 
 		yield return new WaitForSeconds (0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 
 	}
 

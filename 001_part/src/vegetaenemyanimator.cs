@@ -656,6 +656,7 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 	
 	public System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		// Only the first DeadZone contact counts, because deadZoneCounted is set on it. The object
 		// is destroyed 1 second later.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
@@ -725,7 +726,7 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 			}
 		}
 		yield return new UnityEngine.WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 	
 	/// <summary>
