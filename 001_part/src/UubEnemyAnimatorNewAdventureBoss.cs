@@ -164,9 +164,8 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 	
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-		// This reset only happens while control is false at this point, which here means during
-		// the intro. Any attack countdown set then is discarded.
-		if(!control){
+		// Without control (intro, stagger, fall, death) any attack countdown is discarded.
+		if(!control || caindo || destroyed || recomporresisttimer > 0){
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;

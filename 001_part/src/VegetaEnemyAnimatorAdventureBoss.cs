@@ -122,9 +122,9 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
             GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
         }
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // With control off, attack timers are cleared so no attack carries over when control
-        // returns.
-        if (!control)
+        // With control off (intro, stagger, fall, death), attack timers are cleared so no attack
+        // carries over when control returns.
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;

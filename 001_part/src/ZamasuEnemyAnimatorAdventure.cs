@@ -154,8 +154,8 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 		// Re-read every step so kills recorded by other enemies are included before this one adds
 		// its own.
 		inimigosmortos = PlayerPrefs.GetInt ("InimigosMortos");
-		// Without control no attack or escape timer may keep running.
-		if (!control) {
+		// Without control (intro, stun, stagger, death) no attack or escape timer may keep running.
+		if (!control || destroyed || recomporresisttimer > 0) {
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;
