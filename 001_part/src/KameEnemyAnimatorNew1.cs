@@ -293,7 +293,7 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
                 transform.eulerAngles = euler;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             if (invuneravel > 0)

@@ -217,14 +217,14 @@ public class KidBuuEnemyAnimatorAdventureBoss : MonoBehaviour
 				control=false;
 			}
 			// Recovery ends by crossing below zero. It picks a random heading and starts an escape
-			// toward poss. poss is forward*50 taken as a world point, so facing +x gives (50,0,0).
+			// toward poss, the point 50 units ahead along the new heading.
 			if(recomporresisttimer < 0){
 				Vector3 angles = transform.eulerAngles;
 				angles.y = Random.Range(0,360);
 				transform.eulerAngles = angles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward*50;
+				poss = transform.position + transform.forward*50;
 				control=true;      
 			}
 			if(invuneravel>0){

@@ -309,7 +309,7 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 				this.control = false;
 			}
 			// When the stun passes zero, the enemy picks a random heading and flees toward a point
-			// 50 units from the origin along that heading.
+			// 50 units ahead along that heading.
 			if (this.recomporresisttimer < 0)
 			{
 				Vector3 escapeEuler = this.transform.eulerAngles;
@@ -317,7 +317,7 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 				this.transform.eulerAngles = escapeEuler;
 				this.scapetimer = this.scapecooldown;
 				this.recomporresisttimer = 0;
-				this.poss = this.transform.forward * 50;
+				this.poss = this.transform.position + this.transform.forward * 50;
 				this.control = true;
 			}
 			if (this.invuneravel > 0)

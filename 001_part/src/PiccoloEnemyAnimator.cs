@@ -274,8 +274,8 @@ public class PiccoloEnemyAnimator : MonoBehaviour
                 transform.eulerAngles = rotangle1;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                // poss is used as a world point 50 units from the origin along the new facing.
-                poss = transform.forward * 50;
+                // poss is the point 50 units ahead along the new facing.
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

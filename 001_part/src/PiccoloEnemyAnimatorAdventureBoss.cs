@@ -275,8 +275,8 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
                 control = false;
             }
 
-            // Recovery over: face a random yaw and flee. poss is the point 50 units from the world
-            // origin along the new facing, and the escape steers toward it.
+            // Recovery over: face a random yaw and flee. poss is the point 50 units ahead
+            // along the new facing, and the escape steers toward it.
             if (!(recomporresisttimer >= 0))
             {
                 int randomYaw = UnityEngine.Random.Range(0, 360);
@@ -287,7 +287,7 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
                 transform.eulerAngles = escapeAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -272,8 +272,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 				control = false;
 			}
 			// A negative timer marks the end of the stun. The enemy turns to a random yaw and
-			// escapes toward a point 50 units along the new forward, measured from the world
-			// origin.
+			// escapes toward a point 50 units ahead along the new forward.
 			if (recomporresisttimer	<	0)
 			{
 				
@@ -285,7 +284,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 				
 				scapetimer = scapecooldown;
 				recomporresisttimer	=	0							;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				
 				control = true;
 			}

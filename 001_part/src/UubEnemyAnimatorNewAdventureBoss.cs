@@ -300,8 +300,7 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 				control = false;
 			}
 			// Once the recovery timer drops below zero, the boss turns to a random heading and
-			// dashes away. poss is a world point 50 units from the origin along the new forward,
-			// not an offset from the current position.
+			// dashes away. poss is the point 50 units ahead along the new forward.
 			if(recomporresisttimer < 0){
 				int _nv;
 				_nv = Random.Range(0,360);
@@ -313,7 +312,7 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 				transform.eulerAngles = _eulerAngles = _nv2;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward*50;
+				poss = transform.position + transform.forward*50;
 				control = true;
 			}
 

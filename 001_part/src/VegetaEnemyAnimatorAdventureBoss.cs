@@ -250,8 +250,8 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
                 recomporresisttimer -= Time.deltaTime;
                 control = false;
             }
-            // Recovery end: the boss faces a random yaw and starts an escape. poss is a point 50
-            // units from the world origin along that yaw, and the escape steers toward it.
+            // Recovery end: the boss faces a random yaw and starts an escape. poss is the point 50
+            // units ahead along that yaw, and the escape steers toward it.
             if (recomporresisttimer < 0)
             {
                 int varrand = 0;
@@ -262,7 +262,7 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
                 transform.eulerAngles = Var2;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             // Every attack and chase is gated on invuneravel == 0, and atacando is forced false,

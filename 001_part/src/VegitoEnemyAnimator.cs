@@ -262,7 +262,7 @@ public class VegitoEnemyAnimator : MonoBehaviour {
             }
 
             // Recovery just ended. Pick a random heading, then escape toward poss, which is 50
-            // units along that heading from the world origin.
+            // units ahead along that heading.
             if (recomporresisttimer < 0) {
                 int rand = Random.Range(0, 360);
                 Vector3 euler = transform.eulerAngles;
@@ -274,7 +274,7 @@ public class VegitoEnemyAnimator : MonoBehaviour {
 
                 recomporresisttimer = 0;
 
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

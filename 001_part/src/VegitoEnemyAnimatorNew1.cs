@@ -277,7 +277,7 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 
 			// Fires on the first step the recovery timer goes negative (exactly 0 matches neither
 			// check). The enemy faces a random yaw and escape-dashes toward poss, a point 50 units
-			// from the world origin along that new facing.
+			// ahead along that new facing.
 			if (!(recomporresisttimer >= 0))
 			{
 				randomAngle = UnityEngine.Random.Range(0, 360);
@@ -286,7 +286,7 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 				transform.eulerAngles = scapeAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

@@ -321,8 +321,7 @@ public class VidelEnemyAnimatorNew : MonoBehaviour
 				control = false;
 			}
 			// At the end of recovery the enemy gets a random heading and starts an escape. poss is
-			// a world point 50 units from the origin along that heading, and the escape steers
-			// toward it.
+			// the point 50 units ahead along that heading, and the escape steers toward it.
 			if (!(recomporresisttimer >= 0f))
 			{
 				int randomY = UnityEngine.Random.Range(0, 360);
@@ -332,7 +331,7 @@ public class VidelEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = escapeEuler;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * (float)50;
+				poss = transform.position + transform.forward * (float)50;
 				control = true;
 			}
 			if (!(invuneravel <= 0f))

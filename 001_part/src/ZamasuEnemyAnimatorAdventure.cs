@@ -221,7 +221,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 				control = false;
 			}
 			// Recovery over: face a random heading and escape-dash toward poss, a point 50 units
-			// from the world origin along that heading.
+			// ahead along that heading.
 			if (recomporresisttimer < 0) {
 				var numero = Random.Range (0, 360);
 				var euler = transform.eulerAngles;
@@ -229,7 +229,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 				transform.eulerAngles = euler;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if (invuneravel > 0) {

@@ -197,7 +197,7 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 				this.transform.eulerAngles = vector;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = this.transform.forward * 50;
+				poss = this.transform.position + this.transform.forward * 50;
 				control = true;
 			}
 			if ((invuneravel <= 0))
