@@ -174,17 +174,16 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
             v3.y = va3;
             transform.position = v3;
         }
-        // Zeroing the z and x components of the quaternion leaves only y and w, a rotation about
-        // the vertical axis. No tilt carries between steps, and the fall tilt below is applied
-        // after this.
+        // Except while falling, zeroing the z and x components of the quaternion leaves only y and
+        // w, a rotation about the vertical axis, so the fall tilt below can accumulate.
         int va1 = 0;
         Quaternion v1 = transform.rotation;
-        v1.z = va1;
+        if (!caindo) v1.z = va1;
         transform.rotation = v1;
         
         int va = 0;
         Quaternion v = transform.rotation;
-        v.x = va;
+        if (!caindo) v.x = va;
         transform.rotation = v;
         // While falling, caidoDirection is chosen once and then kept: 1 tips forward and moves
         // forward, 2 tips back and moves back when knocked back or destroyed.

@@ -136,13 +136,13 @@ public class KidBuuEnemyAnimatorAdventureBoss : MonoBehaviour
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
 		// Height is pinned every step except while falling.
 		if(!caindo){Vector3 pos = transform.position; pos.y = -1.53f; transform.position = pos;}
-		// Clearing the x and z quaternion components keeps the turns around the vertical axis
-		// only.
+		// Except while falling, clearing the x and z quaternion components keeps the turns around
+		// the vertical axis only.
 		Quaternion rotation = transform.rotation;
-		rotation.z = 0;
+		if(!caindo)rotation.z = 0;
 		transform.rotation = rotation;
 		rotation = transform.rotation;
-		rotation.x = 0;
+		if(!caindo)rotation.x = 0;
 		transform.rotation = rotation;
 		if(caindo){
 			control = false;

@@ -217,10 +217,10 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 			this.transform.position = position;
 		}
 		Quaternion rotation = this.transform.rotation;
-		rotation.z = 0;
+		if (!this.caindo) rotation.z = 0;
 		this.transform.rotation = rotation;
 		Quaternion rotation2 = this.transform.rotation;
-		rotation2.x = 0;
+		if (!this.caindo) rotation2.x = 0;
 		this.transform.rotation = rotation2;
 		// The fall direction latches on the first falling step. It is forward if no knockback is
 		// running, and backward if knocked back or destroyed. Holding movetoback at 1 keeps the

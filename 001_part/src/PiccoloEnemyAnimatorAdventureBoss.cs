@@ -172,18 +172,18 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
             groundedPosition.y = newY;
             transform.position = groundedPosition;
         }
-        // Clears the raw x and z quaternion components so only yaw remains. This runs before the
-        // fall tilt, so the tilt is applied on top of an upright pose each step.
+        // Except while falling, clears the raw x and z quaternion components so only yaw remains,
+        // so the fall tilt below can accumulate.
         int zeroZ = 0;
         Quaternion uprightZ = transform.rotation;
         int newZ = zeroZ;
-        uprightZ.z = newZ;
+        if (!caindo) uprightZ.z = newZ;
         Quaternion rotationZ = uprightZ;
         transform.rotation = rotationZ;
         int zeroX = 0;
         Quaternion uprightX = transform.rotation;
         int newX = zeroX;
-        uprightX.x = newX;
+        if (!caindo) uprightX.x = newX;
         Quaternion rotationX = uprightX;
         transform.rotation = rotationX;
         if (caindo)

@@ -144,11 +144,11 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
         }
         int varsky = 0;
         var sky = transform.rotation;
-        sky.z = varsky;
+        if (!caindo) sky.z = varsky;
         transform.rotation = sky;
         int varx = 0;
         var qx = transform.rotation;
-        qx.x = varx;
+        if (!caindo) qx.x = varx;
         transform.rotation = qx;
         // caidoDirection latches on the first falling step. It becomes 1 (tilt and move forward)
         // if no knockback is running. It becomes 2 (tilt the other way and move back) if knocked

@@ -171,11 +171,11 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 
 		zeroZ = 0;
 		flatRotation = transform.rotation;
-		flatRotation.z = zeroZ;
+		if (!caindo) flatRotation.z = zeroZ;
 		transform.rotation = flatRotation;
 		zeroX = 0;
 		flatRotation2 = transform.rotation;
-		flatRotation2.x = zeroX;
+		if (!caindo) flatRotation2.x = zeroX;
 		transform.rotation = flatRotation2;
 		// Falling off the arena. The direction is latched on the first falling step: 1 (tilt
 		// forward, drift forward) if no knockback was running, 2 (tilt back, drift back) if

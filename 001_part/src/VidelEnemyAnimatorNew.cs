@@ -217,17 +217,17 @@ public class VidelEnemyAnimatorNew : MonoBehaviour
 			groundPosition.y = groundHeight;
 			transform.position = groundPosition;
 		}
-		// The quaternion x and z are zeroed to strip pitch and roll. This runs before the fall
-		// block, so the tilt set there is only what survives this step.
+		// Except while falling, the quaternion x and z are zeroed to strip pitch and roll, so the
+		// tilt set in the fall block accumulates.
 		int resetZ = 0;
 		Quaternion rotationZ = transform.rotation;
 		float newZ = resetZ;
-		rotationZ.z = newZ;
+		if (!caindo) rotationZ.z = newZ;
 		transform.rotation = rotationZ;
 		int resetX = 0;
 		Quaternion rotationX = transform.rotation;
 		float newX = resetX;
-		rotationX.x = newX;
+		if (!caindo) rotationX.x = newX;
 		transform.rotation = rotationX;
 		if (caindo)
 		{
