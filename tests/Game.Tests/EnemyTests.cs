@@ -198,6 +198,44 @@ namespace Game.Tests
             Assert.True(enemy == null);
         }
 
+        [Theory]
+        [InlineData(typeof(KameEnemyAnimatorNew1))]
+        [InlineData(typeof(ZamasuEnemyAnimator))]
+        public void AFallWhileAPunchIsStillBeingTakenCountsTheKillAndRemovesTheEnemy(Type type)
+        {
+            Player(10f);
+            PlayerPrefs.SetInt("InimigosMortos", 2);
+            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
+                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            EngineLoop.Run(1);
+
+            Hit(enemy, "ImpulsePunch");
+            EngineLoop.Run(5);
+            Hit(enemy, "Floor", "DeadZone");
+            EngineLoop.Run(5);
+            Assert.Equal(3, PlayerPrefs.GetInt("InimigosMortos"));
+            EngineLoop.Run(60);
+            Assert.True(enemy == null);
+        }
+
+        [Theory]
+        [InlineData(typeof(KameEnemyAnimatorNew1))]
+        [InlineData(typeof(VegitoEnemyAnimator))]
+        public void AContactDuringAPunchsSecondDoesNotLetASecondPunchLand(Type type)
+        {
+            Player(10f);
+            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
+                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            EngineLoop.Run(1);
+
+            Hit(enemy, "ImpulsePunch");
+            EngineLoop.Run(5);
+            Hit(enemy, "Rock");
+            EngineLoop.Run(5);
+            Hit(enemy, "ImpulsePunch");
+            Assert.Equal(2, (int)type.GetField("vida").GetValue(enemy));
+        }
+
         [Fact]
         public void AnimatorGetsTheEnemysTimersAndFlagsEveryFrame()
         {
