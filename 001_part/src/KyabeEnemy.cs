@@ -139,8 +139,7 @@ public class KyabeEnemy : MonoBehaviour
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
         // While invulnerable, the knockdown and hit clips sit on high layers so they override the
-        // run and punch clips. At exactly 0 neither branch runs, and the layers keep their last
-        // values.
+        // run and punch clips. At zero or below the layers return to their defaults.
         if (invuneravel > 0)
         {
             anim["caido_001"].layer = 9;
@@ -149,7 +148,7 @@ public class KyabeEnemy : MonoBehaviour
             anim["Hit_001"].layer = 10;
             anim["dash_001"].layer = 10;
         }
-        if (invuneravel < 0)
+        if (invuneravel <= 0)
         {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 0;
