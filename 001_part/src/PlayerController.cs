@@ -295,7 +295,7 @@ public class PlayerController : MonoBehaviour
 				kiblasttimer = kiblastcooldown;
 				KiBlast();
 			}
-			if (attacktimer == 0f && UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Especial"))
+			if (attacktimer == 0f && especialtime == 0f && UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Especial"))
 			{
 				Debug.Log("aaasasas");
 				anim.CrossFade("FinalFlash");
