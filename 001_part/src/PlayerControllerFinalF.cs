@@ -557,7 +557,7 @@ public class PlayerControllerFinalF : MonoBehaviour {
 	
 	public virtual void  Update() {
 		
-		if (destroyed == false && invuneravel == 0) {
+		if (destroyed == false) {
 			if (CrossPlatformInputManager.GetButtonUp("Dash")) {
 				// Uses the same -0.1 marker as FixedUpdate, so the dash cleanup runs on the next
 				// physics step.
