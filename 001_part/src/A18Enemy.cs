@@ -258,7 +258,7 @@ public class A18Enemy : MonoBehaviour
 				recomporresisttimer -= Time.deltaTime;
 			}
 			// This only becomes true after the stand-up delay has counted past zero. The enemy
-			// then flees on a random heading toward a point 50 units from the world origin.
+			// then flees on a random heading toward a point 50 units ahead of it.
 			if (!(recomporresisttimer >= 0))
 			{
 				int angle = UnityEngine.Random.Range(0, 360);
@@ -267,7 +267,7 @@ public class A18Enemy : MonoBehaviour
 				transform.eulerAngles = eulerAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 			if (!(invuneravel <= 0))
 			{

@@ -262,8 +262,8 @@ public class CauliflaEnemy : MonoBehaviour
 				recomporresisttimer -= Time.deltaTime;
 			}
 			// At the end of recovery the fighter faces a random heading and flees for
-			// scapecooldown seconds. It flees toward the point 50 units from the world origin
-			// along that heading.
+			// scapecooldown seconds. It flees toward the point 50 units ahead of it along that
+			// heading.
 			if (recomporresisttimer < 0)
 			{
 				int angle = Random.Range(0, 360);
@@ -272,7 +272,7 @@ public class CauliflaEnemy : MonoBehaviour
 				transform.eulerAngles = eulerAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 			}
 			if (invuneravel > 0)
 			{

@@ -243,8 +243,8 @@ public class GohanEnemy : MonoBehaviour
 				}
 				recomporresisttimer -= Time.deltaTime;
 			}
-			// Recovery ended: face a random heading and flee toward a point 50 units from the
-			// origin along it.
+			// Recovery ended: face a random heading and flee toward a point 50 units ahead along
+			// it.
 			if (recomporresisttimer < 0) {
 				var rando = UnityEngine.Random.Range (0, 360);
 				var rota = transform.eulerAngles;
@@ -252,7 +252,7 @@ public class GohanEnemy : MonoBehaviour
 				transform.eulerAngles = rota;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 			if (invuneravel > 0) {
 				atacando = false;

@@ -274,14 +274,14 @@ public class GotenksEnemy : MonoBehaviour {
   	}	
   	
   	// Fires on the step the knockdown timer falls below zero. It sets a random heading and starts
-  	// an escape dash toward poss, a world point 50 units from the origin along that heading.
+  	// an escape dash toward poss, a world point 50 units ahead along that heading.
   	if(recomporresisttimer < 0){
   	
   		InitialRotaion.y = Random.Range(0,360);
   		transform.eulerAngles = InitialRotaion;
   		scapetimer = scapecooldown; 
   		recomporresisttimer = 0; 
-  		poss = transform.forward * 50; 
+  		poss = transform.position + transform.forward * 50; 
   	}
   	
   	// While invulnerable the enemy cannot count as attacking.

@@ -225,7 +225,7 @@ public class HittoEnemy : MonoBehaviour {
         transform.eulerAngles = vs;
         scapetimer = scapecooldown;
         recomporresisttimer = 0;
-        poss  = transform.forward * 50;
+        poss  = transform.position + transform.forward * 50;
       }
       if (invuneravel > 0) {
         atacando = false;

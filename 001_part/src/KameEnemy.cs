@@ -174,14 +174,14 @@ public class KameEnemy : MonoBehaviour {
 				recomporresisttimer -= Time.deltaTime;
 			}
 			// When recovery ends, the enemy faces a random way and escape-dashes toward a point 50
-			// units from the origin along that heading.
+			// units ahead along that heading.
 			if (recomporresisttimer < 0) {
 				Vector3 angles = transform.eulerAngles;
 				angles.y = Random.Range (0, 360);
 				transform.eulerAngles = angles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 
 			if (invuneravel > 0) {

@@ -179,7 +179,7 @@ public class KeeruEnemy : MonoBehaviour {
 				this.transform.eulerAngles = eulerAngle;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = this.transform.forward * 50;
+				poss = this.transform.position + this.transform.forward * 50;
 			}
 			if (invuneravel > 0) {
 				atacando = false;

@@ -259,7 +259,7 @@ using System.Collections;
 				}
 				// The recovery timer only goes negative in the step it runs out. That step picks a
 				// random heading and starts an escape dash steering toward poss, a world point 50
-				// units from the origin along that heading.
+				// units ahead along that heading.
 				if (recomporresisttimer < 0)
 				{
 					int by = UnityEngine.Random.Range(0, 360);
@@ -268,7 +268,7 @@ using System.Collections;
 					transform.eulerAngles = eulerAngles2;
 					scapetimer = scapecooldown;
 					recomporresisttimer = 0;
-					poss = transform.forward * 50;
+					poss = transform.position + transform.forward * 50;
 				}
 				if (invuneravel > 0)
 				{

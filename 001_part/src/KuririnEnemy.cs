@@ -251,7 +251,7 @@ public class KuririnEnemy : MonoBehaviour
             }
 
             // Once the knockdown countdown has crossed zero, the fighter picks a random heading
-            // and escapes toward a point 50 units from the world origin along that heading.
+            // and escapes toward a point 50 units ahead along that heading.
             if(recomporresisttimer <0)
             {
                 int rand = Random.Range(0, 360);
@@ -263,7 +263,7 @@ public class KuririnEnemy : MonoBehaviour
 
                 recomporresisttimer = 0;
 
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
             }
 
             if (invuneravel > 0)

@@ -195,7 +195,7 @@ public class PiccoloEnemy : MonoBehaviour
 				recomporresisttimer -= Time.deltaTime;
 			}
 			// Recovery finished. The fighter turns to a random heading and flees toward a point 50
-			// units from the origin along that heading. Facing +z gives (0,0,50).
+			// units ahead along that heading.
 			if(recomporresisttimer < 0)
 			{
 				var angulos = transform.eulerAngles;
@@ -203,7 +203,7 @@ public class PiccoloEnemy : MonoBehaviour
 				transform.eulerAngles = angulos;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 			
 			if(invuneravel > 0)

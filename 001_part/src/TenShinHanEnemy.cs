@@ -241,7 +241,7 @@ public class TenShinHanEnemy : MonoBehaviour {
 			}
 			
 			// Recovery just ran out, so face a random direction and dash toward poss, a point 50
-			// units from the world origin along the new facing.
+			// units ahead along the new facing.
 			if (recomporresisttimer < 0)
 			{
 				int RandomAngle = Random.Range(0, 360);
@@ -253,7 +253,7 @@ public class TenShinHanEnemy : MonoBehaviour {
 
 				recomporresisttimer = 0;
 
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 
 

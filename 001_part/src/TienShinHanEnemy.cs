@@ -263,7 +263,7 @@ using UnityEngine;
 						this.recomporresisttimer -= Time.deltaTime;
 					}
 					// At the end of recovery the fighter faces a random heading and dashes away.
-					// poss is a point 50 units from the world origin along that new facing.
+					// poss is a point 50 units ahead along that new facing.
 					if (this.recomporresisttimer < (float)0)
 					{
 						Vector3 escapeAngles = this.transform.eulerAngles;
@@ -271,7 +271,7 @@ using UnityEngine;
 						this.transform.eulerAngles = escapeAngles;
 						this.scapetimer = this.scapecooldown;
 						this.recomporresisttimer = (float)0;
-						this.poss = this.transform.forward * (float)50;
+						this.poss = this.transform.position + this.transform.forward * (float)50;
 					}
 					if (this.invuneravel > (float)0)
 					{

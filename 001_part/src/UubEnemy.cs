@@ -189,8 +189,7 @@ public class UubEnemy : MonoBehaviour
 				recomporresisttimer -= Time.deltaTime;
 			}
 			// A negative recovery timer marks the end of the fall: the enemy turns to a random
-			// heading and escapes toward a point 50 units along it, measured from the world
-			// origin.
+			// heading and escapes toward a point 50 units ahead along it.
 			if (recomporresisttimer < 0) {
 				int randomanglescape = Random.Range (0, 360);
 				Vector3 rotscape = transform.eulerAngles;
@@ -198,7 +197,7 @@ public class UubEnemy : MonoBehaviour
 				transform.eulerAngles = rotscape;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 			if (invuneravel > 0) {
 				atacando = false;

@@ -208,8 +208,8 @@ public virtual void FixedUpdate()
 		        }
                 
                 // Only reached on the step the get-up countdown overshoots zero. The enemy then
-                // escapes on a random heading towards poss, a point 50 units from the world origin
-                // along that new facing.
+                // escapes on a random heading towards poss, a point 50 units ahead along that new
+                // facing.
                 if(recomporresisttimer < 0)
                 {
                 	int scaperotation;
@@ -219,7 +219,7 @@ public virtual void FixedUpdate()
 	           		transform.eulerAngles = scapeangles;
                     scapetimer            = scapecooldown;
                     recomporresisttimer   = 0;
-                    poss                  = transform.forward * 50;
+                    poss                  = transform.position + transform.forward * 50;
                 }
                 
                 if(invuneravel>0)

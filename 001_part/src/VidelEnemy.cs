@@ -183,7 +183,7 @@ public class VidelEnemy : MonoBehaviour
                 recomporresisttimer -= Time.deltaTime;
             }
             // When recovery ends, the enemy faces a random heading and runs an escape toward poss.
-            // poss is 50 units from the world origin along that heading.
+            // poss is 50 units ahead of it along that heading.
             if (!(recomporresisttimer >= 0))
             {
                 int y = UnityEngine.Random.Range(0, 360);
@@ -192,7 +192,7 @@ public class VidelEnemy : MonoBehaviour
                 transform.eulerAngles = eulerAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
             }
             if (!(invuneravel <= 0))
             {

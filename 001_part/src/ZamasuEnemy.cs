@@ -256,8 +256,8 @@ public class ZamasuEnemy : MonoBehaviour
 				}
 				recomporresisttimer -= Time.deltaTime;
 			}
-			// When recovery runs out, the enemy turns to a random heading and escapes. poss is
-			// that heading times 50, used as a world point to steer toward.
+			// When recovery runs out, the enemy turns to a random heading and escapes toward poss,
+			// the point 50 units ahead along that heading.
 			if (!(recomporresisttimer >= 0f))
 			{
 				int y = UnityEngine.Random.Range(0, 360);
@@ -266,7 +266,7 @@ public class ZamasuEnemy : MonoBehaviour
 				base.transform.eulerAngles = eulerAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0f;
-				poss = base.transform.forward * 50f;
+				poss = base.transform.position + base.transform.forward * 50f;
 			}
 			if (!(invuneravel <= 0f))
 			{
