@@ -356,6 +356,82 @@ namespace Game.Tests
             Assert.True(runner.control && enemy.control);
         }
 
+        [Fact]
+        public void HitClipsDropBackFromTheirHighLayersOnceInvulnerabilityRunsOut()
+        {
+            string[] fighters =
+            {
+                "A18Enemy", "CauliflaEnemy", "GohanEnemy", "GotenksEnemy", "HittoEnemy", "KameEnemy", "KeeruEnemy", "KidBuuEnemy",
+                "KuririnEnemy", "KyabeEnemy", "PiccoloEnemy", "TenShinHanEnemy", "TienShinHanEnemy", "UubEnemy", "VegetaEnemy",
+                "VidelEnemy", "ZamasuEnemy", "PlayerControllerFinal", "PlayerControllerFinal1", "PlayerControllerFinal3",
+                "PlayerControllerFinal4", "PlayerControllerFinalF",
+            };
+            List<string> failures = new List<string>();
+            foreach (string name in fighters)
+            {
+                EngineLoop.Reset();
+                GameObject player = Stage(out GameObject enemy);
+                Type type = typeof(Goku).Assembly.GetType(name);
+                Component script = (name.Contains("Enemy") ? enemy : player).AddComponent(type);
+                Wire(script);
+                Animation anim = script.GetComponent<Animation>();
+                EngineLoop.Run(5);
+                type.GetField("invuneravel").SetValue(script, 0.5f);
+                EngineLoop.Run(5);
+                int during = anim["Hit"].layer;
+                EngineLoop.Run(50);
+                if (during != 10 || anim["Hit"].layer >= 10) failures.Add(name + ": Hit on layer " + during + " while invulnerable, " + anim["Hit"].layer + " after");
+            }
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+
+        [Fact]
+        public void ADashLetGoWhileInvulnerableDoesNotResumeAfterwards()
+        {
+            foreach (Type type in new[] { typeof(PlayerControllerFinal4), typeof(PlayerControllerFinalF) })
+            {
+                EngineLoop.Reset();
+                GameObject player = Stage(out _);
+                Component fighter = player.AddComponent(type);
+                Wire(fighter);
+                type.GetField("dashcooldown").SetValue(fighter, 1f);
+                EngineLoop.Run(110);
+
+                CrossPlatformInputManager.SetButtonDown("Dash");
+                EngineLoop.Run(2);
+                Assert.True((float)type.GetField("dashtimer").GetValue(fighter) > 0f);
+                type.GetField("invuneravel").SetValue(fighter, 0.5f);
+                CrossPlatformInputManager.SetButtonUp("Dash");
+                EngineLoop.Run(60);
+                Assert.Equal(0f, (float)type.GetField("invuneravel").GetValue(fighter));
+                Assert.False((bool)type.GetField("pressed1").GetValue(fighter), type.Name);
+                Assert.Equal(0f, (float)type.GetField("dashtimer").GetValue(fighter));
+            }
+        }
+
+        [Fact]
+        public void TheSpecialWaitsForItsCooldown()
+        {
+            foreach (Type type in new[] { typeof(PlayerController), typeof(PlayerController3), typeof(PlayerController4), typeof(PlayerController5) })
+            {
+                EngineLoop.Reset();
+                GameObject player = Stage(out _);
+                Component fighter = player.AddComponent(type);
+                Wire(fighter);
+                GameObject blast = EngineLoop.Prefab("especial");
+                blast.tag = "Especial";
+                type.GetField("especial").SetValue(fighter, blast);
+                type.GetField("especialcooldown").SetValue(fighter, 5f);
+                EngineLoop.Run(110);
+
+                Press("Especial", 1);
+                EngineLoop.Run(20);
+                Press("Especial", 1);
+                EngineLoop.Run(150);
+                Assert.True(GameObject.FindGameObjectsWithTag("Especial").Length == 1, type.Name);
+            }
+        }
+
         private static readonly string[] Classes =
         {
             "Goku", "GokuPlayer", "GokuPlayerAnimator1", "Vegeta", "VegetaTransformation", "Kuririn", "Kuririn1",
