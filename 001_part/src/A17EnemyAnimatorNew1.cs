@@ -127,7 +127,7 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 		// this one adds its own.
 		this.inimigosmortos = UnityEngine.PlayerPrefs.GetInt("InimigosMortos");
 		// Whenever control is off (spawn delay, stagger recovery, falling, death), pending attacks
-		// and escapes are cancelled.
+		// and escapes are cancelled and the attacking flag is released.
 		if (!this.control)
 		{
 			this.dashtimer = (float) 0;
@@ -135,6 +135,7 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 			this.especialtimer = (float) 0;
 			this.scapetimer = (float) 0;
 			this.kiblasttimer = (float) 0;
+			this.atacando = false;
 		}
 		this.myTransform = (Transform) this.transform;
 		this.disttopoint = Vector3.Distance(this.myTransform.position, this.pointtomove);
@@ -749,6 +750,7 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 				this.scapetimer = (float) 0;
 				this.dasheffectobj.active = false;
 				this.Berserker = (float) 0;
+				this.atacando = false;
 				this.resistencia -= 4;
 				this.vida--;
 				this.hits++;

@@ -145,8 +145,8 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-        // With control off, the attack timers are cleared so no action resumes mid-way when
-        // control returns.
+        // With control off, the attack timers are cleared and the attacking flag is released so
+        // no action resumes mid-way when control returns.
         if (!control)
         {
             dashtimer = 0;
@@ -154,6 +154,7 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = this.transform;
@@ -729,6 +730,7 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia -= 4;
                     vida -= 1;
                     hits += 1;

@@ -135,6 +135,7 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -644,6 +645,7 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

@@ -121,7 +121,7 @@ public class BrolyEnemyAnimator : MonoBehaviour
 		// The EnemyAnimator timers writes above index up to 10, so that array needs at least 11
 		// entries.
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// Losing control cancels any pending attack timers.
+		// Losing control cancels any pending attack timers and releases the attacking flag.
 		if(!((bool)control))
 		{
 			dashtimer = 0;
@@ -129,6 +129,7 @@ public class BrolyEnemyAnimator : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		if(invuneravel > 0)
 		{
@@ -696,6 +697,7 @@ public class BrolyEnemyAnimator : MonoBehaviour
 					scapetimer = 0;
 					((GameObject)dasheffectobj).active=false;
 					Berserker = 0;
+					atacando = false;
 					if(resistencia > 0)
 					{
 					}

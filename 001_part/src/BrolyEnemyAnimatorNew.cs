@@ -207,6 +207,7 @@ public class BrolyEnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position,pointtomove);
@@ -952,6 +953,7 @@ public class BrolyEnemyAnimatorNew : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					resistencia -= 4;
 					vida -= 1;
 					hits++;

@@ -128,6 +128,7 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance (myTransform.position, pointtomove);
@@ -629,6 +630,7 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida -= 1;
 				hits += 1;

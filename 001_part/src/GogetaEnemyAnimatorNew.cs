@@ -199,6 +199,7 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		
 		
@@ -953,6 +954,7 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 					dasheffectobj.SetActive(false);
 					
 					Berserker = 0;
+					atacando = false;
 					
 					resistencia -= 4;
 					vida -= 1;

@@ -144,6 +144,7 @@ public class GohanEnemyAnimatorAdventureBoss : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -830,6 +831,7 @@ public class GohanEnemyAnimatorAdventureBoss : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
 
                 resistencia -= 4;
 

@@ -133,6 +133,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -750,6 +751,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

@@ -163,6 +163,8 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
+			wait = 0;
 		}
 		
 		myTransform = transform;
@@ -892,6 +894,8 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 				
 				
 				Berserker = 0;
+				atacando = false;
+				wait = 0;
 				
 				resistencia = resistencia - 4;
 				

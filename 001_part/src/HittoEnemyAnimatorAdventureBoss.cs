@@ -143,6 +143,8 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
+            wait = 0;
         }
         #endregion
 
@@ -872,6 +874,8 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
+                wait = 0;
 
                 resistencia -= 4;
                 vida--;

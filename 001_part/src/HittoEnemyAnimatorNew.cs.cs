@@ -144,6 +144,7 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -597,6 +598,7 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida -= 1;
 				hits++;

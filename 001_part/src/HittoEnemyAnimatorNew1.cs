@@ -99,6 +99,7 @@ public class HittoEnemyAnimatorNew1 : MonoBehaviour {
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -723,6 +724,7 @@ public class HittoEnemyAnimatorNew1 : MonoBehaviour {
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida--;
                 hits++;
