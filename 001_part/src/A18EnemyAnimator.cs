@@ -844,11 +844,12 @@ public class A18EnemyAnimator : MonoBehaviour
 
     /// <summary>
     /// This is a coroutine so the ImpulsePunch stun can wait. hits allows one reaction per enter
-    /// and is reset 0.05 s after the handler's last wait. On the ImpulsePunch path that means other
-    /// hits are blocked for about 1.05 s.
+    /// and is reset 0.05 s after the last wait of the handler that raised it. On the ImpulsePunch
+    /// path that means other hits are blocked for about 1.05 s.
     /// </summary>
     public virtual System.Collections.IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        var hitsAtEntry = hits;
         // Counts the kill once and sets hits, so the hit checks below skip this enter. The object
         // is removed 1 s later.
         if (colliderTrigger.gameObject.tag == "DeadZone")
@@ -963,7 +964,10 @@ public class A18EnemyAnimator : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtEntry)
+        {
+            hits = 0;
+        }
     }
 
     /// <summary>

@@ -547,10 +547,12 @@ public class BlackEnemyAnimator : MonoBehaviour
 
     /// <summary>
     /// Runs as a coroutine, so hits acts as a one-hit window. Later triggers are ignored until hits
-    /// is cleared at the end. For ImpulsePunch that takes 1.05 s, because of the wait inside it.
+    /// is cleared at the end of the trigger that set it. For ImpulsePunch that takes 1.05 s,
+    /// because of the wait inside it.
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtEntry = hits;
         // Counts the kill only once, stores it in PlayerPrefs, and removes the fighter after 1 s.
         if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
         {
@@ -626,7 +628,7 @@ public class BlackEnemyAnimator : MonoBehaviour
             }
         }  
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtEntry) hits = 0;
         
     }
 

@@ -605,10 +605,11 @@ public class BrolyEnemyAnimator : MonoBehaviour
 
 	/// <summary>
 	/// Unity runs this as a coroutine. hits lets only one damage case apply per trigger window, and
-	/// it is cleared 0.05 s after the last wait.
+	/// the trigger that set it clears it 0.05 s after its last wait.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtEntry = hits;
 		// hits < 1 stops one death from being counted twice. The count persists through
 		// PlayerPrefs.
 		if(((string)((Component)colliderTrigger).gameObject.tag) == "DeadZone" && hits < 1)
@@ -710,7 +711,10 @@ public class BrolyEnemyAnimator : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05F);
-		hits = 0;
+		if(hits > hitsAtEntry)
+		{
+			hits = 0;
+		}
 	}
 
 	/// <summary>

@@ -665,10 +665,11 @@ public class GohanEnemyAnimator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// hits allows one hit per trigger. It resets 0.05 s after the hit, or about 1.05 s after an
-	/// ImpulsePunch because of its extra wait.
+	/// hits allows one hit per trigger. The trigger that took the hit resets it 0.05 s after the
+	/// hit, or about 1.05 s after an ImpulsePunch because of its extra wait.
 	/// </summary>
 	public IEnumerator  OnTriggerEnter(Collider colliderTrigger) {
+		int hitsAtEntry = hits;
 
 			if (colliderTrigger.gameObject.tag == "DeadZone") 
 			{
@@ -754,7 +755,8 @@ public class GohanEnemyAnimator : MonoBehaviour {
 
 		
 		yield return new WaitForSeconds (0.05f);
-		hits = 0; 
+		if (hits > hitsAtEntry)
+			hits = 0; 
 		
 	}
 
