@@ -147,14 +147,17 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 			groundPos.y = (float) -1.53;
 			this.transform.position = groundPos;
 		}
-		// This zeroes the raw quaternion x and z, not Euler angles. A rotation made only of yaw
-		// already has them at zero, so only tilt is affected.
-		Quaternion flatRotZ = this.transform.rotation;
-		flatRotZ.z = (float) 0;
-		this.transform.rotation = flatRotZ;
-		Quaternion flatRotX = this.transform.rotation;
-		flatRotX.x = (float) 0;
-		this.transform.rotation = flatRotX;
+		// Except while falling, this zeroes the raw quaternion x and z, not Euler angles. A
+		// rotation made only of yaw already has them at zero, so only tilt is affected.
+		if (!this.caindo)
+		{
+			Quaternion flatRotZ = this.transform.rotation;
+			flatRotZ.z = (float) 0;
+			this.transform.rotation = flatRotZ;
+			Quaternion flatRotX = this.transform.rotation;
+			flatRotX.x = (float) 0;
+			this.transform.rotation = flatRotX;
+		}
 		// The fall direction is chosen once and then kept. A fall with no knockback tips forward
 		// (1); a fall during knockback or after death tips backward (2).
 		if (this.caindo)
