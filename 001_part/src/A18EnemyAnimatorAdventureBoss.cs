@@ -145,9 +145,9 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-        // With control off, the attack timers are cleared and the attacking flag is released so
-        // no action resumes mid-way when control returns.
-        if (!control)
+        // With control off (intro, recovery, fall, death), the attack timers are cleared and the
+        // attacking flag is released so no action resumes mid-way when control returns.
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;
