@@ -237,6 +237,74 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AFallingEnemyTopplesOverAsItFalls()
+        {
+            Player(10f);
+            BrolyEnemyAnimatorNew enemy = Enemy<BrolyEnemyAnimatorNew>(typeof(EnemyAnimator));
+            enemy.caindoRotation = new Vector3(80f, 0f, 0f);
+            EngineLoop.Run(1);
+            enemy.transform.rotation = Quaternion.Euler(0f, 70f, 0f);
+
+            Hit(enemy, "Floor", "DeadZone");
+            EngineLoop.Run(25);
+            Assert.InRange(enemy.transform.eulerAngles.x, 40f, 80f);
+            Assert.Equal(70f, enemy.transform.eulerAngles.y, 1);
+            Assert.Equal(0f, enemy.transform.eulerAngles.z, 1);
+        }
+
+        [Theory]
+        [InlineData(typeof(A18EnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(BlackEnemyAnimator), "ImpulseEspecial")]
+        [InlineData(typeof(GotenksEnemyAnimatorNew), "ImpulseEspecial")]
+        public void AnEnemyHitOutOfItsComboAttacksAgain(Type type, string attack)
+        {
+            Player(3f);
+            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
+                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            FieldInfo pick = type.GetField("randomattack"), combo = type.GetField("combotimer");
+            EngineLoop.Run(1);
+            int frame = 0;
+            for (; frame < 300 && (float)combo.GetValue(enemy) == 0f; frame++)
+            {
+                pick.SetValue(enemy, 0);
+                EngineLoop.Run(1);
+            }
+            Assert.True(frame < 300);
+
+            Hit(enemy, attack);
+            bool again = false;
+            for (frame = 0; frame < 400 && !again; frame++)
+            {
+                pick.SetValue(enemy, 0);
+                EngineLoop.Run(1);
+                again = frame > 60 && (float)combo.GetValue(enemy) > 0f;
+            }
+            Assert.True(again);
+        }
+
+        [Theory]
+        [InlineData(typeof(CauliflaEnemyAnimatorNew1))]
+        [InlineData(typeof(A18EnemyAnimator))]
+        public void APunchStunLetsNoOtherHitInUntilItEnds(Type type)
+        {
+            Player(10f);
+            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
+                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            FieldInfo vida = type.GetField("vida");
+            EngineLoop.Run(1);
+
+            Hit(enemy, "ImpulsePunch");
+            EngineLoop.Run(5);
+            Hit(enemy, "ImpulseKiblast");
+            EngineLoop.Run(5);
+            Hit(enemy, "ImpulseKiblast");
+            Assert.Equal(2, vida.GetValue(enemy));
+            EngineLoop.Run(50);
+            Hit(enemy, "ImpulseKiblast");
+            Assert.Equal(1, vida.GetValue(enemy));
+        }
+
+        [Fact]
         public void AnimatorGetsTheEnemysTimersAndFlagsEveryFrame()
         {
             Player(10f);
