@@ -163,7 +163,7 @@ public class GohanPlayer : MonoBehaviour
 		movement = new Vector3(horizontal * Time.deltaTime * speed, 0f, vertical * Time.deltaTime * speed);
 		clossestenemy component = (clossestenemy)((Component)this).GetComponent(typeof(clossestenemy));
 		// While invulnerable, the hit and fall animations sit on high layers so they override
-		// attack and dash clips. Below zero they drop back down.
+		// attack and dash clips. At zero they drop back down.
 		if (invuneravel > 0f)
 		{
 			anim["caido_001"].layer = 9;
@@ -172,7 +172,7 @@ public class GohanPlayer : MonoBehaviour
 			anim["Hit_001"].layer = 10;
 			anim["dash_001"].layer = 10;
 		}
-		if (invuneravel < 0f)
+		if (invuneravel <= 0f)
 		{
 			anim["caido_001"].layer = 0;
 			anim["HitImpact"].layer = 0;

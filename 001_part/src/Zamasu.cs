@@ -170,7 +170,7 @@ public class Zamasu : MonoBehaviour
             anim["Hit_001"].layer = 10;
             anim["dash_001"].layer = 10;
         }
-        if (!(invuneravel >= 0)) {
+        if (!(invuneravel > 0)) {
             anim["caido_001"].layer = 0;
             anim["HitImpact"].layer = 0;
             anim["Hit"].layer = 0;
