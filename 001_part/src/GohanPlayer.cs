@@ -365,7 +365,8 @@ public class GohanPlayer : MonoBehaviour
 				}
 				// Any negative value works here: the next check clears Berserker and the dash
 				// effect and resets dashtimer to 0.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0f)
 				{
 					dashtimer = -0.1f;
 				}

@@ -303,7 +303,8 @@ public class Zamasu : MonoBehaviour
                 }
                 // -0.1 is a sentinel that the next block turns back into 0 in the same step,
                 // ending the dash and the Berserker window together.
-                if (!pressed1) dashtimer = (float)-0.1;
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0) dashtimer = (float)-0.1;
                 if (!(dashtimer >= 0)) {
                     Berserker = (float)0;
                     dasheffectobj.active = false;
