@@ -494,7 +494,7 @@ public class GohanPlayer : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (!(invuneravel <= 0f))
+			if (!control || !(invuneravel <= 0f))
 			{
 				return;
 			}

@@ -393,7 +393,7 @@ public class Zamasu : MonoBehaviour
                 dashtimer = (float)-0.1;
                 pressed1 = false;
             }
-            if (invuneravel == 0) {
+            if (control && invuneravel == 0) {
                 // Each press starts a 0.3 s wind-up before the dash moves.
                 if (CrossPlatformInputManager.GetButtonDown("Dash")) {
                     pressed1 = true;
