@@ -432,6 +432,38 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void OlderPlayerFightersDropTheHitClipsAfterAKnockDownAndKeepTheSpecialWindUpArmoured()
+        {
+            List<string> failures = new List<string>();
+            foreach (string name in new[] { "Goku", "GokuPlayer", "Vegeta", "VegetaTransformation", "PiccoloPlayer", "GohanPlayer", "A18",
+                "Caulilfla", "FreezaPlayer", "Gotenks", "Hitto", "KidBuu", "MiraiTrunks", "TenShinHan", "Uub", "Videl", "Zamasu" })
+            {
+                EngineLoop.Reset();
+                GameObject player = Stage(out _);
+                Type type = typeof(Goku).Assembly.GetType(name);
+                Component script = player.AddComponent(type);
+                Wire(script);
+                type.GetField("Berserkercooldown").SetValue(script, 0.5f);
+                type.GetField("especialcooldown").SetValue(script, 2f);
+                Animation anim = player.GetComponent<Animation>();
+                EngineLoop.Run(110);
+
+                type.GetField("invuneravel").SetValue(script, 1f);
+                EngineLoop.Run(60);
+                if (anim["dash_001"].layer != -1) failures.Add(name + ": dash clip left on layer " + anim["dash_001"].layer + " after the knock-down");
+
+                CrossPlatformInputManager.SetButtonDown("Especial");
+                EngineLoop.Run(2);
+                CrossPlatformInputManager.SetButtonUp("Especial");
+                EngineLoop.Run(2);
+                player.SendMessage("OnTriggerEnter", Hitbox("ImpulsePunchEnemy").GetComponent<Collider>());
+                EngineLoop.Run(1);
+                if (!6.Equals(type.GetField("vida").GetValue(script))) failures.Add(name + ": a punch landed in the special's wind-up");
+            }
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+
         private static readonly string[] Classes =
         {
             "Goku", "GokuPlayer", "GokuPlayerAnimator1", "Vegeta", "VegetaTransformation", "Kuririn", "Kuririn1",
