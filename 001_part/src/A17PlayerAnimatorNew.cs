@@ -744,6 +744,8 @@ public class A17PlayerAnimatorNew : MonoBehaviour
         Vector3 forward = targetray.forward;
         RaycastHit hit = new RaycastHit();
 
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
         if (control)
         {
             if (!destroyed)

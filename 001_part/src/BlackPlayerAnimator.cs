@@ -429,6 +429,7 @@ void FixedUpdate()
 	
 	
 	void Update() {
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))	pressed=false;
 		if(!destroyed && invuneravel==0){
 			if(CrossPlatformInputManager.GetButtonUp("Dash")) {
 				dashtimer=-0.1f;

@@ -683,6 +683,8 @@ public class BlackPlayerAnimatorSSJRoseNew : MonoBehaviour
 
 
 
+		if(CrossPlatformInputManager.GetButtonUp ("Kiblast"))
+			pressed = false;
 		if(control)
 		{
 			if(!destroyed && invuneravel == 0)

@@ -668,6 +668,10 @@ public class BrolyPlayerAnimatorNew : MonoBehaviour
 		
 		
 		
+		if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (control == true && !destroyed && invuneravel == 0)
 		{
 			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))

@@ -740,6 +740,9 @@ public class BrolyPlayerAnimatorSSJ1New : MonoBehaviour
 		
 		RaycastHit shit = new RaycastHit();
 		
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			pressed = false;
+		}
 		if(control && destroyed == false && invuneravel == 0){
 			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash") ){
 				dashtimer = -0.1f;

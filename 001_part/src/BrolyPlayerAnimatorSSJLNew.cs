@@ -773,6 +773,9 @@ public class BrolyPlayerAnimatorSSJLNew : MonoBehaviour{
 		RaycastHit hit = new RaycastHit ();
 
 
+		if (CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
+			pressed = false;
+		}
 		if (control) {
 
 			if (destroyed == false) {

@@ -602,6 +602,10 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 		RaycastHit hit = new RaycastHit();
 
 		
+		if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) 
+		{
+			pressed = false;
+		}
 		if (control == true) 
 		{
 			if (destroyed == false) 

@@ -673,7 +673,9 @@ public class FreezaPlayerAnimatorGoldenNew : MonoBehaviour
         var hit = new RaycastHit();
 
 
-        // Nothing responds to input while control is off (the 2 s intro, falling, death).
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+        // Nothing else responds to input while control is off (the 2 s intro, falling, death).
         if (!control) return;
 
         if (!destroyed && invuneravel == 0) {

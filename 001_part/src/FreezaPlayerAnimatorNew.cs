@@ -602,8 +602,9 @@ public class FreezaPlayerAnimatorNew : MonoBehaviour {
     {
         var fwd = targetray.forward;
         var hit = new RaycastHit();
-        // All button handling is off while out of control, dead or invulnerable. Releases during
-        // those times are not seen here.
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+        // All other button handling is off while out of control, dead or invulnerable.
         if (control == true && !destroyed && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))

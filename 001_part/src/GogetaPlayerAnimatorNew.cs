@@ -606,6 +606,10 @@ void Update()
 		var direction = targetray.forward;
 		RaycastHit hit;
 
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed =false;
+		}
 		if(control == true)
 		if(destroyed == false)
 		if(invuneravel == 0)

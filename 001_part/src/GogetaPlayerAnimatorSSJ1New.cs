@@ -717,6 +717,10 @@ public class GogetaPlayerAnimatorSSJ1New : MonoBehaviour
   {
     Vector3 forward = this.targetray.forward;
     RaycastHit raycastHit = new RaycastHit();
+    if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+    {
+      this.pressed = false;
+    }
     if (this.control)
     {
       if (!this.destroyed)

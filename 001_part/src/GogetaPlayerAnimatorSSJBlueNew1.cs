@@ -813,6 +813,8 @@ public class GogetaPlayerAnimatorSSJBlueNew1 : MonoBehaviour {
 
 
 
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
         if (control && !destroyed && invuneravel == 0) {
 
             if (CrossPlatformInputManager.GetButtonUp("Dash")) {

@@ -563,6 +563,7 @@ public class GohanPlayerAnimatorSSJ1New : MonoBehaviour {
     public virtual void Update() {
         Vector3 forward = targetray.forward;
         RaycastHit hit = new RaycastHit();
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
         if (control) {
             if (!destroyed) {
                 if (invuneravel == 0) {

@@ -822,6 +822,10 @@ public class GokuPlayerAnimatorNew : MonoBehaviour
         t = targetray.forward;
         RaycastHit q;
         q = new RaycastHit ();
+        if ( CrossPlatformInputManager.GetButtonUp ( "Kiblast" ) )
+        {
+            pressed = false;
+        }
         if ( ( control ) && ( !( destroyed ) ) && ( invuneravel == 0 ) )
         {
             if ( CrossPlatformInputManager.GetButtonUp ( "Dash" ) )

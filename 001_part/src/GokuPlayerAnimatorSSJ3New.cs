@@ -704,6 +704,10 @@ public class GokuPlayerAnimatorSSJ3New : MonoBehaviour {
 		RaycastHit hit;
 		var dir = targetray.forward;
 		
+		if(CrossPlatformInputManager.GetButtonUp ("Kiblast") == true)
+		{
+			pressed = false;
+		}
 		if(control == true && destroyed == false && invuneravel == 0)
 		{
 			

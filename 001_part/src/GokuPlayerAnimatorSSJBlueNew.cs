@@ -646,6 +646,10 @@ public class GokuPlayerAnimatorSSJBlueNew : MonoBehaviour
 	public void Update(){
 		Vector3 dir = targetray.forward;
 		RaycastHit hit = new RaycastHit();
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if(control)
 		{
 			if(!destroyed)

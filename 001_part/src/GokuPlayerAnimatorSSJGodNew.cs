@@ -797,6 +797,9 @@ public class GokuPlayerAnimatorSSJGodNew : MonoBehaviour {
 	{
 		Vector3 direction = targetray.forward;
 		RaycastHit hit;
+		if (CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
+			pressed = false;
+		}
 		if (control == true && destroyed == false) {
 			if (invuneravel == 0) {
 

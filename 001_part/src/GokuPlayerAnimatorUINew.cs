@@ -1014,6 +1014,10 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 		UnityEngine.RaycastHit hit;
 		hit = new UnityEngine.RaycastHit();
 
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (control && !destroyed)
 		{
 

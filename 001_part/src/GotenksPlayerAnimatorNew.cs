@@ -648,6 +648,10 @@ public class GotenksPlayerAnimatorNew : MonoBehaviour
 		Vector3 fwd = targetray.forward;
 		RaycastHit hit;
 		hit = default(RaycastHit);
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (control && !destroyed && invuneravel == (float)0)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))

@@ -734,6 +734,9 @@ transform.rotation = Quaternion.LookRotation (movement);
 		RaycastHit hit = new RaycastHit ();
 
 
+			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
+				pressed = false;
+			}
 			if (control)
 				if (!destroyed)
 					if (invuneravel == 0) {

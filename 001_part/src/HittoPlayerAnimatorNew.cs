@@ -616,6 +616,10 @@ public class HittoPlayerAnimatorNew : MonoBehaviour {
 
         Vector3 direction = targetray.forward;
         RaycastHit rcp = new RaycastHit();
+        if (CrossPlatformInputManager.GetButtonUp ("Kiblast"))
+        {
+            pressed = false;
+        }
         if (control == true && destroyed == false && invuneravel == 0 ) 
 		{
 			if (CrossPlatformInputManager.GetButtonUp ("Dash"))

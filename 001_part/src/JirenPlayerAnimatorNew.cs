@@ -639,6 +639,10 @@ public class JirenPlayerAnimatorNew: MonoBehaviour {
 		
 		Vector3 targetP = targetray.forward;
 		RaycastHit hit = new RaycastHit();
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if(control && !destroyed && invuneravel == 0)
 		{
 			//Resetar Timers dos inputs

@@ -692,6 +692,9 @@ public class KamePlayerAnimatorNew : MonoBehaviour {
 		RaycastHit hit;
 		hit = new RaycastHit ();
 
+		if (CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
+			pressed = false;
+		}
 		if (control && !destroyed && invuneravel == 0) {
 			if (CrossPlatformInputManager.GetButtonUp ("Dash")) {
 				dashtimer = -0.1f;

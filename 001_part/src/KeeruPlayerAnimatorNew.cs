@@ -532,6 +532,10 @@ public class KeeruPlayerAnimatorNew : MonoBehaviour
 	{
 		var direction = targetray.forward;
 		RaycastHit hit = new RaycastHit();
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if(control && destroyed == false && invuneravel == 0)
 		{
 			if (CrossPlatformInputManager.GetButtonUp ("Dash")) {

@@ -546,6 +546,9 @@ public class KidBuuPlayerAnimatorNew : MonoBehaviour {
 		Vector3 newDirection = targetray.forward;
 		RaycastHit hit; 
 
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
+			pressed = false;
+		}
 		if (control) {
 			if (!destroyed) {
 				if (invuneravel == 0) {

@@ -496,6 +496,10 @@ public class KuririnPlayerAnimatorNew:MonoBehaviour {
 		// action may start.
 		Vector3 rayDirection = targetray.forward;
 		RaycastHit hit = new RaycastHit();
+		if( CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 // Botao ação
 		if( control == true && destroyed == false && invuneravel == 0)
 		{

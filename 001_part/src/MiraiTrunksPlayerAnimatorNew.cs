@@ -641,6 +641,10 @@ public class MiraiTrunksPlayerAnimatorNew : UnityEngine.MonoBehaviour
 		UnityEngine.Vector3 vector = targetray.forward;
 		UnityEngine.RaycastHit raycastHit;
 		raycastHit = default(UnityEngine.RaycastHit);
+		if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if ((control && !destroyed) && (invuneravel == 0f))
 		{
 			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))

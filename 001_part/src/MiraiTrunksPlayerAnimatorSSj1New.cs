@@ -686,6 +686,10 @@ public void Update () {
 		Vector3 rayforward = targetray.forward;
 		RaycastHit hit;
 
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed=false;
+		}
 		if(control ==true)
 			if(destroyed==false)
 			if(invuneravel==0)		

@@ -627,6 +627,9 @@ public class UubPlayerAnimatorNew : MonoBehaviour {
 		RaycastHit hit2 = new RaycastHit();
 
 
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {
+			pressed = false;
+		}
 		if(control){
 			if (!destroyed) {
 				if (invuneravel == 0) {

@@ -563,6 +563,8 @@ public class VegetaPlayerAnimatorNew : MonoBehaviour
 	{
 		Vector3 fwd = targetray.forward;
 		RaycastHit hit;
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			pressed = false;
 		if (control && !destroyed)
 		{
 			if ((invuneravel == 0))

@@ -785,6 +785,8 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 		Vector3 forward = this.targetray.forward;
 		RaycastHit hit = new RaycastHit();
 
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			pressed = false;
 		if(control)
 		if(!destroyed)
 		if(invuneravel == 0)

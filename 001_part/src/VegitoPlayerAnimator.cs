@@ -486,6 +486,9 @@ public class VegitoPlayerAnimator : MonoBehaviour {
 	public void Update(){
 		// Button down/up events last one rendered frame and can fall between physics steps, so
 		// input is read here and the results are left in fields for FixedUpdate.
+		if (CrossPlatformInputManager.GetButtonUp ("Kiblast")) {
+			pressed = false;
+		}
 		if (destroyed == false && invuneravel == 0) {
 
 				//KeySolto

@@ -618,6 +618,8 @@ public class VegitoPlayerAnimatorNew : MonoBehaviour {
     {
 		Vector3 dir = targetray.forward;
 		RaycastHit hit = new RaycastHit();
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			pressed = false;
 		if (control)
 		{
 			if (!destroyed)

@@ -649,6 +649,10 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (!destroyed && invuneravel == 0f)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))

@@ -566,6 +566,10 @@ public class VidelPlayerAnimatorNew : MonoBehaviour
         Vector3 direction = targetray.forward;
         RaycastHit hit = new RaycastHit();
 
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+        {
+            pressed = false;
+        }
         if (control == true && destroyed == false && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))

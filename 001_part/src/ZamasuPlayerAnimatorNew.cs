@@ -495,6 +495,8 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
   {
     Vector3 forward = this.targetray.forward;
     RaycastHit hitInfo = new RaycastHit();
+    if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+      this.pressed = false;
     if (this.control && !this.destroyed && (double) this.invuneravel == 0.0)
     {
       if (CrossPlatformInputManager.GetButtonUp("Dash"))

@@ -612,6 +612,8 @@ public class TenShinHanPlayerAnimatorNew : MonoBehaviour
 		Vector3 fwd = targetray.forward;
 		RaycastHit hit = new RaycastHit();
 
+		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			pressed = false;
 		if(control)
 		if(!destroyed)
 		if(invuneravel == 0)
