@@ -443,7 +443,18 @@ namespace Game.Tests
         {
             foreach (Type type in new[] { typeof(A18PlayerAnimatorNew), typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator),
                 typeof(GohanPlayerAnimator), typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ1New), typeof(GokuPlayerAnimatorSSJ3),
-                typeof(BlackPlayerAnimatorNew), typeof(GohanPlayerAnimatorNew), typeof(JirenFullPowerPlayerAnimatorNew), typeof(PiccoloPlayerAnimatorNew) })
+                typeof(BlackPlayerAnimatorNew), typeof(GohanPlayerAnimatorNew), typeof(JirenFullPowerPlayerAnimatorNew), typeof(PiccoloPlayerAnimatorNew),
+                typeof(A17PlayerAnimatorNew), typeof(BlackPlayerAnimator), typeof(BlackPlayerAnimatorSSJRoseNew), typeof(BrolyPlayerAnimatorNew),
+                typeof(BrolyPlayerAnimatorSSJ1New), typeof(BrolyPlayerAnimatorSSJLNew), typeof(CaulilflaPlayerAnimatorNew),
+                typeof(FreezaPlayerAnimatorGoldenNew), typeof(FreezaPlayerAnimatorNew), typeof(GogetaPlayerAnimatorNew),
+                typeof(GogetaPlayerAnimatorSSJ1New), typeof(GogetaPlayerAnimatorSSJBlueNew1), typeof(GohanPlayerAnimatorSSJ1New),
+                typeof(GokuPlayerAnimatorNew), typeof(GokuPlayerAnimatorSSJ3New), typeof(GokuPlayerAnimatorSSJBlueNew),
+                typeof(GokuPlayerAnimatorSSJGodNew), typeof(GokuPlayerAnimatorUINew), typeof(GotenksPlayerAnimatorNew),
+                typeof(GotenksPlayerAnimatorSSJ1New), typeof(HittoPlayerAnimatorNew), typeof(JirenPlayerAnimatorNew), typeof(KamePlayerAnimatorNew),
+                typeof(KeeruPlayerAnimatorNew), typeof(KidBuuPlayerAnimatorNew), typeof(KuririnPlayerAnimatorNew),
+                typeof(MiraiTrunksPlayerAnimatorNew), typeof(MiraiTrunksPlayerAnimatorSSj1New), typeof(UubPlayerAnimatorNew),
+                typeof(VegetaPlayerAnimatorNew), typeof(VegetaPlayerAnimatorSSJ1New), typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorNew),
+                typeof(VegitoPlayerAnimatorSSJ), typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimatorNew), typeof(TenShinHanPlayerAnimatorNew) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
