@@ -16,6 +16,7 @@ public class EnemyController : MonoBehaviour
     public bool ataque;
     public Transform target;
     public float speed;
+    private Vector3 lastposition;
     public float rotspeed;
     public Vector3 InitialRotaion;
     public float attacktimer;
@@ -89,11 +90,12 @@ public class EnemyController : MonoBehaviour
         Quaternion startingAngle = transform.rotation * this.startingAngle; // Sempre roda relativo a nossa rotação
         Vector3 direction = targetray.forward; // E começa apontando a frente
         RaycastHit detectedHit = new RaycastHit();
-        // dir only feeds the idle-pose and re-level checks further down. It is zero only when the
-        // enemy's x and z are both exactly zero.
-        float enemypos = transform.position.x * Time.deltaTime * speed;
+        // dir only feeds the idle-pose and re-level checks further down. It is the move on the
+        // ground since the last step, so it is zero while the enemy stands still.
+        float enemypos = transform.position.x - lastposition.x;
         float enemyposy = 0;
-        Vector3 dir = new Vector3(enemypos, enemyposy, transform.position.z * Time.deltaTime * speed);
+        Vector3 dir = new Vector3(enemypos, enemyposy, transform.position.z - lastposition.z);
+        lastposition = transform.position;
 
 
         // While emespera counts down, the idle pose is forced every step. Kiblast and the combo

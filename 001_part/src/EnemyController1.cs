@@ -20,6 +20,7 @@ public Animation anim;
     public bool ataque;
     public Transform target;
     public float speed;
+    private Vector3 lastposition;
     public float rotspeed;
     public Vector3 InitialRotaion;
     public float attacktimer;
@@ -73,13 +74,14 @@ public Animation anim;
         RaycastHit hit;
 
         float Horizontal;
-        Horizontal = transform.position.x * Time.deltaTime * speed;
+        Horizontal = transform.position.x - lastposition.x;
         float Vertical = 0;
 
         float Up;
-        Up = transform.position.z * Time.deltaTime * speed;
+        Up = transform.position.z - lastposition.z;
 
         Vector3 movement = new Vector3(Horizontal, Vertical, Up);
+        lastposition = transform.position;
         // A negative resistance means more hits landed than the resistance allowed, and that stuns
         // the enemy.
         if (Hitsresistencia < 0) { Stunned = true; }

@@ -18,6 +18,7 @@ public class EnemyController2 : MonoBehaviour
     public Boolean ataque;
     public Transform target;
     public Single speed;
+    private Vector3 lastposition;
     public Single rotspeed;
     public Vector3 InitialRotaion;
     public Single attacktimer;
@@ -68,7 +69,8 @@ public class EnemyController2 : MonoBehaviour
     public virtual void FixedUpdate()
     {
         RaycastHit hit = default(RaycastHit);
-        Vector3 direction = new Vector3((this.transform.position.x * Time.deltaTime) * speed, 0, (this.transform.position.z * Time.deltaTime) * speed);
+        Vector3 direction = new Vector3(this.transform.position.x - lastposition.x, 0, this.transform.position.z - lastposition.z);
+        lastposition = this.transform.position;
         // Stun begins once the guard count reaches zero and lasts stunnedTime seconds, after which
         // the timer is refilled to 5 for the next stun.
         if (Hitsresistencia <= 0) Stunned = true;
@@ -260,8 +262,8 @@ public class EnemyController2 : MonoBehaviour
             Quaternion lookAtRotation = Quaternion.LookRotation(Player.position - this.transform.position, this.transform.up * Time.deltaTime);
             this.transform.rotation = Quaternion.Slerp(this.transform.rotation, lookAtRotation, rotspeed * Time.deltaTime);
         }
-        // direction is built from position times speed and delta, so it is zero only when both x
-        // and z of the position and the speed term are zero.
+        // direction is the move on the ground since the last step, so it is zero while the enemy
+        // stands still.
         if (direction == Vector3.zero)
             if ((attacktimer == 0))
                 if ((dashtime == 0))

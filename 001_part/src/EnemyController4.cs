@@ -16,6 +16,7 @@ public class EnemyController4 : MonoBehaviour {
 	
 	public Transform target;
 	public float speed;
+	private Vector3 lastposition;
 	public float rotspeed;
 	
 	public Vector3 InitialRotaion; //Iniciar em rotaçao aleatoria
@@ -82,9 +83,10 @@ public class EnemyController4 : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		float dir = transform.position.x*Time.deltaTime*speed;
+		float dir = transform.position.x-lastposition.x;
 		float dir2 = 0;
-		Vector3 direction = new Vector3(dir,dir2,transform.position.z*Time.deltaTime*speed);//Variável para determinar a direção de dash bloqueando para frente antes de atacar.
+		Vector3 direction = new Vector3(dir,dir2,transform.position.z-lastposition.z);//Variável para determinar a direção de dash bloqueando para frente antes de atacar.
+		lastposition = transform.position;
 		// Zero or negative resistance always forces the stun. The timer below only ends the stun
 		// once Hitsresistencia has been refilled by the regeneration block further down.
 		if(Hitsresistencia <= 0) {Stunned = true;}
@@ -310,8 +312,8 @@ public class EnemyController4 : MonoBehaviour {
 			
     	}
 		
-		// direction comes from the world position, so it is zero only when both x and z are 0 or
-		// speed is 0.
+		// direction is the move on the ground since the last step, so it is zero while the enemy
+		// stands still.
 		if(direction == Vector3.zero && attacktimer == 0 && dashtime == 0) anim.CrossFade("pose");//Essa determinada é para caso nada esteja acontecendo ele fica parado.
 		
 		if(direction != Vector3.zero) transform.rotation = Quaternion.LookRotation(transform.forward);//Se escolher uma direção, olhe para direção correta.

@@ -24,6 +24,7 @@ public class EnemyController5 : MonoBehaviour {
 	public Transform target;
 	
 	public float speed;
+	private Vector3 lastposition;
 	
 	public float rotspeed;
 	
@@ -144,9 +145,9 @@ public class EnemyController5 : MonoBehaviour {
 		
 		RaycastHit hit;
 		
-		// This is built from the current position rather than a velocity, so it is zero only when
-		// speed or deltaTime is zero or the enemy stands at x = 0, z = 0.
-		Vector3 moveDelta = new Vector3 (transform.position.x * Time.deltaTime * speed, 0, transform.position.z * Time.deltaTime * speed);
+		// The move on the ground since the last step, so it is zero while the enemy stands still.
+		Vector3 moveDelta = new Vector3 (transform.position.x - lastposition.x, 0, transform.position.z - lastposition.z);
+		lastposition = transform.position;
 		
 		if (Hitsresistencia <= 0)
 			Stunned = true;

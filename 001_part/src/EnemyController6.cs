@@ -20,6 +20,7 @@ public class EnemyController6 : MonoBehaviour
 	// variaveis de movimento do ENEMYMOVIMENT
 	public Transform target;
 	public float speed;
+	private Vector3 lastposition;
 	public float rotspeed;
 	public Vector3 InitialRotaion;
 	public float attacktimer;
@@ -110,7 +111,8 @@ public class EnemyController6 : MonoBehaviour
 		RaycastHit hit = new RaycastHit();
 		
 	     Vector3 pos;
-	     pos = new Vector3((transform.position.x)* Time.deltaTime*speed, 0, transform.position.z * Time.deltaTime*speed);
+	     pos = new Vector3((transform.position.x)-lastposition.x, 0, transform.position.z-lastposition.z);
+	     lastposition = transform.position;
 	
 		// Once the hit resistance is spent, the fighter is stunned for stunnedTime, and the timer
 		// is rearmed to 1 second afterwards.
@@ -422,7 +424,8 @@ public class EnemyController6 : MonoBehaviour
 		
 		
 		
-		// pos is zero only when position x and z are zero or deltaTime or speed is zero.
+		// pos is the move on the ground since the last step, so it is zero while the enemy stands
+		// still.
 		if(pos == Vector3.zero)
 		if(attacktimer == 0)
 		if(dashtime == 0)
