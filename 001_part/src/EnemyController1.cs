@@ -121,7 +121,7 @@ public Animation anim;
         {
             combotimer -= Time.deltaTime;
             // t is redeclared as 0.3 on every pass, so it never drops below zero. randanim keeps
-            // the value it already had, and each pass only moves forward at a tenth of speed.
+            // the strike Combo picked, and each pass only moves forward at a tenth of speed.
             for(int i = 0; i < 4;i ++)
             {
                 float t = 0.3f;
@@ -391,6 +391,7 @@ if(powerPunchtimer > 0 && attacktimer == 0)
         rand = Random.Range(0, 4);
         inMoviment = false;
         yield return new WaitForSeconds(1);
+        randanim = Random.Range(0, 4);
         combotimer = comboCooldown;
         attacktimer = attackcooldown;
         var atk = Instantiate(comboObj, target.transform.position, target.transform.rotation);

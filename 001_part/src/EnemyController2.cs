@@ -112,7 +112,7 @@ public class EnemyController2 : MonoBehaviour
             combotimer -= Time.deltaTime;
             // All four passes run within one physics step, and attackmove is set to 0.3 at the
             // start of each pass, so every pass steps forward by speed/10 per second of delta and
-            // the random pick of randanim never runs here.
+            // the random pick of randanim never runs here; Combo picks the strike.
             for (int i = 0; i < 4; i++)
             {
                 Single attackmove = 0.3f;
@@ -477,6 +477,7 @@ public class EnemyController2 : MonoBehaviour
         inMoviment = false;
         attacktimer = attackcooldown;
         yield return new WaitForSeconds(1);//Time to make an instance of an attack. This anims are only dislocations.
+        randanim = UnityEngine.Random.Range(0, 4);
         combotimer = comboCooldown;
         GameObject atk = UnityEngine.Object.Instantiate(comboObj, target.transform.position, target.transform.rotation);
         atk.transform.parent = this.transform;
