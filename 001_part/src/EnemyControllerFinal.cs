@@ -490,13 +490,13 @@ public class EnemyControllerFinal : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Spawns especialObj at target. The negative timer ends the dash at the next dashtimer &lt; 0
+	/// Spawns dashObj at target. The negative timer ends the dash at the next dashtimer &lt; 0
 	/// check.
 	/// </summary>
 	public virtual IEnumerator AttackPunch ()
 	{
 			dashtimer = -0.1f;
-			if(invuneravel == 0) Instantiate (especialObj, target.transform.position, target.transform.rotation);
+			if(invuneravel == 0) Instantiate (dashObj, target.transform.position, target.transform.rotation);
 			wait = 0;
         yield return new WaitForSeconds(0.5f);
         atacando = false;
