@@ -407,12 +407,17 @@ namespace Game.Tests
             kiBlast.layer = 8;
             kiBlast.AddComponent<BoxCollider>();
             GameObject blast = UnityEngine.Object.Instantiate(kiBlast, new Vector3(0f, -1.53f, 1.5f), Quaternion.Euler(0f, 0f, 0f));
+            GameObject wall = new GameObject("Wall") { layer = 8 };
+            wall.AddComponent<BoxCollider>();
+            wall.transform.position = new Vector3(0f, -1.53f, -1.5f);
 
             EngineLoop.Run(1);
             Assert.True(dummy.GetComponent<EnemyAnimator>().hit1);
             Assert.False(blast.GetComponent<BoxCollider>().enabled);
             EngineLoop.Run(6);
             Assert.True(blast == null);
+            // The wall the turned enemy's rays meet meanwhile is not the blast, and stays.
+            Assert.True(wall != null);
             Assert.NotNull(GameObject.Find("Counter1(Clone)"));
 
             Hit(dummy, "ImpulseEspecial");

@@ -258,6 +258,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FinalEnemiesLaunchTheirPickedAttackWhileThePlayerStaysInReach()
+        {
+            foreach (Type type in new[] { typeof(EnemyControllerFinal), typeof(EnemyControllerFinal2), typeof(EnemyControllerFinal3) })
+            {
+                EngineLoop.Reset();
+                Stage(out GameObject enemy);
+                Component foe = enemy.AddComponent(type);
+                Wire(foe);
+                type.GetField("distMin").SetValue(foe, 5f);
+                type.GetField("distMax").SetValue(foe, 30f);
+                type.GetField("randomattack").SetValue(foe, 1);
+                EngineLoop.Run(150);
+                Assert.True(Exists("kiblastObj(Clone)"), type.Name + " never launched its ki blast");
+            }
+        }
+
+        [Fact]
+        public void CloseEnemyFiresOneKiBlastAtATime()
+        {
+            Stage(out GameObject enemy);
+            EnemyController1 foe = Fighter<EnemyController1>(enemy);
+            foe.distMin = 5;
+            EngineLoop.Run(75);
+            Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == "KiblastObj(Clone)");
+        }
+
+        [Fact]
         public void PunchKnocksTheEnemyBackThroughMoveTobackAndKiBlastCarriesItForItsImpulseTime()
         {
             Stage(out GameObject enemy);
