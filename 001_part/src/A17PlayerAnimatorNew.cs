@@ -550,7 +550,8 @@ public class A17PlayerAnimatorNew : MonoBehaviour
 
                 // Releasing dash makes dashtimer negative so the cleanup below runs in the same
                 // step and resets Berserker and the dash effect.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                     dashtimer = -0.1f;
 
                 if (dashtimer < 0)

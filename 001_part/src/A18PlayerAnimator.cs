@@ -341,7 +341,8 @@ public class A18PlayerAnimator : MonoBehaviour {
 						}
 						// -0.1 is a value below zero so the next check clears the dash state. The
 						// same happens on button release in Update.
-						if(!pressed1)
+						// It waits while a special runs, which keeps its Berserker.
+						if(!pressed1 && especialtimer == 0)
 							dashtimer = -0.1f;
 								
 						if(dashtimer <0){

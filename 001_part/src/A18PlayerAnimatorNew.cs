@@ -518,10 +518,11 @@ public class A18PlayerAnimatorNew : MonoBehaviour
 						rayDirection = stepAngle * rayDirection;
 					}
 				}
-				if (!pressed1)
+				if (!pressed1 && especialtimer == 0)
 				{
 					// Any value below zero sends the dash into the reset branch below, which ends
 					// the dash and its effects in the same step.
+					// It waits while a special runs, which keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 				if (!(dashtimer >= 0f))

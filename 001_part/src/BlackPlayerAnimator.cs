@@ -329,7 +329,8 @@ void FixedUpdate()
 		}
 		// -0.1 is a marker below zero so the reset block just below runs in this same step,
 		// turning off the dash effect and clearing Berserker.
-		if(!pressed1) dashtimer=-0.1f;
+		// It waits while a special runs, which keeps its Berserker.
+		if(!pressed1 && especialtimer == 0) dashtimer=-0.1f;
 			
 		if(dashtimer<0){
 		Berserker=0;

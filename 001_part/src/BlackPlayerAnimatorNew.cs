@@ -490,7 +490,8 @@ public class BlackPlayerAnimatorNew : MonoBehaviour
 				}
 				// A released dash gets a timer of -0.1 rather than 0 so the negative-timer branch
 				// below runs once and clears the effects and Berserker.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if (!(dashtimer >= 0))
 				{

@@ -610,10 +610,11 @@ public class BlackPlayerAnimatorSSJRose : MonoBehaviour {
 
 				}
 
-				if (pressed1 == false)
+				if (pressed1 == false && especialtimer == 0)
 				{
 					// Set below zero rather than to 0, so the cleanup just below runs in this same
 					// step.
+					// It waits while a special runs, which keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 

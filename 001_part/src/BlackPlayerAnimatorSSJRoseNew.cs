@@ -518,7 +518,8 @@ public class BlackPlayerAnimatorSSJRoseNew : MonoBehaviour
 				// Setting dashtimer below zero sends it through the reset block below on this same
 				// step. That turns off the dash effects and returns dashtimer to 0, which lets a
 				// new dash start.
-				if(!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if(dashtimer < 0)
 				{

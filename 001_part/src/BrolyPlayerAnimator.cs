@@ -392,7 +392,8 @@ public class BrolyPlayerAnimator : MonoBehaviour
                 // Releasing the dash sets dashtimer to -0.1 rather than 0, so the block below
                 // still runs once to turn off the dash effect, clear Berserker and then set the
                 // timer back to 0.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }

@@ -496,7 +496,7 @@ public class BrolyPlayerAnimatorNew : MonoBehaviour
 					
 				}
 				
-				if (pressed1 == false)
+				if (pressed1 == false && especialtimer == 0)
 				{
 					dashtimer = -0.1f;
 				}

@@ -587,7 +587,8 @@ public class BrolyPlayerAnimatorSSJ1New : MonoBehaviour
 				
 				// A negative dashtimer signals that the dash ended; the block below turns effects
 				// off and resets the timer to 0 so a new dash can start.
-				if(pressed1 == false){
+				// It waits while a special runs, which keeps its Berserker.
+				if(pressed1 == false && especialtimer == 0){
 					dashtimer = -0.1f;
 				}
 				

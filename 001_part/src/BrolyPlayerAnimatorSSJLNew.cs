@@ -607,9 +607,10 @@ public class BrolyPlayerAnimatorSSJLNew : MonoBehaviour{
 
 
 						}
-					} else {
+					} else if (especialtimer == 0) {
 						// Releasing Dash sets the timer to -0.1, so the cleanup branch below turns
 						// the dash effect off and zeroes it.
+						// It waits while a special runs, which keeps its Berserker.
 						dashtimer = -0.1f;
 					}
 					if (dashtimer < 0) {

@@ -376,7 +376,8 @@ public class CaulilflaPlayerAnimator : MonoBehaviour
 				}
 				// Letting go of the dash forces dashtimer below zero so the reset block below runs
 				// this step.
-				if (pressed1 == false)
+				// It waits while a special runs, which keeps its Berserker.
+				if (pressed1 == false && especialtimer == 0)
 				{dashtimer 				= -0.1f;}
 
 				if (dashtimer < 0)

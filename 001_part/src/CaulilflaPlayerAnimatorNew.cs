@@ -464,10 +464,11 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 			}
 		}
 
-			if (pressed1 == false) 
+			if (pressed1 == false && especialtimer == 0) 
 			{
 				// Releasing dash forces the timer negative so the cleanup block below runs in the
 				// same frame.
+				// It waits while a special runs, which keeps its Berserker.
 				dashtimer = -0.1f;
 			}
 			if (dashtimer < 0) 

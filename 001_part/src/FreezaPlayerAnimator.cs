@@ -444,7 +444,8 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 				dashtimer = -0.1f;
 			}
 			if(dashtimer <= 0){
-				Berserker = 0;
+				if(especialtimer == 0)
+					Berserker = 0;
 				dasheffectobj.active = false;
 				wait = 0;
 				dashtimer = 0;

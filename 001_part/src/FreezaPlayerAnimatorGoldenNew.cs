@@ -548,7 +548,8 @@ public class FreezaPlayerAnimatorGoldenNew : MonoBehaviour
 
                 // Letting go of dash forces the timer negative so the reset block below clears the
                 // dash state in the same step.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                     dashtimer = -0.1f;
 
                 if (dashtimer < 0) {

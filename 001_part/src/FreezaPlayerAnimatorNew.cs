@@ -441,7 +441,8 @@ public class FreezaPlayerAnimatorNew : MonoBehaviour {
 
                 // Letting go of Dash sets dashtimer below zero so the next block clears the dash
                 // state in this same step.
-                if (pressed1 == false)
+                // It waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0)
                     dashtimer = -0.1f;
 
                 if (dashtimer < 0)

@@ -455,7 +455,8 @@ IEnumerator  Start (){
 
 			// Releasing the dash button pushes the timer negative, so the next check resets the
 			// dash state in the same step.
-			if(!pressed1)
+			// It waits while a special runs, which keeps its Berserker.
+			if(!pressed1 && especialtimer == 0)
 			dashtimer = -0.1f;
 
 			if(0 > dashtimer)

@@ -533,7 +533,8 @@ public class GogetaPlayerAnimatorSSJ1New : MonoBehaviour
         }
         // A negative dash timer is a one-tick signal: the block below then clears the dash
         // effects, Berserker and wait, and sets the timer back to 0.
-        if (!this.pressed1)
+        // It waits while a special runs, which keeps its Berserker.
+        if (!this.pressed1 && this.especialtimer == 0)
         {
           this.dashtimer = -0.1f;
         }

@@ -664,7 +664,8 @@ public class GogetaPlayerAnimatorSSJBlueNew1 : MonoBehaviour {
 
                 // Setting dashtimer below zero sends the dash through the reset block below on
                 // this same step, which turns off its effects and Berserker.
-                if (pressed1 == false)
+                // It waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0)
                     dashtimer = -0.1f;
 
                 if (dashtimer < 0) {

@@ -438,11 +438,12 @@ public class GohanPlayerAnimator : MonoBehaviour
 
 					}
 					
-					if(!pressed1)
+					if(!pressed1 && especialtimer == 0)
 					{
 						// Setting -0.1 instead of 0 sends the timer through the "< 0" branch
 						// below, which clears Berserker, the dash effect and wait before settling
 						// at 0.
+						// It waits while a special runs, which keeps its Berserker.
 						dashtimer = -0.1f;
 					}
 					if (dashtimer < 0)

@@ -489,7 +489,8 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
                 }
                 // -0.1 rather than 0 so that the cleanup block below runs; a value of exactly 0
                 // would skip it and leave the dash effect visible.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                     dashtimer = -0.1f;
                 if (dashtimer < 0)
                 {

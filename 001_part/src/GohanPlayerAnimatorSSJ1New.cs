@@ -439,7 +439,8 @@ public class GohanPlayerAnimatorSSJ1New : MonoBehaviour {
                 }
                 // Dash timers are reset through a negative sentinel, so the cleanup just below
                 // runs even when the dash was never active.
-                if (!pressed1) dashtimer = -0.1f;
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0) dashtimer = -0.1f;
                 if (dashtimer < 0) {
                     Berserker = 0;
                     if (!transformado) dasheffectobj.active = false;

@@ -325,7 +325,8 @@ public class GokuPlayerAnimator : MonoBehaviour {
                 }
                 // Letting go of dash forces dashtimer below zero, so the block below ends the dash
                 // and clears Berserker in this same step.
-                if (pressed1 == false) dashtimer = -0.1f;
+                // It waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0) dashtimer = -0.1f;
                 if (dashtimer < 0)
                 {
                     Berserker = 0;

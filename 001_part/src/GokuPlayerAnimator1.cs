@@ -555,12 +555,13 @@ energia-=Time.deltaTime* gastoEnergy[2];
 			
 }
 				}
-					if(pressed1==false)
+					if(pressed1==false && especialtimer==0)
 					{
 						
 					// Any negative dashtimer is a signal for the reset below, which sets it back
 					// to 0 and turns off the dash effect and Berserker. Update uses the same -0.1
 					// value on button release.
+					// It waits while a special runs, which keeps its Berserker.
 					dashtimer=-0.1f;
 					}
 				if(dashtimer<0)

@@ -306,7 +306,8 @@ public class GokuPlayerAnimatorNew : MonoBehaviour
                 }
                 // Setting dashtimer to -0.1 forces the reset block below to clear the dash state
                 // in the same step.
-                if ((!(pressed1)))
+                // It waits while a special runs, which keeps its Berserker.
+                if (((!(pressed1)) && (especialtimer == 0)))
                 {
                     dashtimer = (-0.1f);
                 }

@@ -389,7 +389,8 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
                 }
                 // -0.1 marks the dash as ended, so the block below clears the dash state and sets
                 // dashtimer back to 0 in this same step.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                     dashtimer = -0.1f;
                 if (!(dashtimer >= 0))
                 {

@@ -543,7 +543,8 @@ public class GokuPlayerAnimatorSSJ1New : MonoBehaviour
                 // Letting go of dash sets the timer to -0.1, which the block below treats as the
                 // end of the dash. That block switches the trail off and resets the timer to 0 so
                 // a new dash can begin.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                     dashtimer = -0.1f;
                 if (dashtimer < 0)
                 {

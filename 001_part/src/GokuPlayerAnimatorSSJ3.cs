@@ -607,7 +607,8 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 						// A negative dashtimer is the signal to end the dash. The block below
 						// turns the effects off and sets it back to 0 in the same step. Update
 						// uses the same signal on Dash release.
-						if(pressed1 == false)
+						// It waits while a special runs, which keeps its Berserker.
+						if(pressed1 == false && especialtimer == 0)
 						dashtimer = -0.1f;
 						
 						

@@ -574,10 +574,11 @@ public class GokuPlayerAnimatorSSJ3New : MonoBehaviour {
 					}
 				}
 				
-				if(pressed1 == false)
+				if(pressed1 == false && especialtimer == 0)
 				{
 					// -0.1 instead of 0 lets the next block run, which turns off the dash effects
 					// and then settles the timer to 0.
+					// It waits while a special runs, which keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 				if(dashtimer < 0)
