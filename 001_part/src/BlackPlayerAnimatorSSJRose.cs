@@ -778,7 +778,11 @@ public class BlackPlayerAnimatorSSJRose : MonoBehaviour {
 
 
 
-		// Inputs, including button releases, are read only while in control, alive and not
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
+		// Other inputs, including button releases, are read only while in control, alive and not
 		// invulnerable.
 		if (control && !destroyed && invuneravel == 0)
 		{
@@ -789,10 +793,6 @@ public class BlackPlayerAnimatorSSJRose : MonoBehaviour {
 				dashtimer = -0.1f;
 				pressed1 = false;
 				
-			}
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-			{
-				pressed = false;
 			}
 			
 			if (CrossPlatformInputManager.GetButtonUp("Charge"))

@@ -629,6 +629,10 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
     {
         if (!destroyed)
         {
+            //buttons kiblast
+            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+                pressed = false;
+
             if (invuneravel == 0)
             {
                 //Button Dash
@@ -637,10 +641,6 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
                     dashtimer = -0.1f;
                     pressed1 = false;
                 }
-                //buttons kiblast
-                if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                    pressed = false;
-
                 if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Charge"))
                 {
                     transformCharging = false;
