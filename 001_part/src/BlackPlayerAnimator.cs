@@ -497,6 +497,7 @@ void FixedUpdate()
 	 * @param colliderTrigger Collider
 	 */
 	IEnumerator OnTriggerEnter(Collider colliderTrigger){
+		int hitsBefore=hits;
 		// The death zone destroys the fighter regardless of invulnerability.
 		if(colliderTrigger.gameObject.tag=="DeadZone") StartCoroutine(MenosVida());
 		if(hits==0 && colliderTrigger.gameObject.name=="LifeFruit"){
@@ -505,7 +506,7 @@ void FixedUpdate()
 		}
 		
 		// hits lets only one enemy hit count per 0.05 s window, because it is reset at the end of
-		// this coroutine.
+		// the coroutine that counted the hit.
 		if(invuneravel==0){
 			// Punch: control is removed for 1 s. The resistance loss and the knockback are applied
 			// only after that second has passed.
@@ -560,8 +561,9 @@ void FixedUpdate()
 				movetoback=movetobackcooldown[1];
 			}
 		}
+		bool tookHit=hits>hitsBefore;
 		yield return new WaitForSeconds(0.05f);
-		hits=0;
+		if(tookHit) hits=0;
 	}
 
 	/// <summary>
