@@ -457,7 +457,7 @@ public class A18PlayerAnimator : MonoBehaviour {
 				dashtimer = -0.1f;
 					pressed1 = false;
 			}
-				if(invuneravel == 0){
+				if(control && invuneravel == 0){
 					if(CrossPlatformInputManager.GetButtonDown("Dash")){
 						pressed1 = true;
 						dashantecipationtimer = 0.3f;

@@ -440,7 +440,7 @@ void FixedUpdate()
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast"))	pressed=false;
 			
 			
-			if(invuneravel==0){
+			if(control && invuneravel==0){
 				if(CrossPlatformInputManager.GetButtonDown("Dash")){
 					pressed1=true;
 					dashantecipationtimer=0.3f;

@@ -530,7 +530,7 @@ public class BrolyPlayerAnimator : MonoBehaviour
                     pressed1 = false;
                 }
                 
-                if (invuneravel == 0)
+                if (control && invuneravel == 0)
                 {
                     if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash") == true)
                     {

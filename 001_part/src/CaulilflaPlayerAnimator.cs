@@ -505,7 +505,7 @@ public class CaulilflaPlayerAnimator : MonoBehaviour
             }
 
 
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
 
                 #region DashInput

@@ -634,7 +634,7 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 			
 		}
 		
-		if(invuneravel == 0){
+		if(control && invuneravel == 0){
 			//dash
 			if(CrossPlatformInputManager.GetButtonDown("Dash")){
 				pressed1 = true;

@@ -652,7 +652,7 @@ public class GohanPlayerAnimator : MonoBehaviour
 					
 				}
 				
-				if(invuneravel == 0)
+				if(control && invuneravel == 0)
 				{
 					
 					

@@ -647,7 +647,7 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
                     pressed2 = false;
                 }
 
-                if (invuneravel == 0)
+                if (control && invuneravel == 0)
                 {
                     if (transformCharging == false && UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash"))
                     {

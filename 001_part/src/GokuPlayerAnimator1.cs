@@ -779,7 +779,7 @@ pressed=false;
 			
 			
 
-			if(invuneravel==0)
+			if(control && invuneravel==0)
 			{
 			
 

@@ -502,7 +502,7 @@ public class GokuPlayerAnimatorSSJ : MonoBehaviour
                 transformCharging = false;
                 pressed2 = false;
             }
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                 if (!transformCharging && CrossPlatformInputManager.GetButtonDown("Dash"))
                 {

@@ -799,7 +799,7 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 		
 	//INPUTS 
 	
-		if(invuneravel == 0)
+		if(control && invuneravel == 0)
 		{
 
 				if(!transformCharging && CrossPlatformInputManager.GetButtonDown("Dash"))
