@@ -464,7 +464,7 @@ namespace Game.Tests
         {
             List<string> failures = new List<string>();
             foreach (string name in new[] { "Goku", "GokuPlayer", "Vegeta", "VegetaTransformation", "PiccoloPlayer", "GohanPlayer", "A18",
-                "Caulilfla", "FreezaPlayer", "Gotenks", "Hitto", "KidBuu", "MiraiTrunks", "TenShinHan", "Uub", "Videl", "Zamasu" })
+                "Caulilfla", "FreezaPlayer", "Gotenks", "Hitto", "KidBuu", "MiraiTrunks", "TenShinHan", "Uub", "Videl", "Zamasu", "GokuPlayerAnimator1" })
             {
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);

@@ -454,7 +454,8 @@ namespace Game.Tests
                 typeof(KeeruPlayerAnimatorNew), typeof(KidBuuPlayerAnimatorNew), typeof(KuririnPlayerAnimatorNew),
                 typeof(MiraiTrunksPlayerAnimatorNew), typeof(MiraiTrunksPlayerAnimatorSSj1New), typeof(UubPlayerAnimatorNew),
                 typeof(VegetaPlayerAnimatorNew), typeof(VegetaPlayerAnimatorSSJ1New), typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorNew),
-                typeof(VegitoPlayerAnimatorSSJ), typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimatorNew), typeof(TenShinHanPlayerAnimatorNew) })
+                typeof(VegitoPlayerAnimatorSSJ), typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimatorNew), typeof(TenShinHanPlayerAnimatorNew),
+                typeof(A18PlayerAnimator), typeof(BlackPlayerAnimatorSSJRose), typeof(GohanPlayerAnimatorSSJ) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
@@ -476,7 +477,7 @@ namespace Game.Tests
         public void AfterAPunchLandsAnotherTouchDoesNotCutItsOneSecondHitWindowShort()
         {
             foreach (Type type in new[] { typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator), typeof(GohanPlayerAnimator),
-                typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ3) })
+                typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ3), typeof(BlackPlayerAnimator) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
