@@ -120,6 +120,7 @@ public class UubEnemyAnimator : MonoBehaviour {
 			especialtimer=0;
 			scapetimer=0;
 			kiblasttimer=0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint= Vector3.Distance(myTransform.position, pointtomove);
@@ -501,6 +502,7 @@ public class UubEnemyAnimator : MonoBehaviour {
 					scapetimer=0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					resistencia-=4;
 					vida-=1;
 					hits ++;

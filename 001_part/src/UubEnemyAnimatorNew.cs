@@ -216,6 +216,7 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		
 		myTransform = transform;
@@ -1182,6 +1183,7 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 				dasheffectobj.active = false;
 
 				Berserker =0;
+				atacando = false;
 			
 						resistencia -=4;
 

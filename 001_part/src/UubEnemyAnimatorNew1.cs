@@ -144,6 +144,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -757,6 +758,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.SetActive(false);
 					Berserker = 0;
+					atacando = false;
 	
 				resistencia				-=	4										;
 				vida					-=	1									;

@@ -171,6 +171,7 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		//calc dist
@@ -755,6 +756,7 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida --;
 				hits ++;

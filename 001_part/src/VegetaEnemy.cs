@@ -679,6 +679,7 @@ public virtual void FixedUpdate()
 				scapetimer      = 0;
 				dasheffectobj.active =false;
 				Berserker = 0;
+				atacando = false;
                 if(resistencia  >0)anim.CrossFade("HitImpact",0.3f,PlayMode.StopAll);
                 resistencia-= 4;
                 vida -=1;

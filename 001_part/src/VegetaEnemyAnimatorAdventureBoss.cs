@@ -131,6 +131,7 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
         myTransform = transform;
         disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -851,6 +852,7 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia -= 4;
                     vida -= 1;
                     hits += 1;

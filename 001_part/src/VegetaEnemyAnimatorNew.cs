@@ -189,6 +189,7 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -919,6 +920,7 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 				dasheffectobj.SetActive(false);
 
 				Berserker = 0;
+				atacando = false;
 
 				resistencia -= 4;
 				vida -= 1;

@@ -190,6 +190,7 @@ public class VegitoEnemyAnimator : MonoBehaviour {
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         if (invuneravel <= 0) {
@@ -902,6 +903,7 @@ public class VegitoEnemyAnimator : MonoBehaviour {
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
 
                     if (resistencia > 0) {
 

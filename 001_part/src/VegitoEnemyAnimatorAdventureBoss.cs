@@ -162,6 +162,7 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -899,6 +900,7 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                     this.scapetimer = 0;
                     this.dasheffectobj.SetActive(false);
                     this.Berserker = 0;
+                    this.atacando = false;
                     this.resistencia -= 4;
                     this.vida -= 1;
                     this.hits += 1;

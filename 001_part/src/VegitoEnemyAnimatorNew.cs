@@ -116,6 +116,7 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
         myTransform = transform;
@@ -641,6 +642,7 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 
                 dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida-=1;
 				hits++;

@@ -127,6 +127,7 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -822,6 +823,7 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

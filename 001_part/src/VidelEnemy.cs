@@ -559,6 +559,7 @@ public class VidelEnemy : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 if (resistencia > 0) anim.CrossFade("HitImpact", 0.3f, PlayMode.StopSameLayer);
                 // Taking 4 resistance at once usually pushes it below zero, which triggers the
                 // knockdown in FixedUpdate.

@@ -124,6 +124,7 @@ public class VidelEnemyAnimator : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		
 		myTransform = transform;
@@ -621,6 +622,7 @@ public class VidelEnemyAnimator : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida -= 1;
 				hits++;

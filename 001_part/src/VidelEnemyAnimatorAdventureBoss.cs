@@ -144,6 +144,7 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
         myTransform = this.transform;
         disttopoint = UnityEngine.Vector3.Distance(myTransform.position, pointtomove);
@@ -768,6 +769,7 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits++;

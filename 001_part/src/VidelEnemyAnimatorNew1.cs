@@ -121,6 +121,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0;
              scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         // rot is the roaming turn rate. It only changes while invuneravel is non-zero and
@@ -772,6 +773,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
 
                     resistencia -= 4;
                     vida--;

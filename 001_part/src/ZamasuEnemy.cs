@@ -712,6 +712,7 @@ public class ZamasuEnemy : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				if (resistencia > 0)
 				{
 					anim.CrossFade("HitImpact", 0.3f);

@@ -170,6 +170,7 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -662,6 +663,7 @@ public class ZamasuEnemyAnimator : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 
 			    resistencia -= 4;
 				vida = vida -1 ;

@@ -161,6 +161,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -644,6 +645,7 @@ public class ZamasuEnemyAnimatorAdventure : MonoBehaviour {
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					resistencia -= 4;
 					vida -= 1;
 					hits += 1;

@@ -148,6 +148,7 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
         myTransform = transform;
         disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -878,6 +879,7 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia -= 4;
                     vida--;
                     hits++;

@@ -204,6 +204,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -645,6 +646,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits += 1;

@@ -117,6 +117,7 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = this.transform;
 		disttopoint = UnityEngine.Vector3.Distance(myTransform.position, pointtomove);
@@ -718,6 +719,7 @@ public class VegetaEnemyAnimator : UnityEngine.MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida -= 1;
 				hits++;
