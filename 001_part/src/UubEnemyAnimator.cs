@@ -441,9 +441,10 @@ public class UubEnemyAnimator : MonoBehaviour {
 	
 	/// <summary>
 	/// The hits counter locks out further damage from the same contact and is reset 0.05 s after
-	/// this trigger finishes, so an ImpulsePunch keeps it locked for about 1.05 s.
+	/// the trigger that set it finishes, so an ImpulsePunch keeps it locked for about 1.05 s.
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsAtStart = hits;
 		// hits < 1 makes a DeadZone contact count only one defeat before the object is destroyed a
 		// second later.
 		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
@@ -512,7 +513,7 @@ public class UubEnemyAnimator : MonoBehaviour {
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 	IEnumerator Combo(){
 		yield return new WaitForSeconds(1);

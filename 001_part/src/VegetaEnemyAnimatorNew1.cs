@@ -710,11 +710,12 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// hits latches one landed hit per contact. It is cleared 0.05 s after the trigger, or after
+	/// hits latches one landed hit per contact. The trigger that set it clears it 0.05 s later, or after
 	/// about 1.05 s for ImpulsePunch, which waits inside this coroutine.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		// The hits < 1 check keeps one fall from counting the defeat twice.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
 		{
@@ -780,7 +781,7 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 
 	/// <summary>

@@ -562,10 +562,11 @@ public class VidelEnemyAnimator : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs as a coroutine for each trigger contact. hits latches the first qualifying hit so
-	/// overlapping triggers count once. It is cleared 0.05 s later, or about 1.05 s later after an
+	/// overlapping triggers count once. Its contact clears it 0.05 s later, or about 1.05 s later after an
 	/// ImpulsePunch because of the stun wait.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger) {
+		int hitsAtStart = hits;
 		// hits < 1 keeps a second DeadZone contact from counting the same kill twice. The object
 		// is removed 1 second later.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
@@ -632,7 +633,7 @@ public class VidelEnemyAnimator : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 	
 	public virtual IEnumerator Combo () {

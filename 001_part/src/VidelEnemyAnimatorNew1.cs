@@ -705,6 +705,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // The knock-out is counted and saved once, and the object is destroyed 1 second later.
         // caindo drives the fall in FixedUpdate until then.
         if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -785,7 +786,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     public virtual void Combo()

@@ -589,11 +589,12 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
 
     /// <summary>
     /// Runs as a coroutine so a hit can pause. The hits counter lets only one damaging hit land per
-    /// trigger window and is reset 0.05 s after the handler ends. An ImpulsePunch hit waits 1 s
+    /// trigger window and is reset 0.05 s after the handler that set it ends. An ImpulsePunch hit waits 1 s
     /// first, so it blocks further hits for about 1.05 s.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         if (rodaraocolidirTime == 0 && colliderTrigger.tag == "Fire")
         {
             rodaraocolidirTime = rodaraocolidirCooldown;
@@ -656,7 +657,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     /// <summary>

@@ -590,12 +590,13 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs as a coroutine. hits latches so only the first qualifying contact counts. Each call
-    /// clears it 0.05 s after its own waits, so an ImpulsePunch keeps it set for about 1.05 s
-    /// unless another contact's call clears it sooner.
+    /// Runs as a coroutine. hits latches so only the first qualifying contact counts. The call
+    /// that set it clears it 0.05 s after its own waits, so an ImpulsePunch keeps it set for about
+    /// 1.05 s.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // Out of bounds: counted once because of hits < 1, and the count is stored under
         // "InimigosMortos" in PlayerPrefs. The object is destroyed after 1 s while it falls.
         // FixedUpdate reloads the count from PlayerPrefs every step, so the stored value is the
@@ -665,7 +666,7 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
             }
         }
         yield return (object) new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     public virtual void Combo()

@@ -623,10 +623,11 @@ public class awa : MonoBehaviour
 	
 	/// <summary>
 	/// Run as a coroutine: the hits counter blocks repeated reactions from the same overlap and is
-	/// cleared 0.05 s later.
+	/// cleared 0.05 s later by the contact that set it.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
 			// hits < 1 makes sure a single fall is counted once. Destroying the object after 1
@@ -702,7 +703,7 @@ public class awa : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 	
 	public virtual void Combo()

@@ -682,6 +682,7 @@ public class gw : MonoBehaviour
 		}
 	}
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsAtStart = hits;
 		// The hits guard makes the dead zone count the defeat only once. The total is saved
 		// through PlayerPrefs, and the object is destroyed one second later so the fall can play.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -750,9 +751,10 @@ public class gw : MonoBehaviour
 				movetoback = movetobackcooldown[1];
 			}
 		}
-		// hits is reset after 0.05 seconds, so a burst of triggers counts as only one hit.
+		// The contact that set hits resets it after 0.05 seconds, so a burst of triggers counts as
+		// only one hit.
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 	public virtual void Combo() {
 		combotimer = combocooldown;
