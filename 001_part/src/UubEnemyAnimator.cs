@@ -25,6 +25,7 @@ public class UubEnemyAnimator : MonoBehaviour {
 	public float inattacktimer=0;
 
 	public int hits=0;
+	private bool deadZoneCounted;
 
 	//Ataques===
 		public float combotimer;
@@ -445,9 +446,10 @@ public class UubEnemyAnimator : MonoBehaviour {
 	/// </summary>
 	IEnumerator OnTriggerEnter(Collider colliderTrigger) {
 		int hitsAtStart = hits;
-		// hits < 1 makes a DeadZone contact count only one defeat before the object is destroyed a
+		// deadZoneCounted makes a DeadZone contact count only one defeat before the object is destroyed a
 		// second later.
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
+		if(colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted){
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -1066,9 +1066,9 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 	public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger)
 	{
 
-		// hits < 1 makes the kill count only once. The object is removed one second later while it
+		// caindo makes the kill count only once. The object is removed one second later while it
 		// falls.
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if(colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits ++;
 			inimigosmortos ++;

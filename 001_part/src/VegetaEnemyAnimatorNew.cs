@@ -834,7 +834,7 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 
 		// The hits gate makes one dead zone entry count a single defeat. The object is removed 1 s
 		// later while it falls.
-		if (colliderTrigger.gameObject.tag == "DeadZone") if (hits < 1) {
+		if (colliderTrigger.gameObject.tag == "DeadZone") if (!caindo) {
 			hits ++;
 			inimigosmortos ++;
 			PlayerPrefs.SetInt ("InimigosMortos", inimigosmortos);

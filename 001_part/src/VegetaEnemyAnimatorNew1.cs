@@ -716,8 +716,8 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtStart = hits;
-		// The hits < 1 check keeps one fall from counting the defeat twice.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		// The caindo check keeps one fall from counting the defeat twice.
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;

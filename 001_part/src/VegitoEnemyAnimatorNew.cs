@@ -579,7 +579,7 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 		if (colliderTrigger.gameObject.tag == "DeadZone") {
 			// The defeat is counted only once and saved to PlayerPrefs. The count is re-read every
 			// step, so all enemies share it. The object is removed after 1 s of falling.
-			if(hits < 1){
+			if(!caindo){
             hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt ("InimigosMortos", inimigosmortos);

@@ -74,6 +74,7 @@ public class VidelEnemyAnimator : MonoBehaviour {
 	public GameObject speedbody;
 	public int inimigosmortos;
 	public int hits;
+	private bool deadZoneCounted;
 	
 	/// <summary>
 	/// Start is a coroutine. control stays off for the first 2 seconds, and FixedUpdate zeroes the
@@ -567,9 +568,10 @@ public class VidelEnemyAnimator : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger) {
 		int hitsAtStart = hits;
-		// hits < 1 keeps a second DeadZone contact from counting the same kill twice. The object
+		// deadZoneCounted keeps a second DeadZone contact from counting the same kill twice. The object
 		// is removed 1 second later.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted) {
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos += 1;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

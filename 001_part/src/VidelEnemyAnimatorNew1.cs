@@ -708,7 +708,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
         int hitsAtStart = hits;
         // The knock-out is counted and saved once, and the object is destroyed 1 second later.
         // caindo drives the fall in FixedUpdate until then.
-        if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+        if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
         {
             hits ++;
 

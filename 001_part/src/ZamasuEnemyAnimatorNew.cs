@@ -679,7 +679,7 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 	{
 		// The kill count is stored in PlayerPrefs and re-read every physics step. The increment
 		// therefore builds on whatever other enemies have saved.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;

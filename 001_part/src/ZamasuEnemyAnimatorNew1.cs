@@ -597,11 +597,11 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         int hitsAtStart = hits;
-        // Out of bounds: counted once because of hits < 1, and the count is stored under
+        // Out of bounds: counted once because of caindo, and the count is stored under
         // "InimigosMortos" in PlayerPrefs. The object is destroyed after 1 s while it falls.
         // FixedUpdate reloads the count from PlayerPrefs every step, so the stored value is the
         // one that counts.
-        if ((colliderTrigger.gameObject.tag == "DeadZone") && (hits < 1))
+        if ((colliderTrigger.gameObject.tag == "DeadZone") && (!caindo))
         {
             hits++;
             inimigosmortos++;

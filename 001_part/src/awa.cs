@@ -630,9 +630,9 @@ public class awa : MonoBehaviour
 		int hitsAtStart = hits;
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
-			// hits < 1 makes sure a single fall is counted once. Destroying the object after 1
+			// caindo makes sure a single fall is counted once. Destroying the object after 1
 			// second leaves time for the fall motion.
-			if (hits < 1)
+			if (!caindo)
 			{
 				hits += 1;
 				inimigosmortos += 1;

@@ -683,9 +683,9 @@ public class gw : MonoBehaviour
 	}
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) {
 		int hitsAtStart = hits;
-		// The hits guard makes the dead zone count the defeat only once. The total is saved
+		// The caindo guard makes the dead zone count the defeat only once. The total is saved
 		// through PlayerPrefs, and the object is destroyed one second later so the fall can play.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;
