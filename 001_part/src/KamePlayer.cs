@@ -360,8 +360,8 @@ public class KamePlayer : MonoBehaviour
 					}
 				}
 				// -0.1 is used so that the next block clears the whole dash state in this same
-				// step.
-				if (pressed1 == false)
+				// step. It waits while a special runs, which keeps its Berserker.
+				if (pressed1 == false && especialtimer == 0f)
 				{
 					dashtimer = -0.1f;
 				}

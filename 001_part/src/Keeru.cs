@@ -476,7 +476,7 @@ using System;
 					}
 					
 					
-					if (!pressed1){
+					if (!pressed1 && especialtimer == 0){
 						dashtimer = -0.1f;
 					}
 					

@@ -358,8 +358,8 @@ public class Kuririn : MonoBehaviour {
 				}//Pressionar Dash = dash, ativar ataque
 
 				// A released dash sets dashtimer to -0.1 so the branch below clears the dash state
-				// in the same step.
-				if (!pressed1)
+				// in the same step. It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 
                 if (dashtimer < 0)

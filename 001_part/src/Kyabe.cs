@@ -440,8 +440,9 @@ public class Kyabe : MonoBehaviour
 					}
 				}
 				// Setting dashtimer to -0.1 makes the check below clear it to 0 in the same step.
-				// That turns off the dash effect and Berserker.
-				if (!pressed1)
+				// That turns off the dash effect and Berserker. It waits while a special runs, which
+				// keeps its Berserker.
+				if (!pressed1 && especialtimer == 0f)
 				{
 					dashtimer = -0.1f;
 				}
