@@ -614,6 +614,11 @@ using System;
 		public virtual void Update (){
 		
 			
+			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
+				
+				pressed = false;
+			}
+			
 			if (!destroyed && invuneravel == 0){
 			
 				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) {
@@ -622,12 +627,6 @@ using System;
 					// (Berserker, effect, wait) and then set it back to 0.
 					dashtimer = -0.1f;
 					pressed1 = false;
-				}
-				
-				
-				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
-					
-					pressed = false;
 				}
 				
 				

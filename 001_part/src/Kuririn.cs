@@ -488,6 +488,9 @@ public class Kuririn : MonoBehaviour {
 	 */
 	public void Update() {
 
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+
         if (!destroyed)
         {
 			if (invuneravel == 0) {
@@ -500,9 +503,6 @@ public class Kuririn : MonoBehaviour {
 					dashtimer = -0.1f;
 					pressed1 = false;
 				}
-
-				if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-					pressed = false;
 
 				if (invuneravel == 0) {
 

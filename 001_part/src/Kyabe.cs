@@ -562,16 +562,16 @@ public class Kyabe : MonoBehaviour
 
 	public void Update()
 	{
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		{
+			pressed = false;
+		}
 		if (!destroyed && invuneravel == 0f)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
 			{
 				dashtimer = -0.1f;
 				pressed1 = false;
-			}
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-			{
-				pressed = false;
 			}
 			if (invuneravel == 0f)
 			{
