@@ -488,7 +488,7 @@ public class KamePlayer : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (invuneravel == 0)
+			if (control && invuneravel == 0)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))
 				{

@@ -630,7 +630,7 @@ using System;
 				}
 				
 				
-				if (invuneravel == 0){
+				if (control && invuneravel == 0){
 					
 				
 				/*---------------DASH-----------------------------*/

@@ -484,7 +484,7 @@ public class Kuririn : MonoBehaviour {
 
 
 	/*
-	 * Update sera utilizado apenas para ações que possam ser executadas mesmo com control na contagem regressiva
+	 * Update reads the buttons every frame. Releases count even without control; new actions need control
 	 */
 	public void Update() {
 
@@ -504,7 +504,7 @@ public class Kuririn : MonoBehaviour {
 					pressed1 = false;
 				}
 
-				if (invuneravel == 0) {
+				if (control && invuneravel == 0) {
 
 					// Pressing Dash starts a 0.3 s wind-up before the dash moves.
 					if (CrossPlatformInputManager.GetButtonDown ("Dash")) {

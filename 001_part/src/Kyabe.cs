@@ -573,7 +573,7 @@ public class Kyabe : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (invuneravel == 0f)
+			if (control && invuneravel == 0f)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))
 				{
