@@ -507,7 +507,8 @@ public class GokuPlayerAnimatorSSJBlueNew : MonoBehaviour
 						}
 					}
 			// -0.1 marks a released dash so the block below clears its effects and resets it to 0.
-			if(!pressed1)
+			// It waits while a special runs, which keeps its Berserker.
+			if(!pressed1 && especialtimer == 0)
 				dashtimer = -0.1f;
 			if(dashtimer < 0)
 			{

@@ -651,7 +651,8 @@ public class GokuPlayerAnimatorSSJGodNew : MonoBehaviour {
 
 				// Letting go of the dash forces the timer below 0, so the branch below shuts the
 				// dash down on this same step.
-				if (pressed1 == false) dashtimer = -0.1f;
+				// It waits while a special runs, which keeps its Berserker.
+				if (pressed1 == false && especialtimer == 0) dashtimer = -0.1f;
 
 				if (dashtimer < 0) {
 					Berserker = 0;

@@ -806,7 +806,8 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 				// Setting -0.1 instead of 0 lets the "dashtimer < 0" block below run once. That
 				// block turns off the dash effects and Berserker, then sets the timer to exactly
 				// 0.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 				{
 					dashtimer = -0.1f;
 				}

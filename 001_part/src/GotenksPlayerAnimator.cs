@@ -410,7 +410,7 @@ public class GotenksPlayerAnimator : MonoBehaviour
 
                 //Sistema Indefenseis***
 
-                if (pressed1 == false)
+                if (pressed1 == false && especialtimer == 0)
                     dashtimer = -0.1f;
 
                 if (dashtimer < 0)

@@ -524,7 +524,8 @@ public class GotenksPlayerAnimatorNew : MonoBehaviour
 				}
 				// Letting go of the dash ends it on the next check: -0.1 falls into the reset
 				// branch below.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == (float)0)
 				{
 					dashtimer = -0.1f;
 				}

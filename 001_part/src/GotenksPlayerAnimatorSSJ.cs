@@ -379,7 +379,8 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 				}
 				// Setting -0.1 instead of 0 lets the next block turn off the dash effects and
 				// reset the timer to 0 in this same step.
-				if(!pressed1) dashtimer=-0.1f;
+				// It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 && especialtimer == 0) dashtimer=-0.1f;
 				if(dashtimer<0){
 					Berserker=0;
 					if(!transformado)dasheffectobj.active=false;

@@ -556,7 +556,8 @@ public class GotenksPlayerAnimatorSSJ1New : MonoBehaviour
 
 				// Setting the timer below zero sends it through the dash-end cleanup just below,
 				// on this same step.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 						dashtimer = 0f - 0.1f;
 
 			

@@ -366,7 +366,8 @@ public class HittoPlayerAnimator : MonoBehaviour
                 }
                 // Letting go of Dash forces the timer negative, so the block below switches off
                 // the dash effects and resets it to 0 in the same step.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }

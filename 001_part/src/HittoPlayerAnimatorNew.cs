@@ -474,7 +474,8 @@ public class HittoPlayerAnimatorNew : MonoBehaviour {
 				}
 				// A negative dash timer is a signal for the block below to end the dash and reset
 				// its state.
-				if(pressed1 == false)
+				// It waits while a special runs, which keeps its Berserker.
+				if(pressed1 == false && especialtimer == 0)
 				{
 					dashtimer = -0.1f;
 

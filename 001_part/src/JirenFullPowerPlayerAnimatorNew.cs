@@ -482,7 +482,8 @@ public class JirenFullPowerPlayerAnimatorNew : MonoBehaviour
 				
 				// Releasing dash pushes the timer below zero so the clamp below ends the dash
 				// effects on this same step.
-				if(!pressed1) dashtimer = -0.1f;
+				// It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 && especialtimer == 0) dashtimer = -0.1f;
 				if(dashtimer < 0)
 				{
 					Berserker = 0;

@@ -511,7 +511,7 @@ public class JirenPlayerAnimatorNew: MonoBehaviour {
 					}
 					
 				}
-				if(!pressed1)
+				if(!pressed1 && especialtimer == 0)
 				{
 					// Releasing dash sets -0.1 so the cleanup branch below runs this same step and
 					// resets the dash state.

@@ -346,7 +346,8 @@ public class KamePlayerAnimator : MonoBehaviour
                 }
 
                 // A negative value lets the next block clear the dash state in this same step.
-                if(pressed1 == false)
+                // It waits while a special runs, which keeps its Berserker.
+                if(pressed1 == false && especialtimer == 0)
                     dashtimer = -0.1f;
                 if(dashtimer < 0)
                 {

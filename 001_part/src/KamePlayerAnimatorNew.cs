@@ -558,7 +558,8 @@ public class KamePlayerAnimatorNew : MonoBehaviour {
 					}
 				// Releasing dash sets the timer to -0.1 so the block below clears it to 0 and
 				// turns off the dash effect in the same step.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if (!(dashtimer >= 0)) {
 					Berserker = 0;

@@ -428,7 +428,7 @@ public class KeeruPlayerAnimator : MonoBehaviour
                         }
                     }
                 }
-                if (pressed1 == false)
+                if (pressed1 == false && especialtimer == 0)
                     dashtimer = -0.1f;
 
 

@@ -413,7 +413,8 @@ public class KeeruPlayerAnimatorNew : MonoBehaviour
 				}
 				// Releasing dash forces the timer negative so the cleanup branch below runs in the
 				// same step.
-				if(!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if(dashtimer < 0)
 				{

@@ -368,7 +368,8 @@ public class KidBuuPlayerAnimator : MonoBehaviour
 
                 // Setting -0.1 lets the block below clear the dash effect and zero the timer in
                 // this same step.
-                if (!pressed1)
+                // It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 

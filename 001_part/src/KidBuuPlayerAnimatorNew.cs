@@ -428,7 +428,8 @@ public class KidBuuPlayerAnimatorNew : MonoBehaviour {
 
 				// Releasing the dash forces dashtimer negative, so the cleanup block below runs in
 				// this same step.
-				if (!pressed1) {
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0) {
 					dashtimer = -0.1f;
 				}
 

@@ -402,7 +402,8 @@ public class KuririnPlayerAnimator : MonoBehaviour {
                 // A negative dashtimer is a sentinel that makes the block below run once. That
                 // block drops Berserker, hides the dash effect and resets wait, then parks the
                 // timer at 0.
-                if (pressed1 == false)
+                // It waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }

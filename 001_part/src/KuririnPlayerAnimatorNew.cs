@@ -387,7 +387,8 @@ public class KuririnPlayerAnimatorNew:MonoBehaviour {
 				}
 				// Setting dashtimer to -0.1 instead of 0 routes it through the < 0 branch below,
 				// which clears the dash effect and Berserker.
-				if( pressed1 == false)
+				// It waits while a special runs, which keeps its Berserker.
+				if( pressed1 == false && especialtimer == 0)
 				{
 					dashtimer = -0.1f;
 				}

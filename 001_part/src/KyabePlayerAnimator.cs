@@ -391,7 +391,7 @@ clossestenemy clossestenemy = GetComponent<clossestenemy>();
 
 			}
 
-			if (pressed1 == false)
+			if (pressed1 == false && especialtimer == 0)
 			{
 				// -0.1 is a marker. The dash-cooldown branch below sees a negative value, runs the
 				// dash cleanup and leaves dashtimer at 0.

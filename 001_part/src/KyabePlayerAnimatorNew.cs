@@ -392,7 +392,8 @@ public class KyabePlayerAnimatorNew : MonoBehaviour
 				}
 				// Releasing dash forces the timer negative so the clamp below ends the dash this
 				// same step and clears Berserker and the dash effect.
-				if (!pressed1) dashtimer = -0.1f;
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0f) dashtimer = -0.1f;
 				if (!(dashtimer >= 0f))
 				{
 					Berserker = 0f;

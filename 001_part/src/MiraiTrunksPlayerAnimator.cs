@@ -416,7 +416,8 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
 
                 // -0.1 rather than 0 sends the dash into the cleanup branch below on this same
                 // step, which also resets Berserker and the dash effect.
-                if (pressed1 == false)
+                // It waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }

@@ -511,7 +511,8 @@ public class MiraiTrunksPlayerAnimatorNew : UnityEngine.MonoBehaviour
 				}
 				// Letting go of Dash forces dashtimer negative so the cleanup below runs on the
 				// same frame.
-				if (!pressed1)
+				// It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0f)
 				{
 					dashtimer = -0.1f;
 				}

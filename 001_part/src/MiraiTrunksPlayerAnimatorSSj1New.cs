@@ -544,7 +544,7 @@ public class MiraiTrunksPlayerAnimatorSSj1New : MonoBehaviour {
 						}
 			    }
 				
-				if(pressed1==false)
+				if(pressed1==false && especialtimer==0)
 				{
 					// -0.1 rather than 0 lets the dashtimer<0 block below switch off the dash
 					// effect and reset it to 0 in this same step.

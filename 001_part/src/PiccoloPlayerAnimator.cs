@@ -511,7 +511,8 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 
 				// A negative dashtimer is used as "end the dash now". The next block turns it back
 				// to 0 and resets the dash state.
-				if(pressed1 == false)
+				// It waits while a special runs, which keeps its Berserker.
+				if(pressed1 == false && especialtimer == 0)
 				dashtimer = -0.1f;
 
 				if(dashtimer < 0){
