@@ -547,7 +547,9 @@ public class GotenksPlayerAnimator : MonoBehaviour
     void Update()
     {
 
-        
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
+            pressed = false;
+
         if (destroyed == false && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash") == true)
@@ -556,9 +558,6 @@ public class GotenksPlayerAnimator : MonoBehaviour
                 pressed1 = false;
             }
 
-
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
-                pressed = false;
 
             if (invuneravel == 0)
             {

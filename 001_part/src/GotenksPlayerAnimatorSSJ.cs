@@ -480,14 +480,14 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 	public void Update()
 	{
 		if(destroyed==false ){
+			if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
+				pressed=false;
+			}
 			if(invuneravel==0 ){
 
 				if(CrossPlatformInputManager.GetButtonUp("Dash")){
 					dashtimer=-0.1f;
 					pressed1=false;
-				}
-				if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
-					pressed=false;
 				}
 				if(CrossPlatformInputManager.GetButtonUp("Charge")) {
 					transformCharging=false;

@@ -492,17 +492,17 @@ public class HittoPlayerAnimator : MonoBehaviour
     }
     public void Update()
     {
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+        {
+            pressed = false;
+        }
+
         if (!destroyed && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonUp("Dash"))
             {
                 dashtimer = -0.1f;
                 pressed1 = false;
-            }
-
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-            {
-                pressed = false;
             }
 
             if (invuneravel == 0)

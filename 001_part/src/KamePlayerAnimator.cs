@@ -462,6 +462,8 @@ public class KamePlayerAnimator : MonoBehaviour
 
     void Update()
     {
+        if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
         if(!destroyed && invuneravel == 0)
         {
             if(CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -469,8 +471,6 @@ public class KamePlayerAnimator : MonoBehaviour
                 dashtimer = -0.1f;
                 pressed1 = false;
             }
-            if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                pressed = false;
             if(invuneravel == 0)
             {
                 if(CrossPlatformInputManager.GetButtonDown("Dash"))

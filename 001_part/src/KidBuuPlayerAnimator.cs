@@ -504,6 +504,10 @@ public class KidBuuPlayerAnimator : MonoBehaviour
 
     public void Update()
     {
+        if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+        {
+            pressed = false;
+        }
        if (!destroyed&&invuneravel==0)
         {
             // Button press and release edges are read here in Update, since a physics step can
@@ -512,10 +516,6 @@ public class KidBuuPlayerAnimator : MonoBehaviour
             {
                 dashtimer = -0.1f;
                 pressed1 = false;
-            }
-            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
-            {
-                pressed = false;
             }
             if (invuneravel == 0)
             {

@@ -495,6 +495,7 @@ public class KyabePlayerAnimatorNew : MonoBehaviour
 		Vector3 rayDirection = targetray.forward;
 		RaycastHit rayHit;
 		rayHit = default(RaycastHit);
+		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 		if (control && !destroyed && invuneravel == 0)
 		{
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
@@ -502,7 +503,6 @@ public class KyabePlayerAnimatorNew : MonoBehaviour
 				dashtimer = -0.1f;
 				pressed1 = false;
 			}
-			if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 			if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))
 			{
 				pressed1 = true;
