@@ -464,7 +464,8 @@ namespace Game.Tests
         {
             List<string> failures = new List<string>();
             foreach (string name in new[] { "Goku", "GokuPlayer", "Vegeta", "VegetaTransformation", "PiccoloPlayer", "GohanPlayer", "A18",
-                "Caulilfla", "FreezaPlayer", "Gotenks", "Hitto", "KidBuu", "MiraiTrunks", "TenShinHan", "Uub", "Videl", "Zamasu", "GokuPlayerAnimator1" })
+                "Caulilfla", "FreezaPlayer", "Gotenks", "Hitto", "KidBuu", "MiraiTrunks", "TenShinHan", "Uub", "Videl", "Zamasu",
+                "KamePlayer", "Keeru", "Kuririn", "Kyabe", "GokuPlayerAnimator1" })
             {
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);

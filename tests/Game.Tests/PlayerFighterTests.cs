@@ -455,7 +455,9 @@ namespace Game.Tests
                 typeof(MiraiTrunksPlayerAnimatorNew), typeof(MiraiTrunksPlayerAnimatorSSj1New), typeof(UubPlayerAnimatorNew),
                 typeof(VegetaPlayerAnimatorNew), typeof(VegetaPlayerAnimatorSSJ1New), typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorNew),
                 typeof(VegitoPlayerAnimatorSSJ), typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimatorNew), typeof(TenShinHanPlayerAnimatorNew),
-                typeof(A18PlayerAnimator), typeof(BlackPlayerAnimatorSSJRose), typeof(GohanPlayerAnimatorSSJ) })
+                typeof(A18PlayerAnimator), typeof(BlackPlayerAnimatorSSJRose), typeof(GohanPlayerAnimatorSSJ),
+                typeof(GotenksPlayerAnimator), typeof(GotenksPlayerAnimatorSSJ), typeof(HittoPlayerAnimator), typeof(KamePlayerAnimator),
+                typeof(KidBuuPlayerAnimator), typeof(KyabePlayerAnimatorNew) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
