@@ -572,8 +572,8 @@ public class PiccoloPlayerAnimatorNew : MonoBehaviour
                 }
 
                 // Setting the timer to -0.1 makes the block right below reset the dash in this
-                // same step.
-                if (!pressed1)
+                // same step. It waits while a special runs, which keeps its Berserker.
+                if (!pressed1 && especialtimer == 0)
                 {
                     dashtimer = -0.1f;
                 }

@@ -308,10 +308,11 @@ public class PlayerControllerFinal : MonoBehaviour
                         }
                     }
                 }
-                if (pressed1 == false)
+                if (pressed1 == false && especialtimer == 0)
                 {
                     // -0.1 marks the dash as ended. The check below then clears Berserker, the
-                    // dash effect and wait, and sets dashtimer back to 0.
+                    // dash effect and wait, and sets dashtimer back to 0. It waits while a
+                    // special runs, which keeps its Berserker.
                     dashtimer = -0.1f;
                 }
                 if (dashtimer < 0)

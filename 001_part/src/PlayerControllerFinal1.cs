@@ -310,7 +310,7 @@ public class PlayerControllerFinal1 : MonoBehaviour
                         }
 
                 }
-                if (!pressed1) dashtimer = -0.1f;
+                if (!pressed1 && especialtimer == 0) dashtimer = -0.1f;
                 if (dashtimer < 0)
                 {
                     Berserker = 0;

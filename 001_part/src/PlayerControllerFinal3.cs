@@ -417,7 +417,8 @@ public class PlayerControllerFinal3 : MonoBehaviour
                 }
                 // A negative dashtimer goes through the reset block below in the same step. That
                 // block clears Berserker, the dash effect and wait, then sets the timer back to 0.
-                if ( pressed1 == false || energia <= 0 )
+                // It waits while a special runs, which keeps its Berserker.
+                if ( ( pressed1 == false || energia <= 0 ) && especialtimer == 0 )
                     dashtimer = -0.1f;
                 if (dashtimer < 0 )
                 {

@@ -321,9 +321,9 @@ public class PlayerControllerFinal4 : MonoBehaviour
 				        a = stepAngle * a;
 				    }
 				}
-				if(!pressed1){
+				if(!pressed1 && especialtimer == 0){
 					// Set negative so the check below clears Berserker and the dash effect in this
-					// same step.
+					// same step. It waits while a special runs, which keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 				if(dashtimer < 0){

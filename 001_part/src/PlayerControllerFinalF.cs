@@ -440,8 +440,8 @@ public class PlayerControllerFinalF : MonoBehaviour {
 				}
 				
 				// A negative dashtimer makes the cleanup block below end the dash on this same
-				// step.
-				if (pressed1 == false) {
+				// step. It waits while a special runs, which keeps its Berserker.
+				if (pressed1 == false && especialtimer == 0) {
 					dashtimer = -0.1F;
 				}
 				

@@ -409,8 +409,9 @@ public class TenShinHanPlayerAnimator : MonoBehaviour
                 }
 
 				// -0.1 is a sentinel. The next check sees a negative value, clears Berserker,
-				// hides the dash effect and rests dashtimer at 0.
-				if (pressed1 == false)
+				// hides the dash effect and rests dashtimer at 0. It waits while a special runs,
+				// which keeps its Berserker.
+				if (pressed1 == false && especialtimer == 0)
 					dashtimer = -0.1f;
 					
                 if (dashtimer < 0)

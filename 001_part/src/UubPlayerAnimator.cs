@@ -319,8 +319,9 @@ public class UubPlayerAnimator : MonoBehaviour
                     }
                 }
                 // -0.1 rather than 0 makes the cleanup block below run on this same step, which
-                // turns off the dash effect and Berserker.
-                if ((!pressed1)) dashtimer = -0.1f;
+                // turns off the dash effect and Berserker. It waits while a special runs, which
+                // keeps its Berserker.
+                if (((!pressed1) && (especialtimer == 0))) dashtimer = -0.1f;
                 if ((!(dashtimer >= 0)))
                 {
                     Berserker = 0;

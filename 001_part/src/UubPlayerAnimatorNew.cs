@@ -482,8 +482,8 @@ public class UubPlayerAnimatorNew : MonoBehaviour {
 				}
 
 				// Letting go of Dash sets the timer negative so the cleanup just below runs in
-				// this same step.
-				if(!pressed1){
+				// this same step. It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 && especialtimer == 0){
 					dashtimer = -0.1f;
 				}
 

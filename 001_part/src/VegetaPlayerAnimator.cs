@@ -423,8 +423,9 @@ var distMinMay=gameObject.GetComponent<clossestenemy>();
 						}
 					}
 					// Letting go sets dashtimer to -0.1 so the block below clears the dash effect
-					// and sets the timer back to 0 in this same step.
-					if (pressed1 == false)
+					// and sets the timer back to 0 in this same step. It waits while a special
+					// runs, which keeps its Berserker.
+					if (pressed1 == false && especialtimer == 0)
 					{
 						dashtimer = -0.1f;
 

@@ -437,8 +437,8 @@ public class VegetaPlayerAnimatorNew : MonoBehaviour
 					}
 				}
 				// Letting go of dash forces the timer negative, so the cleanup below runs in this
-				// same step.
-				if (!pressed1)
+				// same step. It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if (dashtimer < 0)
 				{

@@ -465,10 +465,11 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 				
 				//Dash/----------------------------------------------------------------------------------------------------------------------------------------------------------------
 				
-				if(pressed1 == false)
+				if(pressed1 == false && especialtimer == 0)
 				{
 					// Setting the timer below zero lets the block below turn off the dash effect
-					// and zero the timer in the same step.
+					// and zero the timer in the same step. It waits while a special runs, which
+					// keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 				if(dashtimer < 0)

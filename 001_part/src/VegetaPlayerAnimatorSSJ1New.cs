@@ -631,8 +631,9 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 					}
 				}
 				// Setting the timer to a small negative value, rather than 0, lets the cleanup
-				// block below run in this same step.
-				if(!pressed1)
+				// block below run in this same step. It waits while a special runs, which keeps
+				// its Berserker.
+				if(!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if(dashtimer < 0)
 				{	

@@ -515,10 +515,11 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
 
                     }
                 }
-                if (pressed1 == false)
+                if (pressed1 == false && especialtimer == 0)
                 {
                     // A negative dash timer makes the cleanup block below run in this same step
-                    // and leave the timer at exactly zero.
+                    // and leave the timer at exactly zero. It waits while a special runs, which
+                    // keeps its Berserker.
                     dashtimer = -0.1f;
                 }
                 if (dashtimer < 0)

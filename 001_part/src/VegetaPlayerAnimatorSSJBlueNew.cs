@@ -486,7 +486,7 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 			}
 		  }
 		}
-		  if(pressed1 == false )
+		  if(pressed1 == false && especialtimer == 0 )
 			{dashtimer = -0.1f;}
 		  if(dashtimer < 0)	
 		  	{

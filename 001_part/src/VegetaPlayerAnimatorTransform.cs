@@ -359,8 +359,8 @@ public class VegetaPlayerAnimatorTransform : MonoBehaviour
 							}
 						}
 				// A negative value makes the check below reset the dash and its effect in the same
-				// step.
-				if (!pressed1) dashtimer = -0.1f;
+				// step. It waits while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0) dashtimer = -0.1f;
 				if (!(dashtimer >= 0))
 				{
 					Berserker = 0;

@@ -371,7 +371,7 @@ public class VegitoPlayerAnimator : MonoBehaviour {
 				}
 
 							// Desliga o modo de invencibilidade
-						if (pressed1 == false) {
+						if (pressed1 == false && especialtimer == 0) {
 							dashtimer = -0.1f;
 						}
 						if (dashtimer < 0) {

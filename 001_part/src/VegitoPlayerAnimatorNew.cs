@@ -466,8 +466,9 @@ public class VegitoPlayerAnimatorNew : MonoBehaviour {
 					}
 				}
 				// Releasing dash forces the timer negative, so the clamp just below runs its
-				// cleanup and turns off the Berserker and dash effects in the same step.
-				if (!pressed1)
+				// cleanup and turns off the Berserker and dash effects in the same step. It waits
+				// while a special runs, which keeps its Berserker.
+				if (!pressed1 && especialtimer == 0)
 					dashtimer = -0.1f;
 				if (!(dashtimer >= 0))
 				{

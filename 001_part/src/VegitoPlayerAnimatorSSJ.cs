@@ -530,12 +530,12 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 						rayDirection = stepAngle * rayDirection;
 					}
 				}
-				if (!pressed1)
+				if (!pressed1 && especialtimer == 0f)
 				{
 					// dashtimer is never counted down; the dash lasts while pressed1 stays true.
 					// Setting it to -0.1 when pressed1 drops makes the block below run, which
 					// hides the dash effect and returns dashtimer to 0 so Update can start a new
-					// dash.
+					// dash. It waits while a special runs, which keeps its Berserker.
 					dashtimer = -0.1f;
 				}
 				if (!(dashtimer >= 0f))

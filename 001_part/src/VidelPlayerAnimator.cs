@@ -364,8 +364,8 @@ public class VidelPlayerAnimator : MonoBehaviour {
 				
 				
 				// -0.1 instead of zero lets the branch below turn off the dash effect and reset
-				// dashtimer to exactly zero.
-				if(!pressed1)dashtimer = -0.1f;
+				// dashtimer to exactly zero. It waits while a special runs, which keeps its Berserker.
+				if(!pressed1 && especialtimer == 0)dashtimer = -0.1f;
 				
 				
 				if(dashtimer < 0){

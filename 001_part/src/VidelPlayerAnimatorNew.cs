@@ -437,8 +437,8 @@ public class VidelPlayerAnimatorNew : MonoBehaviour
                      
                 }//Dash
                 // Setting the timer to -0.1 lets the block below reset the dash state and hide the
-                // effect on this same step.
-                if (pressed1 == false) dashtimer = -0.1f;
+                // effect on this same step. It waits while a special runs, which keeps its Berserker.
+                if (pressed1 == false && especialtimer == 0) dashtimer = -0.1f;
                 if (dashtimer < 0 )
                 {
                     Berserker = 0;

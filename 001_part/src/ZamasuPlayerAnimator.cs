@@ -435,8 +435,9 @@ public class ZamasuPlayerAnimator : MonoBehaviour
                         }
                 
                 // Letting go of the dash sets the timer just below zero so the block below runs
-                // its cleanup and resets it to 0.
-                if (pressed1==false)
+                // its cleanup and resets it to 0. It waits while a special runs, which keeps its
+                // Berserker.
+                if (pressed1==false && especialtimer==0)
                     dashtimer = -0.1f;
 
                 if (dashtimer < 0)

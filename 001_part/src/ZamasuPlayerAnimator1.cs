@@ -429,17 +429,18 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
 
                 }
 
-                if (pressed1 == false)
+                if (pressed1 == false && especialtimer == 0)
                 {
                     // A negative value is a sentinel: the dashtimer < 0 block below then does the
-                    // cleanup and sets it back to 0.
+                    // cleanup and sets it back to 0. It waits while a special runs, which keeps
+                    // its Berserker.
                     dashtimer = -0.1f;
                 }
 
 
 
-                // Because the sentinel is set on every step without Dash held, this block also
-                // runs then and zeroes Berserker.
+                // Because the sentinel is set on every step without Dash held outside a special,
+                // this block also runs then and zeroes Berserker.
                 if (dashtimer < 0)
                 {
 

@@ -383,8 +383,9 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
           }
         }
         // A dash timer of -0.1 sends it through the reset branch below on the same step, which
-        // clears Berserker and the dash effect.
-        if (!this.pressed1)
+        // clears Berserker and the dash effect. It waits while a special runs, which keeps its
+        // Berserker.
+        if (!this.pressed1 && (double) this.especialtimer == 0.0)
           this.dashtimer = -0.1f;
         if ((double) this.dashtimer < 0.0)
         {

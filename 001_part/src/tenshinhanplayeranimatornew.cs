@@ -464,8 +464,9 @@ public class TenShinHanPlayerAnimatorNew : MonoBehaviour
 					}
 					
 					
-					// Forcing -0.1 makes the cleanup branch below run on this same step.
-					if(!pressed1)
+					// Forcing -0.1 makes the cleanup branch below run on this same step. It waits
+					// while a special runs, which keeps its Berserker.
+					if(!pressed1 && especialtimer == 0)
 						dashtimer = -0.1f;
 					
 					if(dashtimer < 0){
