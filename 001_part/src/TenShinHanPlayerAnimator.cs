@@ -540,7 +540,7 @@ public class TenShinHanPlayerAnimator : MonoBehaviour
 		
 
 			
-		if (!destroyed && invuneravel == 0)
+		if (!destroyed)
 			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 				pressed = false;
 			

@@ -589,6 +589,10 @@ pressionaranalogico = true;
 
 if (destroyed == false)
 		{
+			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+			{
+				pressed = false;
+			}
 			if(invuneravel == 0)
 			{
 
@@ -600,10 +604,6 @@ if (destroyed == false)
 				{
 					dashtimer = -0.1f;
 					pressed1 = false;
-				}
-				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
-				{
-					pressed = false;
 				}
 
 			if (invuneravel == 0)

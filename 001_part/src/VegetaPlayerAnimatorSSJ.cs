@@ -594,6 +594,8 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 
     public virtual void Update () 
 	{
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
+		pressed = false;
 		if(destroyed == false && invuneravel == 0)
 		{
 
@@ -603,8 +605,6 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 				 dashtimer = -0.1f;
 				 pressed1 = false;
 			 }
-			 if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
-			 pressed = false;
 			 if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Charge"))
 			 {
 				transformCharging = false;

@@ -656,6 +656,9 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+
         if (!destroyed && invuneravel == 0)
         {
             //Stops dash
@@ -665,9 +668,6 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
                 dashtimer = -0.1f;
                 pressed1 = false;
             }
-
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-                pressed = false;
 
             if (CrossPlatformInputManager.GetButtonUp("Charge"))
             {

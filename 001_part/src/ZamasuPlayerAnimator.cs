@@ -631,6 +631,9 @@ public class ZamasuPlayerAnimator : MonoBehaviour
 
         if (destroyed == false)
         {
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+            pressed = false;
+
             if (invuneravel == 0)
             {
 
@@ -639,9 +642,6 @@ public class ZamasuPlayerAnimator : MonoBehaviour
             dashtimer = -0.1f;
             pressed1 = false;
         }
-
-        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-            pressed = false;
 
 
         if (invuneravel == 0)

@@ -614,6 +614,11 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
     {
 
 
+        if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
+        {
+            pressed = false;
+        }
+
         if (!destroyed && invuneravel == 0)
         {
 
@@ -622,11 +627,6 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
             {
                 dashtimer = -0.1f;
                 pressed1 = false;
-            }
-
-            if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
-            {
-                pressed = false;
             }
             if (invuneravel == 0)
             {
