@@ -575,6 +575,7 @@ public class VegitoPlayerAnimator : MonoBehaviour {
 // Ontrigger ------------------------------------------StionTriger-----------------------------
 
 		public IEnumerator OnTriggerEnter(Collider colliderTrigger){
+			int hitsBefore = hits;
 			if (colliderTrigger.gameObject.tag == "DeadZone") {
 				StartCoroutine (MenosVida ());
 			}
@@ -641,8 +642,9 @@ public class VegitoPlayerAnimator : MonoBehaviour {
 						movetoback = movetobackcooldown [1];
 				}
 			}
+			bool tookHit = hits > hitsBefore;
 			yield return new WaitForSeconds (0.05f);
-			hits = 0;
+			if (tookHit) hits = 0;
 	}
 
 // Punch Combo

@@ -733,6 +733,7 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsBefore = hits;
 		if (((Component)colliderTrigger).gameObject.tag == "DeadZone")
 		{
 			StartCoroutine(MenosVida());
@@ -816,9 +817,10 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 		}
 		// hits stays above 0 for 0.05 s after a damaging trigger, so overlapping colliders in that
 		// window count once and a LifeFruit is ignored. After a punch hit the 1 s wait comes
-		// first, so the window lasts about 1.05 s.
+		// first, so the window lasts about 1.05 s. Only the trigger that raised hits clears it.
+		bool tookHit = hits > hitsBefore;
 		yield return (object)new WaitForSeconds(0.05f);
-		hits = 0;
+		if (tookHit) hits = 0;
 	}
 
 	public virtual IEnumerator Combo()
