@@ -440,7 +440,7 @@ public class PlayerControllerFinal4 : MonoBehaviour
  		 if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
  		 	pressed = false;
  		 }
- 		if(invuneravel == 0){
+ 		if(control && invuneravel == 0){
  		 if(CrossPlatformInputManager.GetButtonDown("Dash")){ 
  		 	pressed1 = true;
  		 	dashantecipationtimer = 0.3f;

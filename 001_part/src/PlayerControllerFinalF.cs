@@ -568,7 +568,7 @@ public class PlayerControllerFinalF : MonoBehaviour {
 				pressed = false;
 			}
 			
-			if (invuneravel == 0) {
+			if (control && invuneravel == 0) {
 				
 				//DASH
 				

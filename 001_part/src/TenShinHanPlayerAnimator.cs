@@ -544,7 +544,7 @@ public class TenShinHanPlayerAnimator : MonoBehaviour
 			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 				pressed = false;
 			
-        if (!destroyed && invuneravel == 0)
+        if (control && !destroyed && invuneravel == 0)
         {
 
             if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))

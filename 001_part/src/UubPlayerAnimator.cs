@@ -441,7 +441,7 @@ public class UubPlayerAnimator : MonoBehaviour
                 pressed1 = false;
             }
             if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
-            if ((invuneravel == 0))
+            if ((control && (invuneravel == 0)))
             {
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))
                 {

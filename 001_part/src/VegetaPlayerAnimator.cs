@@ -606,7 +606,7 @@ if (destroyed == false)
 					pressed1 = false;
 				}
 
-			if (invuneravel == 0)
+			if (control && invuneravel == 0)
 			{
 					if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash"))
 					{

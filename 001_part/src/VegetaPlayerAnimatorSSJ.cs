@@ -611,7 +611,7 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 				pressed2 = false;
 			 }
 
-			if(invuneravel == 0)
+			if(control && invuneravel == 0)
 		    {
 				//Botão B
 				if(transformCharging == false)

@@ -676,7 +676,7 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
             }
 
 
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                 //Attack comands
                 if (!transformCharging)

@@ -411,7 +411,7 @@ public class VegetaPlayerAnimatorTransform : MonoBehaviour
 				}
 				if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 				if (CrossPlatformInputManager.GetButtonUp("Charge")) transformCharging = false;
-				if (invuneravel == 0)
+				if (control && invuneravel == 0)
 				{
 					if (CrossPlatformInputManager.GetButtonDown("Dash"))
 					{

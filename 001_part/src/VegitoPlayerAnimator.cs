@@ -503,7 +503,7 @@ public class VegitoPlayerAnimator : MonoBehaviour {
 				pressed = false;
 			}
 
-			if (invuneravel == 0) {
+			if (control && invuneravel == 0) {
 					// KeyDown
 				
 				if (CrossPlatformInputManager.GetButtonDown ("Dash")) {

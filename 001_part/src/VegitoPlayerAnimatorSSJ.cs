@@ -669,7 +669,7 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 				transformCharging = false;
 				pressed2 = false;
 			}
-			if (invuneravel == 0f)
+			if (control && invuneravel == 0f)
 			{
 				if (!transformCharging)
 				{

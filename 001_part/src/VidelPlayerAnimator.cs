@@ -515,7 +515,7 @@ public class VidelPlayerAnimator : MonoBehaviour {
 				}
 				
 				
-				if(invuneravel == 0){
+				if(control && invuneravel == 0){
 				
 				
 				

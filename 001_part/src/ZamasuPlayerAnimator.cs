@@ -644,7 +644,7 @@ public class ZamasuPlayerAnimator : MonoBehaviour
         }
 
 
-        if (invuneravel == 0)
+        if (control && invuneravel == 0)
         {
                 
 

@@ -628,7 +628,7 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
                 dashtimer = -0.1f;
                 pressed1 = false;
             }
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
 
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))
