@@ -69,6 +69,7 @@ public class PlayerControllerFinal4 : MonoBehaviour
  	public float distMin;
  	public bool pressed;
 	public bool pressed1;
+	private bool kiblastCancelled;
  	public int randomattack;
  	public LayerMask layermask;
  	public Quaternion stepAngle = Quaternion.AngleAxis(5, Vector3.up);
@@ -553,6 +554,7 @@ public class PlayerControllerFinal4 : MonoBehaviour
 		    combotimer = 0;
 		    especialtimer = 0;
 		    kiblasttimer = 0;
+		    kiblastCancelled = true;
 		    scapetimer = 0;
 
 		    dasheffectobj.active = false;
@@ -670,10 +672,11 @@ public class PlayerControllerFinal4 : MonoBehaviour
 	anim["Kiblast"].speed = 1;
 	kiblasttimer = kiblastcooldown;
 	inattacktimer = kiblastcooldown;
+	kiblastCancelled = false;
    	// If a hit lands during the wind-up, no blast spawns and no energy is spent.
    	yield return new WaitForSeconds (kiblastcooldown);
    	
-   	if(control && invuneravel == 0){
+   	if(control && invuneravel == 0 && !kiblastCancelled){
    		
    		Instantiate(kiblastObj, target.transform.position, target.transform.rotation);
    		energia = energia - gastoEnergy[1];

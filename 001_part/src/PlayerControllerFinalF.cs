@@ -83,6 +83,7 @@ public class PlayerControllerFinalF : MonoBehaviour {
 	public float dist, distMax, distMin;
 	
 	public bool pressed, pressed1;
+	private bool kiblastCancelled;
 	
 	public int randomattack;
 	
@@ -676,6 +677,7 @@ public class PlayerControllerFinalF : MonoBehaviour {
 		        combotimer = 0;
 		        especialtimer = 0;
 		        kiblasttimer = 0;
+		        kiblastCancelled = true;
 		        scapetimer = 0;
 		        pressed = false;
 		        pressed1 = false;
@@ -798,10 +800,11 @@ public class PlayerControllerFinalF : MonoBehaviour {
 		anim["Kiblast"].speed = 1;
 		kiblasttimer = kiblastcooldown;
 		inattacktimer = kiblastcooldown;
+		kiblastCancelled = false;
 		// The shot spawns and costs energy only after the full cooldown, and only if control was
 		// kept and no hit landed. An interrupted shot costs nothing.
 		yield return new WaitForSeconds(kiblastcooldown);
-		if (control == true && invuneravel == 0) {
+		if (control == true && invuneravel == 0 && !kiblastCancelled) {
 			Instantiate(kiblastObj, target.transform.position, target.transform.rotation);
 			energia -= gastoEnergy[1];
 		}

@@ -67,6 +67,7 @@ public class Uub : MonoBehaviour
     public float distMin;
     public bool pressed;
     public bool pressed1;
+    private bool kiblastCancelled;
     public int randomattack;
     public LayerMask layermask;
     public Quaternion stepAngle = Quaternion.AngleAxis(5, Vector3.up);
@@ -572,6 +573,7 @@ public class Uub : MonoBehaviour
                 combotimer = 0;
                 especialtimer = 0;
                 kiblasttimer = 0;
+                kiblastCancelled = true;
                 scapetimer = 0;
                 pressed = false;
                 pressed1 = false;
@@ -696,10 +698,11 @@ public class Uub : MonoBehaviour
         anim["Kiblast"].speed = 1;
         kiblasttimer = kiblastcooldown;
         inattacktimer = kiblastcooldown;
+        kiblastCancelled = false;
         // The shot fires and its cost is taken only if the fighter still has control and isn't
         // invulnerable when the wait ends, so a hit during the cast cancels both.
         yield return new WaitForSeconds(kiblastcooldown);
-        if(control && invuneravel == 0)
+        if(control && invuneravel == 0 && !kiblastCancelled)
         {
             Instantiate(kiblastObj, target.transform.position, target.transform.rotation);
             energia -= gastoEnergy[1];

@@ -157,6 +157,7 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 	public bool pressed2;
 
 	public int hits = 0;
+	private bool kiblastCancelled;
 
 
 
@@ -985,6 +986,7 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 				combotimer = 0;
 				especialtimer = 0;
 				kiblasttimer = 0;
+				kiblastCancelled = true;
 				scapetimer = 0;
 				
 				pressed = false;
@@ -1124,10 +1126,11 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 	{
 		kiblasttimer = kiblastcooldown;
 		inattacktimer = kiblastcooldown;
+		kiblastCancelled = false;
 		yield return new WaitForSeconds(kiblastcooldown);
 
 		if(control)
-			if(invuneravel == 0)
+			if(invuneravel == 0 && !kiblastCancelled)
 		{
 
 			// Energy is charged only if the blast is actually spawned; being hit during the delay
