@@ -465,7 +465,7 @@ namespace Game.Tests
             List<string> failures = new List<string>();
             foreach (string name in new[] { "Goku", "GokuPlayer", "Vegeta", "VegetaTransformation", "PiccoloPlayer", "GohanPlayer", "A18",
                 "Caulilfla", "FreezaPlayer", "Gotenks", "Hitto", "KidBuu", "MiraiTrunks", "TenShinHan", "Uub", "Videl", "Zamasu",
-                "KamePlayer", "Keeru", "Kuririn", "Kyabe", "GokuPlayerAnimator1" })
+                "KamePlayer", "Keeru", "Kuririn", "Kyabe", "GokuPlayerAnimator1", "PlayerControllerFinal4", "PlayerControllerFinalF" })
             {
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);

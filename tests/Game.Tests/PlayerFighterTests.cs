@@ -277,6 +277,11 @@ namespace Game.Tests
                 typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator), typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator),
                 typeof(PiccoloPlayerAnimator), typeof(UubPlayerAnimator), typeof(VegetaPlayerAnimatorSSJ3New),
                 typeof(VegetaPlayerAnimatorSSJBlueNew), typeof(VegitoPlayerAnimatorSSJ1New), typeof(VidelPlayerAnimator),
+                typeof(PiccoloPlayerAnimatorNew), typeof(TenShinHanPlayerAnimator), typeof(UubPlayerAnimatorNew), typeof(VegetaPlayerAnimator),
+                typeof(VegetaPlayerAnimatorNew), typeof(VegetaPlayerAnimatorSSJ), typeof(VegetaPlayerAnimatorSSJ1New), typeof(VegetaPlayerAnimatorSSJ3),
+                typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorNew), typeof(VegitoPlayerAnimatorSSJ),
+                typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimator), typeof(ZamasuPlayerAnimator1), typeof(ZamasuPlayerAnimatorNew),
+                typeof(TenShinHanPlayerAnimatorNew),
             };
             List<string> failed = new List<string>();
             foreach (Type type in fighters)
@@ -310,7 +315,8 @@ namespace Game.Tests
                 EngineLoop.Run(150);
 
                 // A punch during the special's wind-up does not land.
-                if (type == typeof(VegetaPlayerAnimatorSSJ3New) || type == typeof(VegitoPlayerAnimatorSSJ1New))
+                if (!new[] { typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator), typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator),
+                    typeof(PiccoloPlayerAnimator) }.Contains(type))
                 {
                     int life = (int)vida.GetValue(fighter);
                     Press("Especial", 5);
@@ -457,7 +463,8 @@ namespace Game.Tests
                 typeof(VegitoPlayerAnimatorSSJ), typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimatorNew), typeof(TenShinHanPlayerAnimatorNew),
                 typeof(A18PlayerAnimator), typeof(BlackPlayerAnimatorSSJRose), typeof(GohanPlayerAnimatorSSJ),
                 typeof(GotenksPlayerAnimator), typeof(GotenksPlayerAnimatorSSJ), typeof(HittoPlayerAnimator), typeof(KamePlayerAnimator),
-                typeof(KidBuuPlayerAnimator), typeof(KyabePlayerAnimatorNew) })
+                typeof(KidBuuPlayerAnimator), typeof(KyabePlayerAnimatorNew), typeof(TenShinHanPlayerAnimator), typeof(VegetaPlayerAnimator),
+                typeof(VegetaPlayerAnimatorSSJ), typeof(VegetaPlayerAnimatorSSJ3), typeof(ZamasuPlayerAnimator), typeof(ZamasuPlayerAnimator1) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
@@ -479,7 +486,8 @@ namespace Game.Tests
         public void AfterAPunchLandsAnotherTouchDoesNotCutItsOneSecondHitWindowShort()
         {
             foreach (Type type in new[] { typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator), typeof(GohanPlayerAnimator),
-                typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ3), typeof(BlackPlayerAnimator) })
+                typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ3), typeof(BlackPlayerAnimator),
+                typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorSSJ) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
