@@ -165,9 +165,9 @@ public class KidBuuEnemyAnimatorNew : MonoBehaviour
 		}
 			
 		float zRotation = 0;
-		transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, zRotation, transform.rotation.w);
+		if (!caindo) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, zRotation, transform.rotation.w);
 		float xRotation = 0;
-		transform.rotation = new Quaternion(xRotation, transform.rotation.y, transform.rotation.z, transform.rotation.w);			
+		if (!caindo) transform.rotation = new Quaternion(xRotation, transform.rotation.y, transform.rotation.z, transform.rotation.w);			
 		
 		// Falling is set by the DeadZone trigger. caidoDirection 0 means not chosen yet. It is
 		// fixed once: 1 tips forward when there is no knockback, and 2 tips backward when knocked

@@ -163,10 +163,10 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
         }
 
         Quaternion uprightRotation = transform.rotation;
-        uprightRotation.z = 0;
+        if (caindo == false) uprightRotation.z = 0;
         transform.rotation = uprightRotation;
         uprightRotation = transform.rotation;
-        uprightRotation.x = 0;
+        if (caindo == false) uprightRotation.x = 0;
         transform.rotation = uprightRotation;
 
         if (caindo)

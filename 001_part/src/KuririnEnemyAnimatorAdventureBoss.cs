@@ -171,11 +171,11 @@ public class KuririnEnemyAnimatorAdventureBoss : MonoBehaviour
             transform.position = new Vector3(transform.position.x, luy, transform.position.z);
         }
         float one = 0;
-        // Zeroing the z and then the x component leaves only y and w, keeping the boss turning
-        // about the vertical axis.
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, one, transform.rotation.w);
+        // Except while falling, zeroing the z and then the x component leaves only y and w,
+        // keeping the boss turning about the vertical axis.
+        if (!caindo) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, one, transform.rotation.w);
         float zero = 0;
-        transform.rotation = new Quaternion(zero, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        if (!caindo) transform.rotation = new Quaternion(zero, transform.rotation.y, transform.rotation.z, transform.rotation.w);
         // While falling, the direction is latched on the first step: forward (1) if no knockback
         // was running, backward (2) if knockback was running or the boss is destroyed.
         if (caindo)

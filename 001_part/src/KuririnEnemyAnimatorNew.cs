@@ -173,15 +173,15 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
         }
 
         int zz = 0;
-        // Clearing the quaternion's z and x parts every step removes tilt. While falling, the fall
-        // code below sets eulerAngles.x again after this, so the fall tilt is reapplied each step.
+        // Clearing the quaternion's z and x parts every step removes tilt. While falling they are
+        // kept, so the fall tilt set by the fall code below accumulates.
         Quaternion zzrot = transform.rotation;
-        zzrot.z = zz;
+        if (caindo == false) zzrot.z = zz;
         transform.rotation = zzrot;
 
         int xx = 0;
         Quaternion xxrot = transform.rotation;
-        xxrot.x = xx;
+        if (caindo == false) xxrot.x = xx;
         transform.rotation = xxrot;
 
         // The fall direction is chosen once. It tips forward if no knockback was running, and

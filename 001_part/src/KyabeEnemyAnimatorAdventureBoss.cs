@@ -135,12 +135,12 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
         z = 0;
         Quaternion q;
         // These write raw quaternion components, not Euler angles. Z and then x are cleared every
-        // physics step, so the only tilt left is whatever the fall code applies after this.
-        transform.rotation = q = new Quaternion (this.transform.rotation.x, this.transform.rotation.y, z, this.transform.rotation.w);
+        // physics step except while falling, so the fall code's tilt accumulates.
+        if (caindo == false) transform.rotation = q = new Quaternion (this.transform.rotation.x, this.transform.rotation.y, z, this.transform.rotation.w);
         int x;
         x = 0;
         Quaternion q1;
-        transform.rotation = q1 = new Quaternion (x, this.transform.rotation.y, this.transform.rotation.z, this.transform.rotation.w);
+        if (caindo == false) transform.rotation = q1 = new Quaternion (x, this.transform.rotation.y, this.transform.rotation.z, this.transform.rotation.w);
         // While falling, the side is chosen once and then kept: with no knockback running,
         // caidoDirection becomes 1 (tip forward and move forward); with knockback or death it
         // becomes 2 (tip back and move back). It returns to 0 only through code outside this

@@ -163,16 +163,16 @@ public class KyabeEnemyAnimatorNew : MonoBehaviour
 			transform.position = ugh;
 		}
 		
-		// Clearing the raw x and z quaternion components leaves a rotation about the vertical axis
-		// only.
+		// Except while falling, clearing the raw x and z quaternion components leaves a rotation
+		// about the vertical axis only.
 		float newZRot =    0     ;
 		Quaternion wee = transform.rotation;
-		wee.z = newZRot;
+		if (!caindo) wee.z = newZRot;
 		transform.rotation = wee; 
 		
 		float newXRot = 0;
 		Quaternion wee2 = transform.rotation;
-		wee2.x = newXRot;
+		if (!caindo) wee2.x = newXRot;
 		transform.rotation = wee2; 
 		
 		

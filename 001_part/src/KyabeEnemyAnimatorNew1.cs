@@ -151,12 +151,12 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 		///Regiostrar Rotaçao
 		var _tmpvar_54 = 0;
 		var _tmpvar_55 = transform.rotation;
-		_tmpvar_55.z = _tmpvar_54;
+		if (caindo == false) _tmpvar_55.z = _tmpvar_54;
 		transform.rotation = _tmpvar_55;
 
 		var _tmpvar_56 = 0;
 		var _tmpvar_57 = transform.rotation;
-		_tmpvar_57.x = _tmpvar_56;
+		if (caindo == false) _tmpvar_57.x = _tmpvar_56;
 		transform.rotation = _tmpvar_57;
 
 

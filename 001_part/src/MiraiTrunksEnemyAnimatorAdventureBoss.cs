@@ -152,10 +152,10 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 				transform.position = groundPosition;
 			}
 			Quaternion flatRotation = transform.rotation;
-			flatRotation.z = 0;
+			if(caindo==false) flatRotation.z = 0;
 			transform.rotation = flatRotation;
 			flatRotation = transform.rotation;
-			flatRotation.x = 0;
+			if(caindo==false) flatRotation.x = 0;
 			transform.rotation = flatRotation;
 			// The fall direction latches on the first branch taken: 1 tilts and moves forward when
 			// there is no knockback, 2 tilts back. Once it is 2, movetoback is forced to 1 every

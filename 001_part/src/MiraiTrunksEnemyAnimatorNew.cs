@@ -209,13 +209,13 @@ public int caidoDirection;
 		transform.position = transform.position = new Vector3(transform.position.x, -1.53f, transform.position.z);
 		}
 		
-		// Clearing x and z leaves only y and w, a turn about the vertical axis, so the body stays
-		// upright.
+		// Except while falling, clearing x and z leaves only y and w, a turn about the vertical
+		// axis, so the body stays upright.
 		Quaternion flatRotation = transform.rotation;
-		flatRotation.z = 0;
+		if(caindo == false) flatRotation.z = 0;
 		transform.rotation = flatRotation;
 		flatRotation = transform.rotation;
-		flatRotation.x = 0;
+		if(caindo == false) flatRotation.x = 0;
 		transform.rotation = flatRotation;
 		
 		

@@ -210,10 +210,10 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 			transform.position = position;
 		}
 		Quaternion rotation = transform.rotation;
-		rotation.z = 0f;
+		if (!caindo) rotation.z = 0f;
 		transform.rotation = rotation;
 		Quaternion rotation2 = transform.rotation;
-		rotation2.x = 0f;
+		if (!caindo) rotation2.x = 0f;
 		transform.rotation = rotation2;
 		// The fall direction is latched on the first falling step and is never reset afterwards.
 		// If no knockback is running it pitches forward (1). If it was knocked back or destroyed

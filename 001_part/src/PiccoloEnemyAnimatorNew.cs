@@ -175,13 +175,13 @@ public class PiccoloEnemyAnimatorNew : MonoBehaviour
             groundedPosition.y = -1.53f;
             transform.position = groundedPosition;
         }
-        // Zeroes the z and x quaternion components every step, before the fall code below tilts
-        // the body again.
+        // Zeroes the z and x quaternion components every step except while falling, so the tilt
+        // set by the fall code below accumulates.
         Quaternion flatRotation = transform.rotation;
-        flatRotation.z = 0;
+        if (!caindo) flatRotation.z = 0;
         transform.rotation = flatRotation;
         flatRotation = transform.rotation;
-        flatRotation.x = 0;
+        if (!caindo) flatRotation.x = 0;
         transform.rotation = flatRotation;
         if(caindo){
         control = false;

@@ -146,16 +146,16 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
         {
             transform.position = new Vector3(transform.position.x, -1.53f, transform.position.z);
         }
-        // Drops the z and x quaternion components so only the yaw part (y, w) remains. A pure yaw
-        // rotation passes through unchanged.
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-        transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        // Except while falling, drops the z and x quaternion components so only the yaw part (y, w)
+        // remains. A pure yaw rotation passes through unchanged.
+        if (caindo == false) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+        if (caindo == false) transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
         if (caindo == false)
         {
             transform.position = new Vector3(transform.position.x, -1.53f, transform.position.z);
         }
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-        transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        if (caindo == false) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+        if (caindo == false) transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
         // caidoDirection is chosen once per fall: 1 tips forward when no knockback is running, 2
         // tips backward when knocked back or destroyed. After that the other branch never runs.
         if (caindo)

@@ -151,10 +151,10 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 						// Pins the boss to a fixed ground height except while falling.
 						transform.position = new Vector3 (transform.position.x, -1.53f, transform.position.z);
 				}
-				// Clears the raw x, then z, quaternion components so the body stays upright. Only
-				// the falling branch below tilts x afterwards.
-				transform.rotation = new Quaternion (transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-				transform.rotation = new Quaternion (0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+				// Except while falling, clears the raw x, then z, quaternion components so the body
+				// stays upright. Only the falling branch below tilts x, and its tilt accumulates.
+				if (!caindo) transform.rotation = new Quaternion (transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+				if (!caindo) transform.rotation = new Quaternion (0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
 		
 				// caidoDirection is chosen once per fall. It is 1 (tip forward) when not being
 				// knocked back, and 2 (tip backward) when knocked back or dead.

@@ -185,15 +185,15 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
 
         //cairDeCostas
         float NewFixRot = 0;
-        // Zeroing the z and x quaternion components keeps the body from tilting. Only the fall
-        // code below then sets a pitch.
+        // Except while falling, zeroing the z and x quaternion components keeps the body from
+        // tilting. Only the fall code below then sets a pitch, which accumulates.
         Quaternion NewZRot = transform.rotation;
-        NewZRot.z = NewFixRot;
+        if (!caindo) NewZRot.z = NewFixRot;
         transform.rotation = NewZRot;
 
         float NewFixRot2 = 0;
         Quaternion NewXRot = transform.rotation;
-        NewXRot.x = NewFixRot2;
+        if (!caindo) NewXRot.x = NewFixRot2;
         transform.rotation = NewXRot;
 
         if (caindo)

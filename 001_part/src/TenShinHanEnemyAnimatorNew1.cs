@@ -163,8 +163,8 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
             transform.position = new Vector3(transform.position.x, -1.53f, transform.position.z);
         }
 
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-        transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        if (caindo == false) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+        if (caindo == false) transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
 
         if (caindo == true)
         {
