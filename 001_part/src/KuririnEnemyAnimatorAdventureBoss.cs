@@ -149,10 +149,10 @@ public class KuririnEnemyAnimatorAdventureBoss : MonoBehaviour
         }
         // GetInt returns 0 when the key is missing.
         inimigosmortos = UnityEngine.PlayerPrefs.GetInt("InimigosMortos");
-        if (!control)
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
-            // Without control, pending attack and escape timers are dropped so nothing fires when
-            // control returns.
+            // Without control (intro, stagger, fall, death), pending attack and escape timers are
+            // dropped so nothing fires when control returns.
             dashtimer = 0;
             combotimer = 0;
             especialtimer = 0;

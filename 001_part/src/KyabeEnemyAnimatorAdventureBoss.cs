@@ -107,9 +107,9 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
             GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
         }
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // Without control, the attack timers are zeroed so that no attack resumes when control
-        // comes back.
-        if (control == false) {
+        // Without control (intro, stagger, fall, death), the attack timers are zeroed so that no
+        // attack resumes when control comes back.
+        if (control == false || caindo || destroyed || recomporresisttimer > 0) {
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;

@@ -132,8 +132,8 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 			}
 			inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 			// While not in control, the attack timers are held at zero so none runs out during the
-			// intro or a stagger.
-			if(!(control))
+			// intro, a stagger, a fall or death.
+			if(!(control) || caindo || destroyed || recomporresisttimer > 0)
 			{
 				dashtimer = 0;
 				combotimer = 0;

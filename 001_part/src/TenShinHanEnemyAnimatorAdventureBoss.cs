@@ -134,9 +134,9 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 				}
 				inimigosmortos = PlayerPrefs.GetInt ("InimigosMortos");
 					
-				// Without control, the attack timers are cleared so no half-run combo, dash, blast
-				// or escape resumes when control returns.
-				if (!control) {
+				// Without control (intro, stagger, fall, death), the attack timers are cleared so no
+				// half-run combo, dash, blast or escape resumes when control returns.
+				if (!control || caindo || destroyed || recomporresisttimer > 0) {
 						dashtimer = 0;
 						combotimer = 0;
 						especialtimer = 0;
