@@ -130,6 +130,7 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 		
         if (invuneravel <= 0)
@@ -682,6 +683,7 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					if(resistencia > 0)
 					{
 					}

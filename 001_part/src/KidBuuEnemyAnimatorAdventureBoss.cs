@@ -502,6 +502,7 @@ public class KidBuuEnemyAnimatorAdventureBoss : MonoBehaviour
 			if(hits==0 && colliderTrigger.gameObject.name == "ImpulseEspecial"){
 				dashtimer=0;combotimer=0;especialtimer=0;kiblasttimer=0;jumpbacktimer=0;scapetimer=0;
 				dasheffectobj.active = false;Berserker=0;
+				atacando = false;wait = 0;
 				resistencia-=4;
 				vida-=1;
 				hits+=1;

@@ -149,6 +149,7 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -914,6 +915,7 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
 
                     resistencia -= 4;
                     vida -= 1;

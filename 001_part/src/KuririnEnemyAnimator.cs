@@ -172,6 +172,7 @@ public class KuririnEnemyAnimator : MonoBehaviour
 			especialtimer = 0; 
 			scapetimer = 0; 
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -713,6 +714,7 @@ public class KuririnEnemyAnimator : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.SetActive(false);
 				Berserker = 0;
+				atacando = false;
 
 				resistencia -= 4;
 				vida -= 1;

@@ -853,6 +853,7 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia = resistencia - 4;
                     vida--;
                     hits++;

@@ -137,6 +137,7 @@ public class KyabeEnemyAnimator : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -553,6 +554,7 @@ public class KyabeEnemyAnimator : MonoBehaviour
                 dasheffectobj.active = false;
 
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits ++;

@@ -884,6 +884,7 @@ public class KyabeEnemyAnimatorNew : MonoBehaviour
 				
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 
 
 				resistencia -= 4;

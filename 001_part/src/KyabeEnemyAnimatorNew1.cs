@@ -133,6 +133,7 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -883,6 +884,7 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 				dasheffectobj.active = false;
 
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

@@ -186,6 +186,7 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -812,6 +813,7 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
                 dasheffectobj.active = false;
 
                 Berserker = 0;
+                atacando = false;
 
                 resistencia -= 4;
                 vida -= 1;

@@ -734,6 +734,7 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					resistencia = resistencia-4;
 					vida--;
 					hits++;

@@ -797,6 +797,8 @@ if(combotimer < 0){
 			dasheffectobj.active = false;
 	
 		Berserker = 0;
+		atacando = false;
+		wait = 0;
 		
 		resistencia = resistencia - 4;
 					vida = vida - 1;

@@ -199,6 +199,7 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 			especialtimer = 0f;
 			scapetimer = 0f;
 			kiblasttimer = 0f;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -778,6 +779,7 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

@@ -758,6 +758,7 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits += 1;

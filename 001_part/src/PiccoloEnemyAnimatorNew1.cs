@@ -138,6 +138,7 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
         myTransform = transform;
         disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -655,6 +656,7 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida--;
                 hits++;

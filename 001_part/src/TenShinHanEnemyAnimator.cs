@@ -148,6 +148,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 
 
 
@@ -827,6 +828,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 
 				resistencia = resistencia - 4;
 				vida --;

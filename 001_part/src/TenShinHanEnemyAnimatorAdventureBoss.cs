@@ -765,6 +765,7 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 						scapetimer = 0;
 						dasheffectobj.active = false;
 						Berserker = 0;
+						atacando = false;
 			
 						resistencia -= 4;						
 						vida--;

@@ -886,6 +886,7 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
 			scapetimer = 0;
 			dasheffectobj.active = false;
 			Berserker = 0;
+			atacando = false;
 			resistencia -= 4;
 			vida -= 1;
 			hits++;

@@ -152,6 +152,7 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -853,6 +854,7 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.SetActive(false);
                 Berserker = 0;
+                atacando = false;
 
                 resistencia -= 4;
                 vida--;
