@@ -590,11 +590,12 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
 	}
 	/// <summary>
 	/// Runs as a coroutine so a hit can wait before returning control. hits works as a debounce:
-	/// once one hit is taken, further hits are ignored until some call's closing wait sets it back
-	/// to zero.
+	/// once one hit is taken, further hits are ignored until the closing wait of the call that took
+	/// it sets it back to zero.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		#region especiais
 		// hits < 1 counts the kill only once per touch. The running total is saved to PlayerPrefs,
 		// and FixedUpdate reloads it every step, so the saved value is the one that counts.
@@ -697,7 +698,7 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
 		}
 		#endregion
 		yield return new WaitForSeconds (0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 	/// <summary>
 	/// After a 1 second delay, combotimer starts the approach. inattacktimer matches it, which

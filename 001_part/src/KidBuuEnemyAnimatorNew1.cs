@@ -828,11 +828,12 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
 
     /// <summary>
     /// A coroutine so a hit can pause before applying its effects. hits stops several triggers in a
-    /// short window from all counting. It is reset only at the end, 0.05 s later, or about 1.05 s
-    /// later for ImpulsePunch.
+    /// short window from all counting. The call that counted it resets it only at the end, 0.05 s
+    /// later, or about 1.05 s later for ImpulsePunch.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
 
         if(colliderTrigger.gameObject.tag == "DeadZone")
         {
@@ -929,7 +930,7 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
             
     }
 

@@ -629,6 +629,7 @@ public class KuririnEnemyAnimator : MonoBehaviour
 	//COLISÕES//
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		if(colliderTrigger.gameObject.tag == "DeadZone")
 		{
 			// hits guards against counting the same death twice while the trigger repeats within
@@ -729,7 +730,7 @@ public class KuririnEnemyAnimator : MonoBehaviour
 
 		// After 0.05 s hits returns to zero and the fighter can be hit again.
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 
 	//ATAQUES DO KULIRIN//

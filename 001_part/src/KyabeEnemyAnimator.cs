@@ -496,6 +496,7 @@ public class KyabeEnemyAnimator : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // hits < 1 keeps the kill from being counted twice. The object is removed one second
         // later.
         if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
@@ -565,7 +566,7 @@ public class KyabeEnemyAnimator : MonoBehaviour
             }
         } 
         yield return new WaitForSeconds (0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     /// <summary>

@@ -810,6 +810,7 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		if ((colliderTrigger.gameObject.tag == "DeadZone"))
 		{
 			// hits keeps one DeadZone entry from counting twice. Destroy is delayed 1 s so the
@@ -897,7 +898,7 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 		// that window. For ImpulsePunch the window is about 1.05 s, because that branch waits
 		// another second first.
 		yield return new WaitForSeconds(.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 
 	public virtual void Combo()

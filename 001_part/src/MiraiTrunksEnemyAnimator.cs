@@ -717,6 +717,7 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
 
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // hits < 1 stops a second trigger in the same window from counting the kill twice. The
         // object stays alive for one more second.
         if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -829,7 +830,7 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
         // hits gates every hit type, so at most one hit counts per trigger. It reopens 0.05 s
         // after the trigger, or about 1.05 s after an ImpulsePunch.
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     //Ataques ---------------------------------------------------------------------over

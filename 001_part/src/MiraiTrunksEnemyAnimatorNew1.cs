@@ -722,6 +722,7 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 	/// </summary>
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtStart = hits;
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
 		{
 			hits++;
@@ -788,7 +789,7 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 	}
 
 	public void Combo()

@@ -595,6 +595,7 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
 
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // Resistencias ====================================================================================
         if (colliderTrigger.gameObject.tag == "DeadZone")
             if (hits < 1)
@@ -667,7 +668,7 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
         // hits blocks further damage until this short window ends, so several triggers entered
         // together count once.
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
 
     public virtual void Combo()

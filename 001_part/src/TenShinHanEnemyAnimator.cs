@@ -745,6 +745,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 		/// </summary>
 		public IEnumerator OnTriggerEnter(Collider colliderTrigger)//HIT HURT HIT HURT HIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURTHIT HURT
 	{
+		int hitsAtStart = hits;
 		
 		// Counts the kill once and saves it before the object is destroyed a second later.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -857,7 +858,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 
 
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtStart) hits = 0;
 
 
 

@@ -767,6 +767,7 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
     //HIT 1
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtStart = hits;
         // hits below 1 lets the fall-off count only once per contact. The object is removed one
         // second later, leaving time for the fall animation.
         if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -870,7 +871,7 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
 
             //HIT 1
             yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtStart) hits = 0;
     }
     //HIT 1
 
