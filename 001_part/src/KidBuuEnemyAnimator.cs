@@ -79,6 +79,7 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
 	
 	public int inimigosmortos;
     public int hits;
+    private bool deadZoneCounted;
     public virtual IEnumerator Start ()
 	{
         Player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -597,10 +598,11 @@ public class KidBuuEnemyAnimator : MonoBehaviour {
 	{
 		int hitsAtStart = hits;
 		#region especiais
-		// hits < 1 counts the kill only once per touch. The running total is saved to PlayerPrefs,
+		// deadZoneCounted counts the kill only once. The running total is saved to PlayerPrefs,
 		// and FixedUpdate reloads it every step, so the saved value is the one that counts.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

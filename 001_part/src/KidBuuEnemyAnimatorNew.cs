@@ -1079,9 +1079,9 @@ public class KidBuuEnemyAnimatorNew : MonoBehaviour
 	{
 		if (colliderTrigger.gameObject.tag == "DeadZone")
 		{
-			// hits < 1 guards against counting the same fall twice. The object is destroyed 1
+			// caindo guards against counting the same fall twice. The object is destroyed 1
 			// second later so the fall can play.
-			if (hits < 1)
+			if (!caindo)
 			{
 				hits++;
 			

@@ -839,7 +839,7 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
         {
             // The defeat is counted and saved before the fall starts, and the object is destroyed
             // 1 second later.
-            if (hits < 1)
+            if (caindo == false)
             {
                 hits++;
                 inimigosmortos++;

@@ -115,6 +115,7 @@ public class KuririnEnemyAnimator : MonoBehaviour
 	public GameObject speedbody;
 	public int inimigosmortos;
 	public int hits;
+	private bool deadZoneCounted;
 
 	// COMEÇO - START
 	public virtual IEnumerator Start()
@@ -632,10 +633,11 @@ public class KuririnEnemyAnimator : MonoBehaviour
 		int hitsAtStart = hits;
 		if(colliderTrigger.gameObject.tag == "DeadZone")
 		{
-			// hits guards against counting the same death twice while the trigger repeats within
-			// the reset window.
-			if(hits < 1)
+			// deadZoneCounted guards against counting the same death twice when the trigger
+			// repeats.
+			if(!deadZoneCounted)
 			{
+				deadZoneCounted = true;
 				hits += 1;
 				inimigosmortos += 1;
 				PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -766,9 +766,9 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
     {
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
-            // hits < 1 keeps a single entry from counting the defeat twice. The fighter falls and
+            // caindo keeps a second entry from counting the defeat twice. The fighter falls and
             // is destroyed after 1 second.
-            if (hits < 1)
+            if (caindo == false)
             {
                 hits = hits + 1;
                 inimigosmortos = inimigosmortos + 1;

@@ -89,6 +89,7 @@ public class KyabeEnemyAnimator : MonoBehaviour
     public int inimigosmortos;
 
     public int hits;
+    private bool deadZoneCounted;
 
     /// <summary>
     /// Runs as a coroutine, so the wait below holds the AI off for two seconds after spawning.
@@ -497,9 +498,10 @@ public class KyabeEnemyAnimator : MonoBehaviour
     public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger)
     {
         int hitsAtStart = hits;
-        // hits < 1 keeps the kill from being counted twice. The object is removed one second
-        // later.
-        if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
+        // deadZoneCounted keeps the kill from being counted twice. The object is removed one
+        // second later.
+        if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted) {
+            deadZoneCounted = true;
             hits++;
             inimigosmortos++;
             PlayerPrefs.SetInt ("InimigosMortos", inimigosmortos);

@@ -795,7 +795,7 @@ public class KyabeEnemyAnimatorNew : MonoBehaviour
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		// Raising hits here also makes the hit checks below skip this same contact.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			
 			hits++;

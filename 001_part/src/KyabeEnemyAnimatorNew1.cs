@@ -813,9 +813,9 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 		int hitsAtStart = hits;
 		if ((colliderTrigger.gameObject.tag == "DeadZone"))
 		{
-			// hits keeps one DeadZone entry from counting twice. Destroy is delayed 1 s so the
+			// caindo keeps one DeadZone entry from counting twice. Destroy is delayed 1 s so the
 			// fall plays out.
-			if (hits < 1)
+			if (caindo == false)
 			{
 				hits++;
 				inimigosmortos++;

@@ -116,6 +116,7 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
 
     public int inimigosmortos; //Inimigos mortos
     public int hits;
+    private bool deadZoneCounted;
 
     /// <summary>
     /// Runs as a coroutine: the enemy starts facing a random yaw and gains control only after 2
@@ -718,10 +719,11 @@ public class MiraiTrunksEnemyAnimator : MonoBehaviour
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         int hitsAtStart = hits;
-        // hits < 1 stops a second trigger in the same window from counting the kill twice. The
-        // object stays alive for one more second.
-        if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+        // deadZoneCounted stops a second trigger from counting the kill twice. The object stays
+        // alive for one more second.
+        if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
         {
+            deadZoneCounted = true;
             hits++;
             inimigosmortos += 1;
             PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

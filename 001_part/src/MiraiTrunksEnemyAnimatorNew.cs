@@ -712,9 +712,9 @@ if(combotimer < 0){
 	//Contact
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger){
 		
-		// Hits below 1 keeps overlapping contacts from adding the kill twice. The enemy is removed
+		// caindo keeps overlapping contacts from adding the kill twice. The enemy is removed
 		// 1 s later, after the fall.
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
+		if(colliderTrigger.gameObject.tag == "DeadZone" && caindo == false){
 			hits = hits +1;
 			
 			

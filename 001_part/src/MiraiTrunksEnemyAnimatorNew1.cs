@@ -717,13 +717,13 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// hits debounces one contact and is reset 0.05 s later. The DeadZone check allows a single
+	/// hits debounces one contact and is reset 0.05 s later. The caindo check allows a single
 	/// defeat count, stored in PlayerPrefs, which FixedUpdate re-reads every step.
 	/// </summary>
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtStart = hits;
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;

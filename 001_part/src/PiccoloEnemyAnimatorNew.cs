@@ -793,9 +793,9 @@ public class PiccoloEnemyAnimatorNew : MonoBehaviour
 
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
-        // hits < 1 keeps the defeat count from being saved twice for one fall. The 1 s delay
+        // caindo keeps the defeat count from being saved twice for one fall. The 1 s delay
         // before Destroy leaves time for the fall movement.
-        if ( (colliderTrigger.gameObject.tag == "DeadZone") && hits < 1) {
+        if ( (colliderTrigger.gameObject.tag == "DeadZone") && !caindo) {
             hits ++;
             inimigosmortos++;
             PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -598,7 +598,7 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
         int hitsAtStart = hits;
         // Resistencias ====================================================================================
         if (colliderTrigger.gameObject.tag == "DeadZone")
-            if (hits < 1)
+            if (caindo == false)
             {
                 hits++;
                 inimigosmortos++;

@@ -118,6 +118,7 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 	public GameObject speedbody;
 	public int inimigosmortos;
 	public int hits;
+	private bool deadZoneCounted;
 	public void FixedUpdate()
 	{
 
@@ -748,8 +749,9 @@ public class TenShinHanEnemyAnimator : MonoBehaviour
 		int hitsAtStart = hits;
 		
 		// Counts the kill once and saves it before the object is destroyed a second later.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

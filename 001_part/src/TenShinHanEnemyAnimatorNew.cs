@@ -818,9 +818,9 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
 
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
-        // hits < 1 makes the defeat count once even if the dead zone is entered again before the
+        // caindo makes the defeat count once even if the dead zone is entered again before the
         // object is destroyed one second later.
-        if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+        if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
         {
             hits++;
             inimigosmortos++;

@@ -768,9 +768,9 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         int hitsAtStart = hits;
-        // hits below 1 lets the fall-off count only once per contact. The object is removed one
-        // second later, leaving time for the fall animation.
-        if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+        // caindo lets the fall-off count only once. The object is removed one second later,
+        // leaving time for the fall animation.
+        if(colliderTrigger.gameObject.tag == "DeadZone" && caindo == false)
         {
             hits ++;
             inimigosmortos++;
