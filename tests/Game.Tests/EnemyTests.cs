@@ -208,6 +208,16 @@ namespace Game.Tests
         [InlineData(typeof(ZamasuEnemyAnimatorNew1))]
         [InlineData(typeof(awa))]
         [InlineData(typeof(gw))]
+        [InlineData(typeof(KidBuuEnemyAnimator))]
+        [InlineData(typeof(KidBuuEnemyAnimatorNew1))]
+        [InlineData(typeof(KuririnEnemyAnimator))]
+        [InlineData(typeof(KyabeEnemyAnimator))]
+        [InlineData(typeof(KyabeEnemyAnimatorNew1))]
+        [InlineData(typeof(MiraiTrunksEnemyAnimator))]
+        [InlineData(typeof(MiraiTrunksEnemyAnimatorNew1))]
+        [InlineData(typeof(PiccoloEnemyAnimatorNew1))]
+        [InlineData(typeof(TenShinHanEnemyAnimator))]
+        [InlineData(typeof(TenShinHanEnemyAnimatorNew1))]
         public void AFallWhileAPunchIsStillBeingTakenCountsTheKillAndRemovesTheEnemy(Type type)
         {
             Player(10f);
@@ -300,6 +310,20 @@ namespace Game.Tests
         [InlineData(typeof(awa), "ImpulseEspecial")]
         [InlineData(typeof(gw), "ImpulsePunch")]
         [InlineData(typeof(gw), "ImpulseEspecial")]
+        [InlineData(typeof(KidBuuEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(KidBuuEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(KuririnEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(KyabeEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(KyabeEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(MiraiTrunksEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(MiraiTrunksEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(PiccoloEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(TenShinHanEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(TenShinHanEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(KuririnEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(KyabeEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(MiraiTrunksEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(TenShinHanEnemyAnimatorNew), "ImpulseEspecial")]
         public void AnEnemyHitOutOfItsComboAttacksAgain(Type type, string attack)
         {
             Player(3f);
@@ -329,6 +353,16 @@ namespace Game.Tests
         [Theory]
         [InlineData(typeof(CauliflaEnemyAnimatorNew1))]
         [InlineData(typeof(A18EnemyAnimator))]
+        [InlineData(typeof(KidBuuEnemyAnimator))]
+        [InlineData(typeof(KidBuuEnemyAnimatorNew1))]
+        [InlineData(typeof(KuririnEnemyAnimator))]
+        [InlineData(typeof(KyabeEnemyAnimator))]
+        [InlineData(typeof(KyabeEnemyAnimatorNew1))]
+        [InlineData(typeof(MiraiTrunksEnemyAnimator))]
+        [InlineData(typeof(MiraiTrunksEnemyAnimatorNew1))]
+        [InlineData(typeof(PiccoloEnemyAnimatorNew1))]
+        [InlineData(typeof(TenShinHanEnemyAnimator))]
+        [InlineData(typeof(TenShinHanEnemyAnimatorNew1))]
         public void APunchStunLetsNoOtherHitInUntilItEnds(Type type)
         {
             Player(10f);
