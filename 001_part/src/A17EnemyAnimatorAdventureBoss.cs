@@ -171,9 +171,9 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-        // While not in control, the pending attack and escape timers are cleared every tick, so a
-        // stagger or guard break cancels them. jumpbacktimer and the recovery timer are left
-        // running.
+        // While not in control, the pending attack and escape timers are cleared and the attacking
+        // flag is released every tick, so a stagger or guard break cancels them. jumpbacktimer and
+        // the recovery timer are left running.
         if (control == false)
         {
             dashtimer = 0;
@@ -182,6 +182,7 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
             scapetimer = 0;
 
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -940,6 +941,7 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
 
                 dasheffectobj.active = false;
 	            Berserker = 0;
+	            atacando = false;
 		        resistencia = resistencia - 4;
 		
 	            vida--;

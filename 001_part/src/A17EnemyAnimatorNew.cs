@@ -119,8 +119,8 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 		GetComponent<EnemyAnimator>().timers[9] = movetoback;
 		GetComponent<EnemyAnimator>().timers[10] = jumpbacktimer;
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// While control is off, the action timers are held at zero, so nothing queued runs during
-		// the start delay or a stagger.
+		// While control is off, the action timers are held at zero and the attacking flag is
+		// released, so nothing queued runs during the start delay or a stagger.
 		if (!control)
 		{
 			dashtimer = 0;
@@ -128,6 +128,7 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -1257,6 +1258,7 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					resistencia -= 4;
 					vida -= 1;
 					hits++;

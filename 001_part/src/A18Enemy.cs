@@ -727,6 +727,7 @@ public class A18Enemy : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				if (resistencia > 0)
 				{
 					anim.CrossFade("HitImpact", 0.3f);

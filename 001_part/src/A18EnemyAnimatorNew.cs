@@ -152,8 +152,8 @@ public class A18EnemyAnimatorNew : MonoBehaviour
         // increments this fresh value.
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		
-		// With control off, the attack timers are zeroed so no half-run attack resumes when
-		// control returns.
+		// With control off, the attack timers are zeroed and the attacking flag is released so no
+		// half-run attack resumes when control returns.
 		if(!control)
 		{
 			dashtimer = 0;
@@ -161,6 +161,7 @@ public class A18EnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 			myTransform = transform;
@@ -779,6 +780,7 @@ public class A18EnemyAnimatorNew : MonoBehaviour
             scapetimer = 0;
             dasheffectobj.active = false;
             Berserker = 0;
+            atacando = false;
             resistencia -= 4;
             vida --;
             hits ++;

@@ -134,7 +134,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
         // Losing control (stun, recovery, falling) cancels any attack in progress by zeroing its
-        // timer.
+        // timer and releasing the attacking flag.
         if (!control)
         {
             dashtimer = 0;
@@ -142,6 +142,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -768,6 +769,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
 
                 resistencia -= 4;
                 vida = vida - 1;

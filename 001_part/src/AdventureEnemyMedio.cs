@@ -218,6 +218,7 @@ public class AdventureEnemyMedio : MonoBehaviour
 				scapetimer				=	0;
 				
 				kiblasttimer			=	0;
+				atacando				=	false;
 			}
 	        
 			myTransform = transform;
@@ -871,6 +872,7 @@ public class AdventureEnemyMedio : MonoBehaviour
     				dasheffectobj.active = false;
     				
 			        Berserker				=	0;
+			        atacando				=	false;
 			        
 					resistencia -=	4;
 

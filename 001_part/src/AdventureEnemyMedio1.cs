@@ -52,7 +52,7 @@ public class AdventureEnemyMedio1 : MonoBehaviour
         GetComponent<EnemyAnimator>().timers[10] = jumpbacktimer;
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
         // Any stun or knockdown that clears control also cancels pending attacks, because these
-        // timers are zeroed before the attack logic reads them.
+        // timers are zeroed and the attacking flag released before the attack logic reads them.
         if (!control)
         {
             dashtimer = 0;
@@ -60,6 +60,7 @@ public class AdventureEnemyMedio1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -810,6 +811,7 @@ public class AdventureEnemyMedio1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits += 1;

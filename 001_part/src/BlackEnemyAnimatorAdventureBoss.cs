@@ -228,8 +228,8 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
         }
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // Without control, pending attacks are cleared so none resumes mid-way when control
-        // returns.
+        // Without control, pending attacks are cleared and the attacking flag is released so none
+        // resumes mid-way when control returns.
         if (!control)
         {
             dashtimer = 0;
@@ -237,6 +237,7 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -875,6 +876,7 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits++;

@@ -121,14 +121,15 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 		GetComponent<EnemyAnimator> ().timers [10] = jumpbacktimer; 
 		// The count is re-read every step so it includes kills that other enemies have saved.
 		inimigosmortos=PlayerPrefs.GetInt("InimigosMortos");
-		// While control is off, attack and escape timers are zeroed so nothing stays queued
-		// through the start delay, a stagger or a fall.
+		// While control is off, attack and escape timers are zeroed and the attacking flag is
+		// released so nothing stays queued through the start delay, a stagger or a fall.
 		if(!control){;
 		dashtimer = 0;
 		combotimer = 0; 
 		especialtimer = 0;
 		scapetimer = 0;
 		kiblasttimer = 0;
+		atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance (myTransform.position, pointtomove);
@@ -598,6 +599,7 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 				scapetimer=0;
 				this.dasheffectobj.active = false;
 				this.Berserker=0;
+				atacando=false;
 				resistencia-=4;
 				vida-=1;
 				hits=1;

@@ -169,6 +169,7 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;		
@@ -685,6 +686,7 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 			
 				resistencia =resistencia - 4;
 				vida = vida-1;

@@ -193,8 +193,8 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
         // Reread every physics step so the count matches the saved value after other fighters have
         // added to it.
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // Attack timers are cleared while control is off (spawn delay, stun, falling), so queued
-        // attacks are dropped. jumpbacktimer is not cleared here.
+        // Attack timers are cleared and the attacking flag released while control is off (spawn
+        // delay, stun, falling), so queued attacks are dropped. jumpbacktimer is not cleared here.
         if (!control)
         {
             dashtimer = 0;
@@ -202,6 +202,7 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -820,6 +821,7 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits++;

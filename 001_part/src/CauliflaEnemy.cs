@@ -733,6 +733,7 @@ public class CauliflaEnemy : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				if (resistencia > 0)
 				{
 					anim.CrossFade("HitImpact", 0.3f, PlayMode.StopSameLayer);

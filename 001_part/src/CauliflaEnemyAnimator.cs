@@ -130,6 +130,7 @@ public class CauliflaEnemyAnimator : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -617,6 +618,7 @@ public class CauliflaEnemyAnimator : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia -= 4;
                     vida -= 1;
                     hits += 1;

@@ -143,8 +143,8 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 		}
 	
 	inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// With control off, the attack timers are zeroed each step, so no attack movement
-		// continues during the intro, recovery, a fall or death.
+		// With control off, the attack timers are zeroed and the attacking flag is released each
+		// step, so no attack movement continues during the intro, recovery, a fall or death.
 		if(control==false)
 		{
 			dashtimer = 0;
@@ -152,6 +152,7 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer= 0;
+			atacando = false;
 		}
 		
 		
@@ -843,6 +844,7 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				
 				resistencia -= 4;
 				vida -= 1;

@@ -194,13 +194,15 @@ GetComponent<EnemyAnimator> ().timers [10] = jumpbacktimer;
 inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
 
-// Timers are zeroed while control is off, so no action resumes when control returns.
+// Timers are zeroed and the attacking flag released while control is off, so no action resumes
+// when control returns.
 if (!control) {
 dashtimer = 0;
 combotimer = 0;
 especialtimer = 0;
 scapetimer = 0;
 kiblasttimer = 0;
+atacando = false;
 }
 
 myTransform = transform;
@@ -826,6 +828,7 @@ jumpbacktimer = 0;
 scapetimer = 0;
 dasheffectobj.active = false;
 Berserker = 0;
+atacando = false;
 resistencia = resistencia - 4;
 vida = vida - 1;
 hits = hits + 1;

@@ -226,13 +226,14 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 		//Quando o inimigo estiver impactado sua roda da sorte ira parar e pausar os timers das habilidades
 		if (control == false)
 		{
-			// Losing control cancels any attack in progress by zeroing its timer. Jump-back,
-			// knockback and slide keep counting.
+			// Losing control cancels any attack in progress by zeroing its timer and releasing the
+			// attacking flag. Jump-back, knockback and slide keep counting.
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		//pega as variáveis de transform para atribuir posições e movimentações
@@ -943,6 +944,7 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 				dasheffectobj.active =false;
 				
 				Berserker = 0;
+				atacando = false;
 
 
 				//Desconto de vida e resistência e faz o inimigo se deslocar para tras pela variável de volta

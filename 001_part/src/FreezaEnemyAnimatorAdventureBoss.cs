@@ -230,8 +230,8 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-		// While not in control, pending attack timers are cleared so nothing fires when control
-		// returns.
+		// While not in control, pending attack timers are cleared and the attacking flag is
+		// released so nothing fires when control returns.
 		if(!control)
 		{
 			dashtimer = 0;
@@ -243,6 +243,7 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 			scapetimer = 0;
 
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 
@@ -973,6 +974,7 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 				dasheffectobj.active = false;
 
 				Berserker = 0;
+				atacando = false;
 
 				resistencia -= 4;
 

@@ -194,7 +194,7 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 		// from the stored value.
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		// While control is off (spawn delay, stagger, falling), pending attack timers are cleared
-		// every step, so no attack resumes afterwards.
+		// and the attacking flag released every step, so no attack resumes afterwards.
 		if (!control)
 		{
 			dashtimer = 0;
@@ -202,6 +202,7 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -775,6 +776,7 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

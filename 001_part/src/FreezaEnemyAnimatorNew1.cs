@@ -118,14 +118,15 @@ public class FreezaEnemyAnimatorNew1 : MonoBehaviour {
 		// total, which other instances may also write.
 		inimigosmortos = PlayerPrefs.GetInt ("InimigosMortos");
 
-		// While control is off, pending combo, dash, special, escape and blast timers are dropped,
-		// so no attack resumes when control returns.
+		// While control is off, pending combo, dash, special, escape and blast timers are dropped
+		// and the attacking flag released, so no attack resumes when control returns.
 		if (control == false){
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -849,6 +850,7 @@ if(colliderTrigger.gameObject.name == "KiBlastStun"){
 			scapetimer = 0;
 			dasheffectobj.active = false;
 			Berserker = 0;
+			atacando = false;
 
 			resistencia -= 4;
 			vida--;

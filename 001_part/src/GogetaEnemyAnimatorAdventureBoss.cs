@@ -77,13 +77,14 @@ public class GogetaEnemyAnimatorAdventureBoss : MonoBehaviour
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
         if (control == false)
         {
-            // Out of control, the attack and escape timers are zeroed so nothing resumes mid-way
-            // when control returns.
+            // Out of control, the attack and escape timers are zeroed and the attacking flag is
+            // released so nothing resumes mid-way when control returns.
             dashtimer = 0;
             combotimer = 0;
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
         myTransform = transform;
         disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -1080,6 +1081,7 @@ public class GogetaEnemyAnimatorAdventureBoss : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia -= 4;
                     vida -= 1;
                     hits++;

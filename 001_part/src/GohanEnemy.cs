@@ -624,6 +624,7 @@ public class GohanEnemy : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				if (resistencia > 0) {
 					anim.CrossFade ("HitImpact", 0.3f, PlayMode.StopSameLayer);
 				}
