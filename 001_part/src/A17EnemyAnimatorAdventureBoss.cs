@@ -171,10 +171,10 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-        // While not in control, the pending attack and escape timers are cleared and the attacking
-        // flag is released every tick, so a stagger or guard break cancels them. jumpbacktimer and
-        // the recovery timer are left running.
-        if (control == false)
+        // While not in control (intro, recovery, fall, death), the pending attack and escape timers
+        // are cleared and the attacking flag is released every tick, so a stagger or guard break
+        // cancels them. jumpbacktimer and the recovery timer are left running.
+        if (control == false || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;

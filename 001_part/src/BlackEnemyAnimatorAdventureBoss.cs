@@ -228,9 +228,9 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
         }
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // Without control, pending attacks are cleared and the attacking flag is released so none
-        // resumes mid-way when control returns.
-        if (!control)
+        // Without control (intro, recovery, fall, death), pending attacks are cleared and the
+        // attacking flag is released so none resumes mid-way when control returns.
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;

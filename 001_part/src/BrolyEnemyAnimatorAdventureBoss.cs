@@ -163,7 +163,7 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 	
-		if(control==false){
+		if(control==false || caindo || destroyed || recomporresisttimer > 0){
 			dashtimer = 0;
 			combotimer = 0;
 			especialtimer = 0;

@@ -145,7 +145,7 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 	inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		// With control off, the attack timers are zeroed and the attacking flag is released each
 		// step, so no attack movement continues during the intro, recovery, a fall or death.
-		if(control==false)
+		if(control==false || caindo || destroyed || recomporresisttimer > 0)
 		{
 			dashtimer = 0;
 			combotimer = 0;

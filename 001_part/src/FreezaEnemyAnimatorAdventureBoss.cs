@@ -230,9 +230,9 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 
-		// While not in control, pending attack timers are cleared and the attacking flag is
-		// released so nothing fires when control returns.
-		if(!control)
+		// While not in control (intro, recovery, fall, death), pending attack timers are cleared
+		// and the attacking flag is released so nothing fires when control returns.
+		if(!control || caindo || destroyed || recomporresisttimer > 0)
 		{
 			dashtimer = 0;
 

@@ -75,10 +75,10 @@ public class GogetaEnemyAnimatorAdventureBoss : MonoBehaviour
             GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
         }
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        if (control == false)
+        if (control == false || caindo || destroyed || recomporresisttimer > 0)
         {
-            // Out of control, the attack and escape timers are zeroed and the attacking flag is
-            // released so nothing resumes mid-way when control returns.
+            // Out of control (intro, recovery, fall, death), the attack and escape timers are zeroed
+            // and the attacking flag is released so nothing resumes mid-way when control returns.
             dashtimer = 0;
             combotimer = 0;
             especialtimer = 0;
