@@ -692,10 +692,11 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
 
     /// <summary>
     /// Runs as a coroutine. hits allows one hit per contact window. The window closes 0.05 seconds
-    /// after the handler ends, or about 1.05 seconds for ImpulsePunch.
+    /// after the handler that opened it ends, or about 1.05 seconds for ImpulsePunch.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtEntry = hits;
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
             // Going out of the arena counts one kill into the shared saved total, starts the fall,
@@ -783,7 +784,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtEntry) hits = 0;
     }
 
 

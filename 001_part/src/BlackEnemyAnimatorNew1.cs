@@ -550,6 +550,7 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 		};
 }
 	public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger){
+		int hitsAtEntry=hits;
 		// hits gates a trigger so it counts once. A fall adds one kill, saves it, and destroys the
 		// enemy 1 second later while it tips over.
 		if(colliderTrigger.gameObject.tag=="DeadZone" && hits<1){
@@ -607,9 +608,9 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 				movetoback=movetobackcooldown[1];
 			};
 		};
-		// Other hits are accepted again 0.05 seconds after this trigger.
+		// Other hits are accepted again 0.05 seconds after the trigger that took the hit.
 		yield return new WaitForSeconds(0.05f);
-		hits=0;
+		if(hits>hitsAtEntry)hits=0;
 	}
 	public virtual void Combo () {
 		// inattacktimer matches the combo length, which blocks walking and turning toward the

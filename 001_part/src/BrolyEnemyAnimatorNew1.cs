@@ -756,11 +756,12 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity runs this as a coroutine. hits blocks further hits until the 0.05 s wait at the end,
-    /// or about 1.05 s after an ImpulsePunch because of its inner wait.
+    /// Unity runs this as a coroutine. hits blocks further hits until the 0.05 s wait at the end of
+    /// the trigger that set it, or about 1.05 s after an ImpulsePunch because of its inner wait.
     /// </summary>
     public virtual System.Collections.IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtEntry = hits;
         // hits < 1 makes the defeat count and save happen once, even if the dead zone is touched
         // again before the object is destroyed a second later.
         if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -830,7 +831,7 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtEntry) hits = 0;
     }
 
     /// <summary>

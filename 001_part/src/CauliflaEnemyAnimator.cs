@@ -540,11 +540,12 @@ public class CauliflaEnemyAnimator : MonoBehaviour
 
     /// <summary>
     /// Unity runs an IEnumerator OnTriggerEnter as a coroutine. hits lets only one hit count per
-    /// contact window. It is reset 0.05 s after the trigger, or about 1.05 s after for
+    /// contact window. The trigger that set it resets it 0.05 s later, or about 1.05 s later for
     /// ImpulsePunch, which waits first.
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtEntry = hits;
         // hits<1 keeps one contact from counting the same kill twice. The object is destroyed 1 s
         // later.
         if(colliderTrigger.gameObject.tag == "DeadZone" && hits<1)
@@ -627,7 +628,7 @@ public class CauliflaEnemyAnimator : MonoBehaviour
                 }
         }
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtEntry) hits = 0;
     }
     /// <summary>
     /// inattacktimer matches combotimer, so free movement and turning stay blocked during the

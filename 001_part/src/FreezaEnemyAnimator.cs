@@ -846,6 +846,7 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 	//Função chamada quando o player entra em contato com o inimigo
 	//Função que verifica todos os ataques que o player podem causar no inimigo e seus efeitos em cada um deles
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsAtEntry = hits;
 
 		//Se a colisão for no ponto de morte do mapa, 
 		//Setar apenas para colisão com o PlayerPrefs
@@ -959,9 +960,9 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 
 		//Delay para finalizar 
 		yield return new WaitForSeconds(0.05f);
-		// hits is a lock shared by all hit types. Any hit sets it, and it is cleared here, after
-		// the waits above.
-		hits = 0;
+		// hits is a lock shared by all hit types. Any hit sets it, and the trigger that set it
+		// clears it here, after the waits above.
+		if (hits > hitsAtEntry) hits = 0;
 
 	
 

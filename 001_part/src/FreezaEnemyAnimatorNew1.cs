@@ -770,6 +770,7 @@ if(control == true){
 
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+	int hitsAtEntry = hits;
 
 	// The hits guard makes one fall count once, even if the dead zone fires more triggers in the
 	// same moment.
@@ -863,10 +864,10 @@ if(colliderTrigger.gameObject.name == "KiBlastStun"){
 
 			}
 
-		// Any trigger clears hits after 0.05 s, so hit triggers inside that window count as one
-		// hit. After ImpulsePunch the clear comes about 1.05 s later.
+		// The trigger that set hits clears it after 0.05 s, so hit triggers inside that window
+		// count as one hit. After ImpulsePunch the clear comes about 1.05 s later.
 		yield return new WaitForSeconds(0.05f);
-			hits = 0;
+			if (hits > hitsAtEntry) hits = 0;
 
 	}
 
