@@ -108,6 +108,7 @@ public class A18EnemyAnimator : MonoBehaviour
     public GameObject speedbody;
     public int inimigosmortos;
     public int hits;
+    private bool deadZoneCounted;
 
     /// <summary>
     /// Coroutine. The enemy is inert for its first 2 seconds, and FixedUpdate keeps the attack
@@ -850,12 +851,13 @@ public class A18EnemyAnimator : MonoBehaviour
     public virtual System.Collections.IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         var hitsAtEntry = hits;
-        // Counts the kill once and sets hits, so the hit checks below skip this enter. The object
-        // is removed 1 s later.
+        // Counts the kill once, as deadZoneCounted records, and sets hits, so the hit checks below
+        // skip this enter. The object is removed 1 s later.
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
-            if (hits < 1)
+            if (!deadZoneCounted)
             {
+                deadZoneCounted = true;
                 hits++;
                 inimigosmortos++;
                 PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -701,7 +701,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
         {
             // Going out of the arena counts one kill into the shared saved total, starts the fall,
             // and removes the object after 1 second.
-            if (hits < 1)
+            if (caindo == false)
             {
                 hits++;
 

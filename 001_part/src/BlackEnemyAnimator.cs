@@ -98,6 +98,7 @@ public class BlackEnemyAnimator : MonoBehaviour
 
     public int inimigosmortos;
     public int hits;
+    private bool deadZoneCounted;
 
     /// <summary>
     /// Needs an object tagged Player. Gives a random facing, full resistance, and 2 s without
@@ -554,8 +555,9 @@ public class BlackEnemyAnimator : MonoBehaviour
     {
         int hitsAtEntry = hits;
         // Counts the kill only once, stores it in PlayerPrefs, and removes the fighter after 1 s.
-        if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+        if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
         {
+            deadZoneCounted = true;
             hits += 1;
             inimigosmortos += 1;
             PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -551,9 +551,9 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 }
 	public virtual IEnumerator OnTriggerEnter (Collider colliderTrigger){
 		int hitsAtEntry=hits;
-		// hits gates a trigger so it counts once. A fall adds one kill, saves it, and destroys the
+		// caindo gates a fall so it counts once. A fall adds one kill, saves it, and destroys the
 		// enemy 1 second later while it tips over.
-		if(colliderTrigger.gameObject.tag=="DeadZone" && hits<1){
+		if(colliderTrigger.gameObject.tag=="DeadZone" && !caindo){
 			hits+=1;
 			inimigosmortos+=1;
 			PlayerPrefs.SetInt("InimigosMortos",inimigosmortos);

@@ -76,6 +76,7 @@ public class BrolyEnemyAnimator : MonoBehaviour
 	public GameObject speedbody;
 	public int inimigosmortos;
 	public int hits;
+	private bool deadZoneCounted;
 
 	public BrolyEnemyAnimator()
 	{
@@ -610,10 +611,11 @@ public class BrolyEnemyAnimator : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtEntry = hits;
-		// hits < 1 stops one death from being counted twice. The count persists through
+		// deadZoneCounted stops one death from being counted twice. The count persists through
 		// PlayerPrefs.
-		if(((string)((Component)colliderTrigger).gameObject.tag) == "DeadZone" && hits < 1)
+		if(((string)((Component)colliderTrigger).gameObject.tag) == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -762,9 +762,9 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
     public virtual System.Collections.IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         int hitsAtEntry = hits;
-        // hits < 1 makes the defeat count and save happen once, even if the dead zone is touched
+        // caindo makes the defeat count and save happen once, even if the dead zone is touched
         // again before the object is destroyed a second later.
-        if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+        if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
         {
             hits++;
             inimigosmortos++;

@@ -77,6 +77,7 @@ public class CauliflaEnemyAnimator : MonoBehaviour
     public GameObject speedbody;
     public int inimigosmortos;
     public int hits;
+    private bool deadZoneCounted;
     
     /// <summary>
     /// As a coroutine, Start holds control off for the first 2 seconds. FixedUpdate zeroes the
@@ -546,10 +547,11 @@ public class CauliflaEnemyAnimator : MonoBehaviour
     public IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         int hitsAtEntry = hits;
-        // hits<1 keeps one contact from counting the same kill twice. The object is destroyed 1 s
-        // later.
-        if(colliderTrigger.gameObject.tag == "DeadZone" && hits<1)
+        // deadZoneCounted keeps one contact from counting the same kill twice. The object is
+        // destroyed 1 s later.
+        if(colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
         {
+            deadZoneCounted = true;
             hits += 1;
             inimigosmortos += 1;
             PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -580,7 +580,7 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 		int hitsAtEntry = hits;
 		// The DeadZone counts the defeat once, saves it, starts the fall, and removes the enemy
 		// after 1 second.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
+		if (colliderTrigger.gameObject.tag == "DeadZone" && caindo == false){
 			hits += 1;
 			inimigosmortos += 1;
 			PlayerPrefs.SetInt ("InimigosMortos", inimigosmortos);

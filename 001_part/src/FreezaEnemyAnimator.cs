@@ -157,6 +157,7 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 	/// ignored.
 	/// </summary>
 	public int hits;
+	private bool deadZoneCounted;
 
 
 
@@ -850,10 +851,10 @@ public class FreezaEnemyAnimator : MonoBehaviour {
 
 		//Se a colisão for no ponto de morte do mapa, 
 		//Setar apenas para colisão com o PlayerPrefs
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if(colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
-			// hits < 1 lets only the first DeadZone contact count a kill before the reset at the
-			// end of this coroutine.
+			// deadZoneCounted lets only the first DeadZone contact count a kill.
+			deadZoneCounted = true;
 			hits ++;
 			inimigosmortos ++;
 			PlayerPrefs.SetInt ("InimigosMortos", inimigosmortos);

@@ -772,9 +772,9 @@ if(control == true){
 	{
 	int hitsAtEntry = hits;
 
-	// The hits guard makes one fall count once, even if the dead zone fires more triggers in the
+	// The caindo guard makes one fall count once, even if the dead zone fires more triggers in the
 	// same moment.
-	if (colliderTrigger.gameObject.tag == "DeadZone" && hits <1){
+	if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo){
 		
 			hits ++;
 	inimigosmortos ++;
