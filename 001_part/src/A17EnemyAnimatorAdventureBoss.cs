@@ -196,10 +196,10 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
             transform.position = new Vector3(transform.position.x, -1.53f, transform.position.z);
         }
 
-        // Clearing the x and z quaternion components leaves only y and w, a rotation about the up
-        // axis, so physics or look rotations cannot tilt the boss.
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-        transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        // Except while falling, clearing the x and z quaternion components leaves only y and w, a
+        // rotation about the up axis, so physics or look rotations cannot tilt the boss.
+        if (!caindo) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+        if (!caindo) transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
 
         // Falling. The direction latches on the first tick: 1 tips forward when not staggered, 2
         // tips backward after a hit or on death. It keeps that direction until caidoDirection is

@@ -168,7 +168,7 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 		zrotq = transform.rotation;
 		float zf;
 		zf = zrot;
-		zrotq.z = zf;
+		if (!caindo) zrotq.z = zf;
 		transform.rotation = zrotq;
 		int xzrot;
 		xzrot = 0;
@@ -176,7 +176,7 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 		xzrotq = transform.rotation;
 		float xzf;
 		xzf = xzrot;
-		xzrotq.x = xzf;
+		if (!caindo) xzrotq.x = xzf;
 		transform.rotation = xzrotq;
 		// The fall direction is chosen once: 1 tips forward if there is no knockback, 2 tips
 		// backward if knocked back or destroyed. Holding movetoback at 1 keeps the backward branch

@@ -166,8 +166,8 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
             gameObject.transform.position = (new Vector3(gameObject.transform.position.x, -1.53f, gameObject.transform.position.z));
         }
 
-        gameObject.transform.rotation = (new Quaternion(gameObject.transform.rotation.x, gameObject.transform.rotation.y, (0), gameObject.transform.rotation.w));
-        gameObject.transform.rotation = (new Quaternion(0, gameObject.transform.rotation.y, gameObject.transform.rotation.z, gameObject.transform.rotation.w));
+        if (!caindo) gameObject.transform.rotation = (new Quaternion(gameObject.transform.rotation.x, gameObject.transform.rotation.y, (0), gameObject.transform.rotation.w));
+        if (!caindo) gameObject.transform.rotation = (new Quaternion(0, gameObject.transform.rotation.y, gameObject.transform.rotation.z, gameObject.transform.rotation.w));
         if (caindo)
         {
             control = false;

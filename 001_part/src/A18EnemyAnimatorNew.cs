@@ -173,10 +173,10 @@ public class A18EnemyAnimatorNew : MonoBehaviour
         // this level.
         if(!caindo)
             transform.position = new Vector3 (transform.position.x, -1.53f, transform.position.z);
-        // These set raw quaternion components, not Euler angles. Zeroing x and z each step leaves
-        // only a turn about the vertical axis.
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-        transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        // These set raw quaternion components, not Euler angles. Zeroing x and z each step except
+        // while falling leaves only a turn about the vertical axis.
+        if(!caindo) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+        if(!caindo) transform.rotation = new Quaternion(0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
         if(caindo)
         {
             control = false;

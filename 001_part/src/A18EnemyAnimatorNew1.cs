@@ -168,7 +168,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
         flatRotation = transform.rotation;
         float rotationZ;
         rotationZ = resetZ;
-        flatRotation.z = rotationZ;
+        if (!caindo) flatRotation.z = rotationZ;
         transform.rotation = flatRotation;
         int resetX;
         Quaternion levelRotation;
@@ -176,7 +176,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
         levelRotation = transform.rotation;
         float rotationX;
         rotationX = resetX;
-        levelRotation.x = rotationX;
+        if (!caindo) levelRotation.x = rotationX;
         transform.rotation = levelRotation;
         //Reseta a rotação
 

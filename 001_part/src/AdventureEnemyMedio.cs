@@ -237,18 +237,19 @@ public class AdventureEnemyMedio : MonoBehaviour
 				transform.position		=	groundpos;
 			}
 			
-			// Clears the z, then the x, component of the rotation quaternion, not Euler angles.
+			// Except while falling, clears the z, then the x, component of the rotation quaternion,
+			// not Euler angles.
 			// The rotation is re-read between the two so the second clear works on the stored
 			// value.
 			Quaternion	uprightrot	=	transform.rotation;
 			
-			uprightrot.z			=	0;
+			if(!caindo) uprightrot.z	=	0;
 			
 			transform.rotation		=	uprightrot;
 			
 			uprightrot				=	transform.rotation;
 			
-			uprightrot.x			=	0;
+			if(!caindo) uprightrot.x	=	0;
 			
 			transform.rotation		=	uprightrot;
 			

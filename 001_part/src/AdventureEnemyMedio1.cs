@@ -72,13 +72,13 @@ public class AdventureEnemyMedio1 : MonoBehaviour
             groundPosition.y = -1.53f;
             transform.position = groundPosition;
         }
-        // Zeroing the x and z quaternion components leaves only a rotation about the vertical
-        // axis, so the enemy never stays pitched or rolled.
+        // Except while falling, zeroing the x and z quaternion components leaves only a rotation
+        // about the vertical axis, so the enemy never stays pitched or rolled.
         Quaternion uprightRotation = transform.rotation;
-        uprightRotation.z = 0;
+        if (!caindo) uprightRotation.z = 0;
         transform.rotation = uprightRotation;
         uprightRotation = transform.rotation;
-        uprightRotation.x = 0;
+        if (!caindo) uprightRotation.x = 0;
         transform.rotation = uprightRotation;
         if (caindo)
         {

@@ -263,13 +263,13 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
         var flatZ = 0;
         var rotationZ = transform.rotation;
         var zValue = flatZ;
-        rotationZ.z = zValue;
+        if (!caindo) rotationZ.z = zValue;
         var newRotationZ = rotationZ;
         transform.rotation = newRotationZ;
         var flatX = 0;
         var rotationX = transform.rotation;
         var xValue = flatX;
-        rotationX.x = xValue;
+        if (!caindo) rotationX.x = xValue;
         var newRotationX = rotationX;
         transform.rotation = newRotationX;
         // Falling direction is latched the first time: forward (1) when no knockback is running,

@@ -141,14 +141,14 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 			transform.position=on;
 		}
 		int or = 0;
- 		// Zeroing the x and z rotation components keeps the enemy upright, leaving only its
- 		// heading.
+ 		// Except while falling, zeroing the x and z rotation components keeps the enemy upright,
+ 		// leaving only its heading.
  		Quaternion sk= transform.rotation;
-		sk.z= or;
+		if(!caindo)sk.z= or;
 		transform.rotation=sk;
 		int add = 0;
 		Quaternion and= transform.rotation;
-		and.x= add;
+		if(!caindo)and.x= add;
 		transform.rotation=and;
 		// caidoDirection is chosen on the first falling step and then kept. It is 1, tipping
 		// forward, when there is no knockback. It is 2, tipping backward, when the enemy is

@@ -185,15 +185,15 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 		}
 
 		int sk= 0;
-		// Zeroing the raw quaternion x and z components, not Euler angles, leaves rotation about Y
-		// only.
+		// Except while falling, zeroing the raw quaternion x and z components, not Euler angles,
+		// leaves rotation about Y only.
 		var tmpQuaternion = transform.rotation;
-		tmpQuaternion.z = sk;
+		if(!caindo)tmpQuaternion.z = sk;
 		transform.rotation = tmpQuaternion;
 
 		int ac = 0;
 		tmpQuaternion = transform.rotation;
-		tmpQuaternion.x = ac;
+		if(!caindo)tmpQuaternion.x = ac;
 		transform.rotation = tmpQuaternion;
 
 		// caidoDirection is chosen once. It is 1 (fall forward) if there is no knockback,

@@ -249,13 +249,13 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
         zeroZ = 0;
         rotationNoZ = transform.rotation;
         float rotationZ;
-        rotationNoZ.z = rotationZ = zeroZ;
+        if (!caindo) rotationNoZ.z = rotationZ = zeroZ;
         Quaternion flattenedRotationZ;
         transform.rotation = flattenedRotationZ = rotationNoZ;
         zeroX = 0;
         rotationNoX = transform.rotation;
         float rotationX;
-        rotationNoX.x = rotationX = zeroX;
+        if (!caindo) rotationNoX.x = rotationX = zeroX;
         Quaternion flattenedRotationX;
         transform.rotation = flattenedRotationX = rotationNoX;
         if (caindo)

@@ -216,8 +216,8 @@ if (!caindo) {
 transform.position = new Vector3 (transform.position.x , -1.53f , transform.position.z);
 }
 
-transform.rotation = new Quaternion (transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
-transform.rotation  = new Quaternion (0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+if (!caindo) transform.rotation = new Quaternion (transform.rotation.x, transform.rotation.y, 0, transform.rotation.w);
+if (!caindo) transform.rotation  = new Quaternion (0, transform.rotation.y, transform.rotation.z, transform.rotation.w);
 
 // caidoDirection is chosen once when the fall starts: 1 falls forward, and 2 falls backward if
 // knocked back or destroyed. After that it stays fixed.

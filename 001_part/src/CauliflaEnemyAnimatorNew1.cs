@@ -141,11 +141,11 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 		}
 		int rotz = 0;
 		Quaternion rotation4 = this.transform.rotation;
-		rotation4.z = rotz;
+		if (!caindo) rotation4.z = rotz;
 		transform.rotation = rotation4;
 		int rotx = 0;
 		Quaternion rotation5 = this.transform.rotation;
-		rotation5.x = rotx;
+		if (!caindo) rotation5.x = rotx;
 		transform.rotation = rotation5;
 		if (caindo) {
 			control = false;

@@ -264,12 +264,13 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 
 		int z = 0;
 
-		// Zeroes the x and z quaternion components to keep the rotation about the vertical axis.
-		transform.rotation = transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, z, transform.rotation.w);
+		// Except while falling, zeroes the x and z quaternion components to keep the rotation about
+		// the vertical axis.
+		if (!caindo) transform.rotation = transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, z, transform.rotation.w);
 
 		int x = 0;
 
-		transform.rotation = transform.rotation = new Quaternion(x, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+		if (!caindo) transform.rotation = transform.rotation = new Quaternion(x, transform.rotation.y, transform.rotation.z, transform.rotation.w);
 
 
 

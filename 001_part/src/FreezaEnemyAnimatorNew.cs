@@ -215,14 +215,17 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 			float num = ( vector.y = y);
 			Vector3 vector2 = (transform.position = vector);
 		}
-		int sk = 0;
-		Quaternion rotation = transform.rotation;
-		float num2 = ( rotation.z = sk);
-		Quaternion quaternion = (transform.rotation = rotation);
-		int num3 = 0;
-		Quaternion rotation2 = transform.rotation;
-		float num4 = ( rotation2.x = num3);
-		Quaternion quaternion2 = (transform.rotation = rotation2);
+		if (!caindo)
+		{
+			int sk = 0;
+			Quaternion rotation = transform.rotation;
+			float num2 = ( rotation.z = sk);
+			Quaternion quaternion = (transform.rotation = rotation);
+			int num3 = 0;
+			Quaternion rotation2 = transform.rotation;
+			float num4 = ( rotation2.x = num3);
+			Quaternion quaternion2 = (transform.rotation = rotation2);
+		}
 		// caidoDirection is chosen once per fall. It tips forward when there is no knockback, and
 		// falls backwards when there is knockback or the enemy is destroyed. Setting movetoback to
 		// 1 each step keeps the backward branch selected.

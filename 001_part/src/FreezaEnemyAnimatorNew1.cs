@@ -144,10 +144,10 @@ public class FreezaEnemyAnimatorNew1 : MonoBehaviour {
 		}
 
 		Quaternion rotZ = transform.rotation;
-		rotZ.z = 0;
+		if (!caindo) rotZ.z = 0;
 		transform.rotation = rotZ;
 		Quaternion rotX = transform.rotation;
-		rotX.x = 0;
+		if (!caindo) rotX.x = 0;
 		transform.rotation = rotX;
 
 		if (caindo == true){

@@ -104,14 +104,14 @@ public class GogetaEnemyAnimatorAdventureBoss : MonoBehaviour
         var flatRotation = transform.rotation; 
         float rotationZ;
         rotationZ = zeroZ;
-        flatRotation.z = rotationZ;
+        if (!caindo) flatRotation.z = rotationZ;
         transform.rotation = flatRotation;
         int zeroX;
         zeroX = 0;
         var uprightRotation = transform.rotation; 
         float rotationX;
         rotationX = zeroX;
-        uprightRotation.x = rotationX;
+        if (!caindo) uprightRotation.x = rotationX;
         transform.rotation = uprightRotation;
         if (caindo == true)
         {

@@ -219,15 +219,15 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 		}
 
 		
-		// Zeroing the x and z quaternion components leaves a turn about the vertical axis only,
-		// keeping the body upright.
+		// Except while falling, zeroing the x and z quaternion components leaves a turn about the
+		// vertical axis only, keeping the body upright.
 		var rotmax = 0;
 		var tortacax = transform.rotation;
-		tortacax.z = rotmax;
+		if (!caindo) tortacax.z = rotmax;
 		transform.rotation = tortacax;
 		var rotmax2 =0f;
 			var torta = transform.rotation;
-			torta.x = rotmax2;
+			if (!caindo) torta.x = rotmax2;
 			transform.rotation = torta;
 			
 		if (caindo) {
