@@ -218,6 +218,16 @@ namespace Game.Tests
         [InlineData(typeof(PiccoloEnemyAnimatorNew1))]
         [InlineData(typeof(TenShinHanEnemyAnimator))]
         [InlineData(typeof(TenShinHanEnemyAnimatorNew1))]
+        [InlineData(typeof(A18EnemyAnimator))]
+        [InlineData(typeof(A18EnemyAnimatorNew1))]
+        [InlineData(typeof(BlackEnemyAnimator))]
+        [InlineData(typeof(BlackEnemyAnimatorNew1))]
+        [InlineData(typeof(BrolyEnemyAnimator))]
+        [InlineData(typeof(BrolyEnemyAnimatorNew1))]
+        [InlineData(typeof(CauliflaEnemyAnimator))]
+        [InlineData(typeof(CauliflaEnemyAnimatorNew1))]
+        [InlineData(typeof(FreezaEnemyAnimator))]
+        [InlineData(typeof(FreezaEnemyAnimatorNew1))]
         public void AFallWhileAPunchIsStillBeingTakenCountsTheKillAndRemovesTheEnemy(Type type)
         {
             Player(10f);
@@ -324,6 +334,23 @@ namespace Game.Tests
         [InlineData(typeof(KyabeEnemyAnimatorNew), "ImpulseEspecial")]
         [InlineData(typeof(MiraiTrunksEnemyAnimatorNew), "ImpulseEspecial")]
         [InlineData(typeof(TenShinHanEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(A17EnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(A18EnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(A18EnemyAnimatorNew1), "ImpulseEspecial")]
+        [InlineData(typeof(AdventureEnemyMedio), "ImpulseEspecial")]
+        [InlineData(typeof(AdventureEnemyMedio1), "ImpulseEspecial")]
+        [InlineData(typeof(BlackEnemyAnimatorNew1), "ImpulseEspecial")]
+        [InlineData(typeof(BrolyEnemyAnimatorNew1), "ImpulseEspecial")]
+        [InlineData(typeof(CauliflaEnemyAnimator), "ImpulseEspecial")]
+        [InlineData(typeof(CauliflaEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(FreezaEnemyAnimator), "ImpulseEspecial")]
+        [InlineData(typeof(FreezaEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(FreezaEnemyAnimatorNew1), "ImpulseEspecial")]
+        [InlineData(typeof(A18EnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(BlackEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(BrolyEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(CauliflaEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(FreezaEnemyAnimatorNew1), "ImpulsePunch")]
         public void AnEnemyHitOutOfItsComboAttacksAgain(Type type, string attack)
         {
             Player(3f);
@@ -363,6 +390,12 @@ namespace Game.Tests
         [InlineData(typeof(PiccoloEnemyAnimatorNew1))]
         [InlineData(typeof(TenShinHanEnemyAnimator))]
         [InlineData(typeof(TenShinHanEnemyAnimatorNew1))]
+        [InlineData(typeof(A18EnemyAnimatorNew1))]
+        [InlineData(typeof(BlackEnemyAnimatorNew1))]
+        [InlineData(typeof(BrolyEnemyAnimatorNew1))]
+        [InlineData(typeof(CauliflaEnemyAnimator))]
+        [InlineData(typeof(FreezaEnemyAnimator))]
+        [InlineData(typeof(FreezaEnemyAnimatorNew1))]
         public void APunchStunLetsNoOtherHitInUntilItEnds(Type type)
         {
             Player(10f);
