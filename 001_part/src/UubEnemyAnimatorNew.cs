@@ -229,14 +229,14 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 		transform.position = new Vector3(transform.position.x,-1.53f,transform.position.z);
 		}
 
-		// Zeroing the quaternion's x and z leaves only a turn about the up axis, which keeps the
-		// enemy upright.
+		// Except while falling, zeroing the quaternion's x and z leaves only a turn about the up
+		// axis, which keeps the enemy upright.
 		Quaternion flatRotation = transform.rotation;
-		flatRotation.z = 0;
+		if(!caindo) flatRotation.z = 0;
 		transform.rotation = flatRotation;
 		
 		flatRotation = transform.rotation;
-		flatRotation.x = 0;
+		if(!caindo) flatRotation.x = 0;
 		transform.rotation = flatRotation;
 
 

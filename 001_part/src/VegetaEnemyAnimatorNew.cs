@@ -205,13 +205,13 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 			transform.position = position;
 		}
 
-		// Drops the x and z components so the enemy stays upright. The fall tilt below is applied
-		// after this.
+		// Except while falling, drops the x and z components so the enemy stays upright, so the
+		// fall tilt below can accumulate.
 		Quaternion flatRotation = transform.rotation;
-		flatRotation.z = 0;
+		if (!caindo) flatRotation.z = 0;
 		transform.rotation = flatRotation;
 		flatRotation = transform.rotation;
-		flatRotation.x = 0;
+		if (!caindo) flatRotation.x = 0;
 		transform.rotation = flatRotation;
 
 		// caidoDirection 0 means no direction chosen yet. The first choice is kept: 1 falls

@@ -221,10 +221,10 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 			transform.position = position;
 		}
 		Quaternion rotation = transform.rotation;
-		rotation.z = 0f;
+		if (!caindo) rotation.z = 0f;
 		transform.rotation = rotation;
 		Quaternion rotationX = transform.rotation;
-		rotationX.x = 0f;
+		if (!caindo) rotationX.x = 0f;
 		transform.rotation = rotationX;
 		// Fall direction is chosen once: 1 falls forward, 2 falls back when knocked back or
 		// destroyed. Direction 2 holds movetoback at 1, so knock-back keeps running.

@@ -180,16 +180,16 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
         }
         var _z = 0;
 
-        // These are quaternion components, not angles in degrees. Zeroing x and z leaves only the
-        // rotation about y.
+        // These are quaternion components, not angles in degrees. Except while falling, zeroing x
+        // and z leaves only the rotation about y.
         var rotation = transform.rotation;
-        rotation.z = _z;
+        if (!this.caindo) rotation.z = _z;
         transform.rotation = rotation;
 
         var _x = 0;
 
         rotation = transform.rotation;
-        rotation.x = _x;
+        if (!this.caindo) rotation.x = _x;
         transform.rotation = rotation;
 
         if (this.caindo)

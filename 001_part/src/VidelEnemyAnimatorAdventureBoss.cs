@@ -155,13 +155,13 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
             groundPosition.y = -1.53f;
             this.transform.position = groundPosition;
         }
-        // Clearing the quaternion's x and z components removes pitch and roll, leaving only a turn
-        // about the up axis.
+        // Except while falling, clearing the quaternion's x and z components removes pitch and
+        // roll, leaving only a turn about the up axis.
         UnityEngine.Quaternion uprightRotation = this.transform.rotation;
-        uprightRotation.z = 0;
+        if (!(caindo)) uprightRotation.z = 0;
         this.transform.rotation = uprightRotation;
         uprightRotation = this.transform.rotation;
-        uprightRotation.x = 0;
+        if (!(caindo)) uprightRotation.x = 0;
         this.transform.rotation = uprightRotation;
         if (caindo)
         {

@@ -142,12 +142,12 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
         {
             transform.position = new Vector3(transform.position.x, -1.53f, transform.position.z);
         }
-        // These zero the raw quaternion x and z components, not Euler angles, which holds the body
-        // close to upright about Y.
+        // Except while falling, these zero the raw quaternion x and z components, not Euler angles,
+        // which holds the body close to upright about Y.
         int AA = 0;
-        transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, AA, transform.rotation.w);
+        if (!caindo) transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, AA, transform.rotation.w);
         int AC = 0;
-        transform.rotation = new Quaternion(AC, transform.rotation.y, transform.rotation.z, transform.rotation.w);
+        if (!caindo) transform.rotation = new Quaternion(AC, transform.rotation.y, transform.rotation.z, transform.rotation.w);
         if (caindo)
         {
             control = false;

@@ -186,15 +186,15 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
             position2.y = y;
             transform.position = position2;
         }
-        // Zeroes the x and z components of the rotation so the body does not tilt. This runs
-        // before the falling block, so the tilt applied there stays in place until the next step.
+        // Except while falling, zeroes the x and z components of the rotation so the body does not
+        // tilt, so the tilt applied in the falling block accumulates.
         num10 = 0;
         rotation4 = transform.rotation;
-        rotation4.z = num10;
+        if (!caindo) rotation4.z = num10;
         transform.rotation = rotation4;
         num9 = 0;
         rotation3 = transform.rotation;
-        rotation3.x = num9;
+        if (!caindo) rotation3.x = num9;
         transform.rotation = rotation3;
         if (caindo)
         {

@@ -154,12 +154,13 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 			position.y = -1.53f;
 			transform.position = position;
 		}
-		// Zeroing the quaternion's x and z parts leaves a turn about the vertical axis only.
+		// Except while falling, zeroing the quaternion's x and z parts leaves a turn about the
+		// vertical axis only.
 		var rotation = transform.rotation;
-		rotation.z = 0;
+		if (!caindo) rotation.z = 0;
 		transform.rotation = rotation;
 		rotation = transform.rotation;
-		rotation.x = 0;
+		if (!caindo) rotation.x = 0;
 		transform.rotation = rotation;
 		if (caindo)
 		{

@@ -76,15 +76,15 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
             position.y = fixedHeight;
             transform.position = position;
         }
-        // Zeroing the quaternion's x and z leaves only a rotation about the vertical axis, keeping
-        // the body upright.
+        // Except while falling, zeroing the quaternion's x and z leaves only a rotation about the
+        // vertical axis, keeping the body upright.
         int zeroZ = 0;
         Quaternion rotation = transform.rotation;
-        rotation.z = zeroZ;
+        if (!caindo) rotation.z = zeroZ;
         transform.rotation = rotation;
         int zeroX = 0;
         Quaternion levelRotation = transform.rotation;
-        levelRotation.x = zeroX;
+        if (!caindo) levelRotation.x = zeroX;
         transform.rotation = levelRotation;
         // Falling off the arena. caidoDirection 0 means no fall direction has been chosen yet.
         // Once it is set to 1 (forward) or 2 (backward) it stays, so the fall keeps one direction.

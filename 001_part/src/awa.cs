@@ -154,10 +154,10 @@ public class awa : MonoBehaviour
 		// The raw quaternion components are zeroed, not Euler angles. Together with the ground
 		// pin, this keeps the body upright while it is not falling.
 		Quaternion flatRotation = transform.rotation;
-		flatRotation.z = 0;
+		if (caindo == false) flatRotation.z = 0;
 		transform.rotation = flatRotation;
 		flatRotation = transform.rotation;
-		flatRotation.x = 0;
+		if (caindo == false) flatRotation.x = 0;
 		transform.rotation = flatRotation;
 		if (caindo)
 		{

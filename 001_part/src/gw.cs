@@ -165,15 +165,15 @@ public class gw : MonoBehaviour
 			groundedPosition.y = groundHeight;
 			transform.position = groundedPosition;
 		}
-		// Clearing the z and then the x component of the rotation quaternion keeps the body
-		// upright after Slerp and LookRotation calls.
+		// Except while falling, clearing the z and then the x component of the rotation quaternion
+		// keeps the body upright after Slerp and LookRotation calls.
 		zeroZ = 0;
 		flatRotationZ = transform.rotation;
-		flatRotationZ.z = zeroZ;
+		if (!caindo) flatRotationZ.z = zeroZ;
 		transform.rotation = flatRotationZ;
 		zeroX = 0;
 		flatRotationX = transform.rotation;
-		flatRotationX.x = zeroX;
+		if (!caindo) flatRotationX.x = zeroX;
 		transform.rotation = flatRotationX;
 		if (caindo)
 		{
