@@ -153,9 +153,9 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
 
         }
         this.inimigosmortos = UnityEngine.PlayerPrefs.GetInt("InimigosMortos");
-        // While out of control the attack timers are zeroed, so no attack resumes halfway when
-        // control returns.
-        if (!this.control)
+        // While out of control (intro, stagger, fall, death) the attack timers are zeroed, so no
+        // attack resumes halfway when control returns.
+        if (!this.control || this.caindo || this.destroyed || this.recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;

@@ -135,10 +135,10 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
             this.GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
         }
         inimigosmortos = UnityEngine.PlayerPrefs.GetInt("InimigosMortos");
-        if (!(control))
+        if (!(control) || caindo || destroyed || recomporresisttimer > 0)
         {
-            // Without control, pending combo, dash, special, escape and blast are cancelled. Jump
-            // back and knockback keep their values.
+            // Without control (intro, stagger, fall, death), pending combo, dash, special, escape
+            // and blast are cancelled. Jump back and knockback keep their values.
             dashtimer = 0;
             combotimer = 0;
             especialtimer = 0;

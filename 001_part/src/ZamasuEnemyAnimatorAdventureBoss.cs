@@ -139,9 +139,9 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
         }
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // While control is off, the action timers are cleared, which cancels any running combo,
-        // dash, kiblast, special or escape.
-        if (!control)
+        // While control is off (intro, stagger, fall, death), the action timers are cleared, which
+        // cancels any running combo, dash, kiblast, special or escape.
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;

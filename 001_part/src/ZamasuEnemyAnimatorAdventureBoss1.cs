@@ -196,8 +196,9 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
         }
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // Without control, attack timers are zeroed so no chase resumes when control returns.
-        if (!control)
+        // Without control (intro, stagger, death), attack timers are zeroed so no chase resumes
+        // when control returns.
+        if (!control || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;
