@@ -150,6 +150,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
     public int inimigosmortos;
 
     public int hits;
+    private float stunTimer;
 
     public GameObject esfera;
 
@@ -177,7 +178,8 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        // This only switches control on. Stagger, hits and defeat switch it off elsewhere.
+        // This only switches control on. Stagger, defeat and a punch stun switch it off again each
+        // step.
         if (!GetComponent<InicialAnimAdventureMode>().active) control = true;
         if (control)
         {
@@ -193,6 +195,11 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
             GetComponent<EnemyAnimatorAdventure>().timers[8] = movetoback;
             GetComponent<EnemyAnimatorAdventure>().timers[9] = movetoback;
             GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
+        }
+        if (stunTimer > 0)
+        {
+            stunTimer -= Time.deltaTime;
+            control = false;
         }
 
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
@@ -619,6 +626,7 @@ public class ZamasuEnemyAnimatorAdventureBoss1 : MonoBehaviour
             if (Berserker == 0 && scapetimer == 0 && hits == 0 && colliderTrigger.gameObject.name == "ImpulsePunch")
             {
                 control = false;
+                stunTimer = 1f;
                 vida -= 1;
                 hits += 1;
                 GetComponent<EnemyAnimatorAdventure>().hit1 = true;
