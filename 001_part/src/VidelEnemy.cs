@@ -298,7 +298,6 @@ public class VidelEnemy : MonoBehaviour
                 {
                     especialtimer -= Time.deltaTime;
                     if (!(FEagleKick <= 0)) transform.Translate(Vector3.forward * Time.deltaTime * dashspeed * 2);
-                    especialtimer -= Time.deltaTime;
                     FEagleKick -= Time.deltaTime;
                 }
                 if (!(especialtimer >= 0))

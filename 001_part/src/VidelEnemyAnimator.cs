@@ -314,8 +314,6 @@ public class VidelEnemyAnimator : MonoBehaviour {
 			
 			if (control) {
 				if (especialtimer > 0) {
-					// especialtimer is reduced twice per step, so it lasts half of
-					// especialcooldown: with 4 it ends after 2 seconds.
 					especialtimer -= Time.deltaTime;
 					// Especial sets FEagleKick to 0.3 after its 1 second windup, giving a 0.3
 					// second lunge at twice dashspeed.
@@ -323,7 +321,6 @@ public class VidelEnemyAnimator : MonoBehaviour {
 						transform.Translate(Vector3.forward * Time.deltaTime * dashspeed * 2);
 					}
 					
-					especialtimer -= Time.deltaTime;
 					FEagleKick -= Time.deltaTime;
 				}
 				

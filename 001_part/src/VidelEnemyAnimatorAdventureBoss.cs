@@ -401,10 +401,6 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                     {
                         this.transform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * dashspeed * 2);
                     }
-                    // especialtimer is decremented twice per step, so it lasts half of
-                    // especialcooldown. With especialcooldown 4 it reaches zero after about 2 s,
-                    // while Especial waits the full 4 s before clearing the especial flag.
-                    especialtimer -= UnityEngine.Time.deltaTime;
                     FEagleKick -= UnityEngine.Time.deltaTime;
                 }
                 if (especialtimer < 0)

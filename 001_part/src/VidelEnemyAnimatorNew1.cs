@@ -404,13 +404,9 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
 
                 if (!(especialtimer <= 0)) if (Player != null) posplayer = Player.position;
 
-                // During FEagleKick the especialtimer is drained here as well as at 354, so it
-                // runs at double speed. For example, the 0.3 s kick uses up 0.6 s of
-                // especialtimer.
                 if (!(FEagleKick <= 0))
                 {
                     transform.Translate(Vector3.forward * Time.deltaTime * dashspeed * 2);
-                    especialtimer -= Time.deltaTime;
                     FEagleKick -= Time.deltaTime;
                 }
 
