@@ -213,6 +213,7 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 			especialtimer = 0f;
 			scapetimer = 0f;
 			kiblasttimer = 0f;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -795,6 +796,7 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

@@ -710,6 +710,7 @@ public class GokuEnemy:MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				if(resistencia > 0)
 					anim.CrossFade("HitImpact", (float)(0.3), PlayMode.StopAll);
 				resistencia -= 4;

@@ -53,6 +53,7 @@ public class GokuEnemyAnimator : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -567,6 +568,7 @@ transform.Translate( Vector3.forward * speed * Time.deltaTime);
     	dasheffectobj.SetActive(false);
 
     	Berserker =0;
+    	atacando = false;
 
     	resistencia -= 4;
     	this.vida -=1;

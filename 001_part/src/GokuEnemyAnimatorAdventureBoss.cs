@@ -162,8 +162,8 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 		
 	inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		
-	// While control is off, the five attack and escape timers are zeroed every step, so none of
-	// them carries over past a stun.
+	// While control is off, the five attack and escape timers are zeroed every step and the
+	// attacking flag is released, so none of them carries over past a stun.
 	if(!control)
 	{
 		dashtimer = 0;
@@ -171,6 +171,7 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 		especialtimer = 0;
 		scapetimer = 0;
 		kiblasttimer = 0;
+		atacando = false;
 	}
 			
 	myTransform = transform;
@@ -789,6 +790,7 @@ public IEnumerator OnTriggerEnter (Collider colliderTrigger)
 			dasheffectobj.active = false;
 			
 			Berserker = 0;
+			atacando = false;
 			resistencia -= 4;
 			vida -= 1;
 			hits += 1;

@@ -54,6 +54,7 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 			this.especialtimer = 0f;
 			this.scapetimer = 0f;
 			this.kiblasttimer = 0f;
+			this.atacando = false;
 		}
 		this.myTransform = transform;
 		this.disttopoint = Vector3.Distance(this.myTransform.position, this.pointtomove);
@@ -662,6 +663,7 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 				this.scapetimer = 0f;
 				this.dasheffectobj.active = false;
 				this.Berserker = 0f;
+				this.atacando = false;
 				this.resistencia -= 4;
 				this.vida--;
 				this.hits++;

@@ -154,6 +154,7 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		
 		
@@ -841,6 +842,7 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					
 					
 					

@@ -863,6 +863,7 @@ public class GotenksEnemy : MonoBehaviour {
   		dasheffectobj.active = false;
   		
   		Berserker = 0;
+  		atacando = false;
   					if(resistencia > 0) 
   					anim.CrossFade("HitImpact", 0.3f, PlayMode.StopAll);
   					

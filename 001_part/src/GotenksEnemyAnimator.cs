@@ -187,6 +187,7 @@ public class GotenksEnemyAnimator : MonoBehaviour
 			especialtimer = 0f;
 			scapetimer = 0f;
 			kiblasttimer = 0f;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -656,6 +657,7 @@ public class GotenksEnemyAnimator : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

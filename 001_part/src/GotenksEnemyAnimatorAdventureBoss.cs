@@ -134,8 +134,8 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 			((EnemyAnimatorAdventure)GetComponent(typeof(EnemyAnimatorAdventure))).timers[(10)] = jumpbacktimer;
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// Without control the attack and escape timers are zeroed; jumpbacktimer and movetoback
-		// are left as they are.
+		// Without control the attack and escape timers are zeroed and the attacking flag is
+		// released; jumpbacktimer and movetoback are left as they are.
 		if (control == false)
 		{
 			dashtimer = 0;
@@ -143,6 +143,7 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -733,6 +734,7 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia = (resistencia - 4);
 				vida = vida - 1;
 				hits = (hits + 1);

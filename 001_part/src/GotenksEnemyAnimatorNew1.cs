@@ -205,6 +205,7 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = base.transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -781,6 +782,7 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 				scapetimer = 0f;
 				dasheffectobj.active = false;
 				Berserker = 0f;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

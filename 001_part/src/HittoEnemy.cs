@@ -653,6 +653,7 @@ public class HittoEnemy : MonoBehaviour {
         scapetimer =0;
         dasheffectobj.SetActive(false);
         Berserker =0; 
+        atacando = false;
         if (resistencia > 0)
           anim.CrossFade("HitImpact", 0.3f);
 		  resistencia -= 4;

@@ -130,6 +130,7 @@ public class HittoEnemyAnimator : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -678,6 +679,7 @@ public class HittoEnemyAnimator : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

@@ -519,6 +519,7 @@ public class KameEnemy : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				if (resistencia > 0)
 					anim.CrossFade ("HitImpact", 0.3f);
 				resistencia -= 4;

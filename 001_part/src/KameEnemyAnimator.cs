@@ -200,6 +200,7 @@ public class KameEnemyAnimator : MonoBehaviour
 			this.especialtimer = 0;
 			this.scapetimer = 0;
 			this.kiblasttimer = 0;
+			this.atacando = false;
 		}
 		this.myTransform = this.transform;
 		this.disttopoint = Vector3.Distance(this.myTransform.position, this.pointtomove);
@@ -696,6 +697,7 @@ public class KameEnemyAnimator : MonoBehaviour
 				this.scapetimer = 0;
 				this.dasheffectobj.active = false;
 				this.Berserker = 0;
+				this.atacando = false;
 				this.resistencia -= 4;
 				this.vida--;
 				this.hits++;

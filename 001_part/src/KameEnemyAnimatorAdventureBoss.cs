@@ -220,7 +220,8 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		// While control is off, pending combo, dash, ki blast, special and escape timers are
-		// cleared. A stagger or fall therefore cancels any attack that was running.
+		// cleared and the attacking flag is released. A stagger or fall therefore cancels any
+		// attack that was running.
 		if (!control)
 		{
 			dashtimer = 0;
@@ -228,6 +229,7 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -823,6 +825,7 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida--;
 				hits++;

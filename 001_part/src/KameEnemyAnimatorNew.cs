@@ -133,6 +133,7 @@ using System;
 				especialtimer = 0;
 				scapetimer = 0;
 				kiblasttimer = 0;
+				atacando = false;
 			}
 			
 			myTransform = transform;
@@ -794,6 +795,7 @@ using System;
 				scapetimer = 0;
 				dasheffectobj.active = false ;
 			Berserker = 0;
+			atacando = false;
 			resistencia-=4;
 				vida --;
 			hits ++;

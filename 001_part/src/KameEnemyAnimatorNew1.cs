@@ -160,6 +160,7 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
             especialtimer = 0; //ataques de personagem
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -748,6 +749,7 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
                 scapetimer = 0;
                 dasheffectobj.active = false;
                 Berserker = 0;
+                atacando = false;
                 resistencia -= 4;
                 vida -= 1;
                 hits++;

@@ -485,6 +485,7 @@ public class KeeruEnemy : MonoBehaviour {
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				if (resistencia > 0) anim.CrossFade("HitImpact", 0.3f, PlayMode.StopSameLayer);
 				resistencia -= 4;
 				vida -= 1;

@@ -114,6 +114,7 @@ public class KeeruEnemyAnimator : MonoBehaviour
 			especialtimer=0;
 			scapetimer=0;
 			kiblasttimer=0;
+			atacando=false;
 		   }
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -601,6 +602,7 @@ public class KeeruEnemyAnimator : MonoBehaviour
 					scapetimer=0;
 					dasheffectobj.active=false;
 					Berserker=0;
+					atacando=false;
 
 				resistencia-=4;
 				vida--;

@@ -127,6 +127,7 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
             especialtimer = 0;
             scapetimer = 0;
             kiblasttimer = 0;
+            atacando = false;
         }
 
         myTransform = transform;
@@ -719,6 +720,7 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
                     scapetimer = 0;
                     dasheffectobj.active = false;
                     Berserker = 0;
+                    atacando = false;
                     resistencia -= 4;
                     vida -= 1;
                     hits++;

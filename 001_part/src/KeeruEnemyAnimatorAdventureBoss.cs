@@ -139,6 +139,7 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
@@ -803,6 +804,7 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 				scapetimer = 0;
 				dasheffectobj.active = false;
 				Berserker = 0;
+				atacando = false;
 				resistencia -= 4;
 				vida -= 1;
 				hits++;

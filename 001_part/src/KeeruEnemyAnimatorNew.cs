@@ -141,6 +141,7 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		especialtimer = 0;
 		scapetimer = 0;
 		kiblasttimer = 0;
+		atacando = false;
 		}
 		
 		//MOVEPOINT
@@ -669,6 +670,7 @@ if (Berserker == 0 && scapetimer == 0 && hits == 0 && colliderTrigger.gameObject
 		scapetimer = 0;
 		dasheffectobj.active = false;
 		Berserker = 0;
+		atacando = false;
 		resistencia = resistencia - 4;
 		vida = vida - 1;
 		hits+=1;

@@ -181,6 +181,7 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 			especialtimer = 0;
 			scapetimer = 0;
 			kiblasttimer = 0;
+			atacando = false;
 		}
 
 		myTransform = transform;
@@ -743,6 +744,7 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 				dasheffectobj.active = false;
 
 					Berserker = 0;
+					atacando = false;
 
 					resistencia -= 4;
 					vida--;

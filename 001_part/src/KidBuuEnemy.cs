@@ -731,6 +731,7 @@ using System.Collections;
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					if (resistencia > 0)
 					{
 						anim.CrossFade("HitImpact", (float) 0.3);
