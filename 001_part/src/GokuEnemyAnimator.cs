@@ -492,6 +492,7 @@ transform.Translate( Vector3.forward * speed * Time.deltaTime);
 
 //ATAQUES ESPECIFICOS
 	IEnumerator OnTriggerEnter( Collider colliderTrigger ){
+		int hitsAtEntry = hits;
 
 //PARA LADO OPOSTO QUANDO COLIDE
 		if( colliderTrigger.gameObject.tag == "DeadZone" && hits < 1  )
@@ -580,11 +581,11 @@ transform.Translate( Vector3.forward * speed * Time.deltaTime);
 
     }
 
-    	// hits stays nonzero until this runs, so one burst of trigger contacts registers once.
-    	// After an ImpulsePunch this point comes about 1.05 s later, because that branch waits 1 s
-    	// first.
+    	// hits stays nonzero until the call that set it runs this, so one burst of trigger contacts
+    	// registers once. After an ImpulsePunch this point comes about 1.05 s later, because that
+    	// branch waits 1 s first.
     	yield return new WaitForSeconds ( 0.05f );
-    	hits = 0;
+    	if (hits > hitsAtEntry) hits = 0;
 }
 
 	IEnumerator Combo() {

@@ -756,10 +756,11 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 	}
 	/// <summary>
 	/// OnTriggerEnter runs as a coroutine. hits acts as a latch so one contact applies at most one
-	/// hit type; it is reset 0.05 s after this call's last wait.
+	/// hit type; the call that set it resets it 0.05 s after its last wait.
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtEntry = hits;
 		// hits below 1 stops a second count if several dead zone triggers are entered at once. The
 		// object is removed 1 s later, leaving time for the fall.
 		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -856,7 +857,7 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 			}
 		
 		yield return new WaitForSeconds(0.05f); 
-		hits = 0;
+		if (hits > hitsAtEntry) hits = 0;
 	}
 	public virtual void Combo()
 	{

@@ -596,12 +596,13 @@ public class GotenksEnemyAnimator : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unity runs this as a coroutine. hits latches to one hit per burst of triggers and resets
-	/// 0.05 s later. In the ImpulsePunch branch the reset comes about 1.05 s later, and the
+	/// Unity runs this as a coroutine. hits latches to one hit per burst of triggers and the
+	/// trigger that latched it resets it 0.05 s later. In the ImpulsePunch branch the reset comes about 1.05 s later, and the
 	/// resistencia and knockback changes wait 1 s.
 	/// </summary>
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtEntry = hits;
 		// hits < 1 lets a single DeadZone contact add to the saved defeat count and destroy the
 		// enemy after 1 s.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -666,7 +667,7 @@ public class GotenksEnemyAnimator : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtEntry) hits = 0;
 	}
 
 	public virtual IEnumerator Combo()

@@ -719,10 +719,12 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs as a coroutine. hits lets one contact count once, and is reset 0.05 s later.
+	/// Runs as a coroutine. hits lets one contact count once, and that contact resets it 0.05 s
+	/// later.
 	/// </summary>
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtEntry = hits;
 		// hits < 1 makes a fall out of the arena count only once, even over several trigger
 		// contacts before the object is destroyed 1 s later.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -791,7 +793,7 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtEntry) hits = 0;
 	}
 
 	public virtual void Combo()

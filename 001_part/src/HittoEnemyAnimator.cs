@@ -616,6 +616,7 @@ public class HittoEnemyAnimator : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtEntry = hits;
 		// hits < 1 makes one DeadZone contact count a single knock-out. The total is re-read from
 		// PlayerPrefs every step, so it includes knock-outs saved by other enemies.
 		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
@@ -688,10 +689,10 @@ public class HittoEnemyAnimator : MonoBehaviour
 			}
 		}
 
-		// Once this 0.05 s window passes, hits are accepted again. Until then, further triggers on
-		// this enemy are ignored.
+		// Once this 0.05 s window of the trigger that counted a hit passes, hits are accepted
+		// again. Until then, further triggers on this enemy are ignored.
 		yield return new WaitForSeconds(0.05f);
-		hits = 0;
+		if (hits > hitsAtEntry) hits = 0;
 	}
 
 	public virtual IEnumerator Combo()

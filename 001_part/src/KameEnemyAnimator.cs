@@ -631,11 +631,12 @@ public class KameEnemyAnimator : MonoBehaviour
 
 	/// <summary>
 	/// Runs as a coroutine, so hits works as a short guard: any counted hit sets it to 1 and it
-	/// returns to 0 only after the 0.05 s wait at the end. On the ImpulsePunch path it stays 1 for
-	/// about 1.05 s, because that branch waits 1 s first.
+	/// returns to 0 only after the 0.05 s wait at the end of the call that set it. On the
+	/// ImpulsePunch path it stays 1 for about 1.05 s, because that branch waits 1 s first.
 	/// </summary>
 	public virtual  IEnumerator OnTriggerEnter ( Collider colliderTrigger )
 	{
+		int hitsAtEntry = this.hits;
 		// The kill count is read back from PlayerPrefs every physics step, so each enemy adds to
 		// the shared saved total rather than its own copy. hits < 1 makes repeated DeadZone
 		// entries inside the guard window count once.
@@ -706,7 +707,7 @@ public class KameEnemyAnimator : MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.05f);
-		this.hits = 0;
+		if (this.hits > hitsAtEntry) this.hits = 0;
 	}
 
 	/// <summary>

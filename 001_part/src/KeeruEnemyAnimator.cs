@@ -530,6 +530,7 @@ public class KeeruEnemyAnimator : MonoBehaviour
 
 	virtual public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
+		int hitsAtEntry = hits;
 
 		// hits<1 keeps a single entry from counting the kill twice. The count is reloaded from
 		// PlayerPrefs every step, so it grows from the saved value.
@@ -612,9 +613,9 @@ public class KeeruEnemyAnimator : MonoBehaviour
 						}
 					}
 				}
-			// Resets hits 0.05 seconds after the trigger, so triggers from one blow count once.
+			// The trigger that set hits resets it 0.05 seconds later, so one blow counts once.
 			yield return new WaitForSeconds (0.05f);
-				hits=0;
+				if (hits > hitsAtEntry) hits=0;
 	}
 
 	virtual public IEnumerator Combo(){

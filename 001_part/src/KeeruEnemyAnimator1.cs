@@ -608,11 +608,12 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
 
     /// <summary>
     /// Unity runs an IEnumerator OnTriggerEnter as a coroutine. hits debounces damage: only the
-    /// first qualifying collider registers until hits is reset at the end, 0.05 s later. After
-    /// ImpulsePunch that is about 1.05 s, because of the extra wait.
+    /// first qualifying collider registers until hits is reset at the end of its call, 0.05 s
+    /// later. After ImpulsePunch that is about 1.05 s, because of the extra wait.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
+        int hitsAtEntry = hits;
         // The hits < 1 guard counts the defeat once even if several DeadZone contacts arrive
         // before the object is destroyed 1 s later. FixedUpdate reloads the counter every step, so
         // defeats saved by other enemies are included before incrementing.
@@ -731,7 +732,7 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
         }
 
         yield return new WaitForSeconds(0.05f);
-        hits = 0;
+        if (hits > hitsAtEntry) hits = 0;
     }
 
     /// <summary>

@@ -661,6 +661,7 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 	}
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) {
+		int hitsAtEntry = hits;
 		// hits < 1 keeps one fall from counting twice.
 		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
 
@@ -757,11 +758,11 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 
 		}
 
-		// Each effect sets hits to 1. Clearing it after 0.05 s lets only one hit register per
-		// short window.
+		// Each effect sets hits to 1. The trigger that set it clears it after 0.05 s, so only one
+		// hit registers per short window.
 		yield return new WaitForSeconds(0.05f);
 
-		hits = 0;
+		if (hits > hitsAtEntry) hits = 0;
 	}
 
 	public virtual void Combo () {
