@@ -109,6 +109,7 @@ public class GohanEnemyAnimator : MonoBehaviour {
 	public int inimigosmortos;
 
 	public int hits;
+	private bool deadZoneCounted;
 
 	/// <summary>
 	/// Control stays off for two seconds after spawning. The first wander point is within 15 units
@@ -675,8 +676,9 @@ public class GohanEnemyAnimator : MonoBehaviour {
 			{
 				// The DeadZone kill is counted and saved only once, and the object is destroyed
 				// one second later.
-				if(hits < 1)
+				if(!deadZoneCounted)
 				{
+					deadZoneCounted = true;
 					hits++;
 					inimigosmortos++;
 					

@@ -738,9 +738,9 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
-		// hits < 1 counts a fall into the dead zone only once. The object is destroyed after 1 s
+		// caindo counts a fall into the dead zone only once. The object is destroyed after 1 s
 		// so the fall can play.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;

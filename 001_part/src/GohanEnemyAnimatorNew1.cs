@@ -677,7 +677,7 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 		if (colliderTrigger.gameObject.tag == "DeadZone") {
 			// Counts a fall only once and saves the new total. The object is removed one second
 			// later.
-			if (hits < 1) {
+			if (!caindo) {
 				hits++;
 				registered = true;
 				inimigosmortos++;

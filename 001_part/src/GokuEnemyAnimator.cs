@@ -495,8 +495,9 @@ transform.Translate( Vector3.forward * speed * Time.deltaTime);
 		int hitsAtEntry = hits;
 
 //PARA LADO OPOSTO QUANDO COLIDE
-		if( colliderTrigger.gameObject.tag == "DeadZone" && hits < 1  )
+		if( colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted  )
 		{
+			deadZoneCounted = true;
 			hits ++;
 			inimigosmortos ++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);
@@ -834,4 +835,5 @@ transform.Translate( Vector3.forward * speed * Time.deltaTime);
 	public int inimigosmortos;
 
 	public int hits;
+	private bool deadZoneCounted;
 }

@@ -603,9 +603,9 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
-		// The hits < 1 guard counts a fall into the DeadZone once. The 1 s destroy delay lets the
+		// The caindo guard counts a fall into the DeadZone once. The 1 s destroy delay lets the
 		// fall play out.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && this.hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !this.caindo)
 		{
 			this.hits++;
 			this.inimigosmortos++;

@@ -761,9 +761,9 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtEntry = hits;
-		// hits below 1 stops a second count if several dead zone triggers are entered at once. The
+		// caindo stops a second count if several dead zone triggers are entered at once. The
 		// object is removed 1 s later, leaving time for the fall.
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if(colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos += 1;

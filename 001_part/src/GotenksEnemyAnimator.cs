@@ -143,6 +143,7 @@ public class GotenksEnemyAnimator : MonoBehaviour
 	public int inimigosmortos;
 
 	public int hits;
+	private bool deadZoneCounted;
 
 	public IEnumerator Start()
 	{
@@ -603,10 +604,11 @@ public class GotenksEnemyAnimator : MonoBehaviour
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtEntry = hits;
-		// hits < 1 lets a single DeadZone contact add to the saved defeat count and destroy the
-		// enemy after 1 s.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		// deadZoneCounted lets a single DeadZone contact add to the saved defeat count and destroy
+		// the enemy after 1 s.
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -815,7 +815,7 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 		
 		// A defeat is counted once and saved to PlayerPrefs, the fall starts, and the object is
 		// removed after 1 s.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo) {
 			inimigosmortos = inimigosmortos + 1;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);
 			hits = hits + 1;

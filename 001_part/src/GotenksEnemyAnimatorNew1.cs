@@ -725,9 +725,9 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtEntry = hits;
-		// hits < 1 makes a fall out of the arena count only once, even over several trigger
+		// caindo makes a fall out of the arena count only once, even over several trigger
 		// contacts before the object is destroyed 1 s later.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo)
 		{
 			hits++;
 			inimigosmortos++;

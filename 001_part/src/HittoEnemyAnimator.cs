@@ -84,6 +84,7 @@ public class HittoEnemyAnimator : MonoBehaviour
 	public GameObject speedbody;
 	public int inimigosmortos;
 	public int hits;
+	private bool deadZoneCounted;
 	
 	public virtual IEnumerator Start()
 	{
@@ -617,10 +618,11 @@ public class HittoEnemyAnimator : MonoBehaviour
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
 		int hitsAtEntry = hits;
-		// hits < 1 makes one DeadZone contact count a single knock-out. The total is re-read from
-		// PlayerPrefs every step, so it includes knock-outs saved by other enemies.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1)
+		// deadZoneCounted makes one DeadZone contact count a single knock-out. The total is re-read
+		// from PlayerPrefs every step, so it includes knock-outs saved by other enemies.
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !deadZoneCounted)
 		{
+			deadZoneCounted = true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

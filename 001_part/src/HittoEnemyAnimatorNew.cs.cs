@@ -539,9 +539,9 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger){
 		#region <<deadzonetrigger>>
-		// The hits guard stops one trigger contact from counting the kill twice. Destroy is
+		// The caindo guard stops one trigger contact from counting the kill twice. Destroy is
 		// delayed by 1 second so the fall can play out.
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
+		if(colliderTrigger.gameObject.tag == "DeadZone" && !caindo){
 			hits++;
 			inimigosmortos = inimigosmortos + 1;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

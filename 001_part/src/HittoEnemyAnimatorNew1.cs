@@ -659,9 +659,9 @@ public class HittoEnemyAnimatorNew1 : MonoBehaviour {
     /// </summary>
     public IEnumerator OnTriggerEnter(Collider colliderTrigger) {
         {
-            // hits below 1 keeps one fall from counting twice. The count is saved at once because
+            // caindo keeps one fall from counting twice. The count is saved at once because
             // the object is destroyed one second later.
-            if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1) {
+            if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo) {
                 hits++;
                 inimigosmortos++;
                 PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

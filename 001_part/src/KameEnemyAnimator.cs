@@ -152,6 +152,7 @@ public class KameEnemyAnimator : MonoBehaviour
 	public int inimigosmortos;
 
 	public int hits;
+	private bool deadZoneCounted;
 
 
 	public  IEnumerator Start ()
@@ -638,10 +639,11 @@ public class KameEnemyAnimator : MonoBehaviour
 	{
 		int hitsAtEntry = this.hits;
 		// The kill count is read back from PlayerPrefs every physics step, so each enemy adds to
-		// the shared saved total rather than its own copy. hits < 1 makes repeated DeadZone
-		// entries inside the guard window count once.
-		if (colliderTrigger.gameObject.tag == "DeadZone" && this.hits < 1)
+		// the shared saved total rather than its own copy. deadZoneCounted makes repeated
+		// DeadZone entries count once.
+		if (colliderTrigger.gameObject.tag == "DeadZone" && !this.deadZoneCounted)
 		{
+			this.deadZoneCounted = true;
 			this.hits++;
 			this.inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -722,7 +722,7 @@ using System;
 		{
 			if(colliderTrigger.gameObject.tag == "DeadZone")
 			{
-				if(hits<1)
+				if(!caindo)
 				{
 					hits ++;
 					// inimigosmortos is reloaded from PlayerPrefs every step, so this adds to the

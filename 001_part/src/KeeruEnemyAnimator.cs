@@ -532,9 +532,10 @@ public class KeeruEnemyAnimator : MonoBehaviour
 	{
 		int hitsAtEntry = hits;
 
-		// hits<1 keeps a single entry from counting the kill twice. The count is reloaded from
-		// PlayerPrefs every step, so it grows from the saved value.
-		if (colliderTrigger.gameObject.tag == "DeadZone"&&hits<1) {
+		// deadZoneCounted keeps a single entry from counting the kill twice. The count is reloaded
+		// from PlayerPrefs every step, so it grows from the saved value.
+		if (colliderTrigger.gameObject.tag == "DeadZone"&&!deadZoneCounted) {
+			deadZoneCounted=true;
 			hits++;
 			inimigosmortos++;
 			PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);
@@ -633,6 +634,7 @@ public class KeeruEnemyAnimator : MonoBehaviour
 	public GameObject speedbody;
 	public int inimigosmortos=0;
 	public int hits =0;
+	private bool deadZoneCounted;
 	public virtual IEnumerator Punchs(){
 		combotimer=0;
 		GetComponent<EnemyAnimator>().combo=true;

@@ -78,6 +78,7 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
     public GameObject speedbody;
     public int inimigosmortos;
     public int hits;
+    private bool deadZoneCounted;
 
     // Use this for initialization
     public virtual IEnumerator Start()
@@ -614,13 +615,14 @@ public class KeeruEnemyAnimator1 : MonoBehaviour
     public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger)
     {
         int hitsAtEntry = hits;
-        // The hits < 1 guard counts the defeat once even if several DeadZone contacts arrive
-        // before the object is destroyed 1 s later. FixedUpdate reloads the counter every step, so
-        // defeats saved by other enemies are included before incrementing.
+        // The deadZoneCounted guard counts the defeat once even if several DeadZone contacts
+        // arrive before the object is destroyed 1 s later. FixedUpdate reloads the counter every
+        // step, so defeats saved by other enemies are included before incrementing.
         if (colliderTrigger.gameObject.tag == "DeadZone")
         {
-            if (hits < 1)
+            if (!deadZoneCounted)
             {
+                deadZoneCounted = true;
                 hits++;
                 inimigosmortos++;
                 PlayerPrefs.SetInt("InimigosMortos", inimigosmortos);

@@ -613,7 +613,7 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 public IEnumerator OnTriggerEnter(Collider colliderTrigger) {
 
 // The kill is counted and saved only once. The boss then tumbles and is destroyed after 1 s.
-if (colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
+if (colliderTrigger.gameObject.tag == "DeadZone" && !caindo){
 hits++;
 inimigosmortos++;
 PlayerPrefs.SetInt ("InimigosMortos",inimigosmortos);

@@ -662,8 +662,8 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 
 	public virtual IEnumerator OnTriggerEnter(Collider colliderTrigger) {
 		int hitsAtEntry = hits;
-		// hits < 1 keeps one fall from counting twice.
-		if(colliderTrigger.gameObject.tag == "DeadZone" && hits < 1){
+		// caindo keeps one fall from counting twice.
+		if(colliderTrigger.gameObject.tag == "DeadZone" && !caindo){
 
 			hits++;
 
