@@ -156,13 +156,13 @@ public class GohanEnemyAnimatorAdventureBoss : MonoBehaviour
             stickPos.y = -1.53f;
             transform.position = stickPos;
         }
-        // Clears quaternion components, not Euler angles, to strip tilt left by falls and
-        // LookRotation.
+        // Except while falling, clears quaternion components, not Euler angles, to strip tilt left
+        // by LookRotation, so the fall tilt below can accumulate.
         var flatRot = transform.rotation;
-        flatRot.z = 0;
+        if (!caindo) flatRot.z = 0;
         transform.rotation = flatRot;
         flatRot = transform.rotation;
-        flatRot.x = 0;
+        if (!caindo) flatRot.x = 0;
         transform.rotation = flatRot;
 
         if(caindo) {

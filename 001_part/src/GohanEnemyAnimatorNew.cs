@@ -224,13 +224,13 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 			position.y = -1.53f;
 			transform.position = position;
 		}
-		// Clears the x and z parts of the rotation so turning toward targets never tilts the
-		// fighter.
+		// Except while falling, clears the x and z parts of the rotation so turning toward targets
+		// never tilts the fighter and the fall tilt below can accumulate.
 		Quaternion rotationZ = transform.rotation;
-		rotationZ.z = 0f;
+		if (!caindo) rotationZ.z = 0f;
 		transform.rotation = rotationZ;
 		Quaternion rotationX = transform.rotation;
-		rotationX.x = 0f;
+		if (!caindo) rotationX.x = 0f;
 		transform.rotation = rotationX;
 		// The fall direction is chosen once: 1 tips forward when not knocked back, 2 tips backward
 		// when knocked back or destroyed. Direction 2 keeps movetoback at 1, which also keeps the

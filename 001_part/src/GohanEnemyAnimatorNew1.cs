@@ -159,10 +159,10 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x,-1.53f,transform.position.z);
 		}
 
-		// These write raw quaternion components, not angles. Zeroing z and then x leaves only y
-		// and w, so the result is a turn about the vertical axis.
-		transform.rotation = new Quaternion(transform.rotation.x,transform.rotation.y,0,transform.rotation.w);
-		transform.rotation = new Quaternion(0,transform.rotation.y,transform.rotation.z,transform.rotation.w);
+		// These write raw quaternion components, not angles. Except while falling, zeroing z and
+		// then x leaves only y and w, so the result is a turn about the vertical axis.
+		if(caindo==false) transform.rotation = new Quaternion(transform.rotation.x,transform.rotation.y,0,transform.rotation.w);
+		if(caindo==false) transform.rotation = new Quaternion(0,transform.rotation.y,transform.rotation.z,transform.rotation.w);
 		//grounded coliders
 
 		if(caindo==true){

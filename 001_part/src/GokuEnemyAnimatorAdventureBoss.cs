@@ -186,13 +186,13 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 			transform.position = groundpos;
 		}
 		
-			// Clears the x and z quaternion components each step, leaving a rotation about the
-			// vertical axis.
+			// Clears the x and z quaternion components each step except while falling, leaving a
+			// rotation about the vertical axis.
 			Quaternion rotz = transform.rotation;
-			rotz.z = 0;
+			if(!caindo) rotz.z = 0;
 			transform.rotation = rotz;
 			Quaternion rotx = transform.rotation;
-			rotx.x = 0;
+			if(!caindo) rotx.x = 0;
 			transform.rotation = rotx;
 			
 		

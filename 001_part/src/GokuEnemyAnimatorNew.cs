@@ -67,13 +67,13 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 			groundPosition.y = -1.53f;
 			transform.position = groundPosition;
 		}
-		// These clear the quaternion's x and z components, not Euler angles. The second write
-		// reads back the rotation stored by the first.
+		// Except while falling, these clear the quaternion's x and z components, not Euler angles.
+		// The second write reads back the rotation stored by the first.
 		Quaternion flatRotation = transform.rotation;
-		flatRotation.z = 0f;
+		if (this.caindo == false) flatRotation.z = 0f;
 		transform.rotation = flatRotation;
 		flatRotation = transform.rotation;
-		flatRotation.x = 0f;
+		if (this.caindo == false) flatRotation.x = 0f;
 		transform.rotation = flatRotation;
 		if (this.caindo)
 		{

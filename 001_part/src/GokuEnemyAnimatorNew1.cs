@@ -176,12 +176,12 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 		
 		int fim1 = 0;
 		Quaternion poss0 = transform.rotation;
-		poss0.z = fim1;
+		if (!caindo) poss0.z = fim1;
 		transform.rotation = poss0;
 		
 		int fim0 = 0;
 		Quaternion poss00 = transform.rotation;
-		poss00.x = fim0;
+		if (!caindo) poss00.x = fim0;
 		transform.rotation = poss00;
 		
 		if (caindo){

@@ -156,18 +156,18 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 			groundedPosition.y = groundHeight;
 			transform.position = groundedPosition;
 		}
-		// Setting the quaternion's x and z to zero leaves only rotation about the Y axis, so the
-		// boss never tilts.
+		// Except while falling, setting the quaternion's x and z to zero leaves only rotation about
+		// the Y axis, so the boss does not tilt.
 		int noTiltZ = 0;
 		Quaternion rotationZ = transform.rotation;
 		float appliedZ;
-		rotationZ.z = appliedZ = noTiltZ;
+		if (!caindo) rotationZ.z = appliedZ = noTiltZ;
 		Quaternion newRotationZ;
 		transform.rotation = newRotationZ = rotationZ;
 		int noTiltX = 0;
 		Quaternion rotationX = transform.rotation;
 		float appliedX;
-		rotationX.x = appliedX = noTiltX;
+		if (!caindo) rotationX.x = appliedX = noTiltX;
 		Quaternion newRotationX;
 		transform.rotation = newRotationX = rotationX;
 		// caidoDirection latches the first fall direction. 1 falls forward when no knockback is

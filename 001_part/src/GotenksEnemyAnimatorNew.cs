@@ -182,13 +182,13 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 
 		float zRotation = 0;
 		Quaternion currentRotation = transform.rotation;
-		currentRotation.z = zRotation;
+		if(!caindo) currentRotation.z = zRotation;
 		transform.rotation = currentRotation;
 
 
 		float xRotation = 0;
 		Quaternion currentRotation2 = transform.rotation;
-		currentRotation2.x = xRotation;
+		if(!caindo) currentRotation2.x = xRotation;
 		transform.rotation = currentRotation2;
 		
 

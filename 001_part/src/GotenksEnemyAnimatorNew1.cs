@@ -216,13 +216,13 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 			position.y = -1.53f;
 			base.transform.position = position;
 		}
-		// The x and z quaternion components are cleared every step, before the fall tilt below is
-		// applied.
+		// The x and z quaternion components are cleared every step except while falling, so the
+		// fall tilt below accumulates.
 		Quaternion rotation = base.transform.rotation;
-		rotation.z = 0f;
+		if (!caindo) rotation.z = 0f;
 		base.transform.rotation = rotation;
 		Quaternion rotation2 = base.transform.rotation;
-		rotation2.x = 0f;
+		if (!caindo) rotation2.x = 0f;
 		base.transform.rotation = rotation2;
 		if (caindo)
 		{

@@ -165,12 +165,12 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
 
         float ant_rot = 0;
         Quaternion rot = transform.rotation;
-        rot.z = ant_rot;
+        if (!caindo) rot.z = ant_rot;
         transform.rotation = rot;
 
         float ant_rotx = 0;
         Quaternion rotx = transform.rotation;
-        rotx.x = ant_rotx;
+        if (!caindo) rotx.x = ant_rotx;
         transform.rotation = rotx;
 
         if (caindo)

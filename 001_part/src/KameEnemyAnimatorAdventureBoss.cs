@@ -242,15 +242,15 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 			_yInitializer1.y = on;
 			_ = transform.position = _yInitializer1;
 		}
-		// This clears the x and z quaternion components every step, before the fall code tilts the
-		// euler x angle.
+		// This clears the x and z quaternion components every step except while falling, so the
+		// fall code's tilt of the euler x angle accumulates.
 		var sk = 0;
 		var _zInitializer1 = transform.rotation;
-		_zInitializer1.z = sk;
+		if (!caindo) _zInitializer1.z = sk;
 		_ = transform.rotation = _zInitializer1;
 		var _xInitializer2 = 0;
 		var _xInitializer3 = transform.rotation;
-		_xInitializer3.x = _xInitializer2;
+		if (!caindo) _xInitializer3.x = _xInitializer2;
 		_ = transform.rotation = _xInitializer3;
 		if (caindo)
 		{

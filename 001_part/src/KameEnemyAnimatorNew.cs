@@ -142,8 +142,8 @@ using System;
 			if(caindo == false)
 			{
 				// Unless falling, the body is pinned to this height. The x and z rotation
-				// components are cleared below each step; the falling block reapplies tilt after
-				// that.
+				// components are cleared below each step unless falling, so the falling block's
+				// tilt accumulates.
 				var poscy4 = -1.53f;
 				Vector3 poscy3 = transform.position;
 				float poscy21 = poscy3.y = poscy4; 
@@ -151,12 +151,12 @@ using System;
 			}
 			var poscy11 = 0;
 			Quaternion poscy1 = transform.rotation;
-			float poscy42 = poscy1.z = poscy11; 
+			float poscy42 = poscy1.z = caindo ? poscy1.z : poscy11; 
 			Quaternion poscy = transform.rotation = poscy1; 
 			
 			var posy = 0;
 			Quaternion pos = transform.rotation;
-			float posy3 = pos.x = posy;
+			float posy3 = pos.x = caindo ? pos.x : posy;
 			Quaternion post = transform.rotation = pos;
 			
 			if(caindo == true)

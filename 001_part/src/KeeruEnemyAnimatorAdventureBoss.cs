@@ -150,15 +150,15 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 			position.y = y;
 			transform.position = position ;
 		}
-		// This zeroes quaternion components, not Euler angles. It strips pitch and roll so only
-		// yaw survives.
+		// Except while falling, this zeroes quaternion components, not Euler angles. It strips
+		// pitch and roll so only yaw survives.
 		float z = 0;
 		Quaternion rotation = transform.rotation;
-		rotation.z = z;
+		if(caindo == false) rotation.z = z;
 		transform.rotation = rotation;
 		float x = 0;
 		Quaternion rotation1 = transform.rotation;
-		rotation1.x = x;
+		if(caindo == false) rotation1.x = x;
 		transform.rotation = rotation1;
 		
 		if(caindo == true)

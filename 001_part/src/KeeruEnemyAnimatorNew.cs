@@ -163,14 +163,14 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		Quaternion angvarz;
 		
 		angvarz = transform.rotation;
-		angvarz.z = angalertz;
+		if (caindo == false) angvarz.z = angalertz;
 		transform.rotation = angvarz;
 		
 		float angalertx = 0;
 		Quaternion angvarx;
 		
 		angvarx = transform.rotation;
-		angvarx.x = angalertx;
+		if (caindo == false) angvarx.x = angalertx;
 		transform.rotation = angvarx;
 		
 		// Falling takes control away for good. The first frame latches the tumble direction: 1

@@ -200,14 +200,15 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 		}
 
 		int q = 0;
-		// Zeroing the x and z quaternion components keeps only rotation about the vertical axis.
+		// Except while falling, zeroing the x and z quaternion components keeps only rotation about
+		// the vertical axis.
 		Quaternion t = transform.rotation;
-		t.z = q;
+		if(!caindo) t.z = q;
 		transform.rotation = t;
 
 		int a = 0;
 		Quaternion b = transform.rotation;
-		b.x = a;
+		if(!caindo) b.x = a;
 		transform.rotation = b;
 
 		if(caindo){
