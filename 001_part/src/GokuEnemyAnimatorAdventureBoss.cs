@@ -162,9 +162,10 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 		
 	inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
 		
-	// While control is off, the five attack and escape timers are zeroed every step and the
-	// attacking flag is released, so none of them carries over past a stun.
-	if(!control)
+	// While control is off (intro, stagger, fall, defeat), the five attack and escape timers are
+	// zeroed every step and the attacking flag is released, so none of them carries over past a
+	// stun.
+	if(!control || caindo || destroyed || recomporresisttimer > 0)
 	{
 		dashtimer = 0;
 		combotimer = 0;

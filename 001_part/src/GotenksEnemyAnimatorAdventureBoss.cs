@@ -134,9 +134,9 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 			((EnemyAnimatorAdventure)GetComponent(typeof(EnemyAnimatorAdventure))).timers[(10)] = jumpbacktimer;
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// Without control the attack and escape timers are zeroed and the attacking flag is
-		// released; jumpbacktimer and movetoback are left as they are.
-		if (control == false)
+		// Without control (intro, stagger, fall, defeat) the attack and escape timers are zeroed
+		// and the attacking flag is released; jumpbacktimer and movetoback are left as they are.
+		if (control == false || caindo || destroyed || recomporresisttimer > 0)
 		{
 			dashtimer = 0;
 			combotimer = 0;

@@ -135,8 +135,9 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
             GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
         }
         inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-        // Outside control the attack timers are zeroed so no attack resumes when control returns.
-        if (!control)
+        // Outside control (intro, stagger, fall, defeat) the attack timers are zeroed so no attack
+        // resumes when control returns.
+        if (!control || caindo || destroyed || recomporresisttimer > 0)
         {
             dashtimer = 0;
             combotimer = 0;

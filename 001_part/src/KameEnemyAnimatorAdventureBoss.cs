@@ -219,10 +219,10 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 			GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// While control is off, pending combo, dash, ki blast, special and escape timers are
-		// cleared and the attacking flag is released. A stagger or fall therefore cancels any
-		// attack that was running.
-		if (!control)
+		// While control is off (intro, stagger, fall, defeat), pending combo, dash, ki blast,
+		// special and escape timers are cleared and the attacking flag is released. A stagger or
+		// fall therefore cancels any attack that was running.
+		if (!control || caindo || destroyed || recomporresisttimer > 0)
 		{
 			dashtimer = 0;
 			combotimer = 0;

@@ -130,9 +130,10 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 			GetComponent<EnemyAnimatorAdventure>().timers[10] = jumpbacktimer;
 		}
 		inimigosmortos = PlayerPrefs.GetInt("InimigosMortos");
-		// Control can only be false here while the intro is active, so the attack timers are held
-		// at zero during the intro.
-		if(control == false)
+		// Control can only be false here while the intro is active, so stagger, fall and defeat
+		// are checked too: the attack timers are held at zero and the attacking flag is released
+		// through all of them.
+		if(control == false || caindo || destroyed || recomporresisttimer > 0)
 		{
 			dashtimer = 0;
 			combotimer = 0;
