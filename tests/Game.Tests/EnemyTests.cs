@@ -228,6 +228,17 @@ namespace Game.Tests
         [InlineData(typeof(CauliflaEnemyAnimatorNew1))]
         [InlineData(typeof(FreezaEnemyAnimator))]
         [InlineData(typeof(FreezaEnemyAnimatorNew1))]
+        [InlineData(typeof(GohanEnemyAnimator))]
+        [InlineData(typeof(GohanEnemyAnimatorNew1))]
+        [InlineData(typeof(GokuEnemyAnimator))]
+        [InlineData(typeof(GokuEnemyAnimatorNew1))]
+        [InlineData(typeof(GotenksEnemyAnimator))]
+        [InlineData(typeof(GotenksEnemyAnimatorNew1))]
+        [InlineData(typeof(HittoEnemyAnimator))]
+        [InlineData(typeof(KameEnemyAnimator))]
+        [InlineData(typeof(KeeruEnemyAnimator))]
+        [InlineData(typeof(KeeruEnemyAnimator1))]
+        [InlineData(typeof(KeeruEnemyAnimatorNew1))]
         public void AFallWhileAPunchIsStillBeingTakenCountsTheKillAndRemovesTheEnemy(Type type)
         {
             Player(10f);
@@ -255,6 +266,15 @@ namespace Game.Tests
         [InlineData(typeof(ZamasuEnemyAnimatorNew1))]
         [InlineData(typeof(awa))]
         [InlineData(typeof(gw))]
+        [InlineData(typeof(GokuEnemyAnimator))]
+        [InlineData(typeof(GokuEnemyAnimatorNew1))]
+        [InlineData(typeof(GotenksEnemyAnimator))]
+        [InlineData(typeof(GotenksEnemyAnimatorNew1))]
+        [InlineData(typeof(HittoEnemyAnimator))]
+        [InlineData(typeof(KameEnemyAnimator))]
+        [InlineData(typeof(KeeruEnemyAnimator))]
+        [InlineData(typeof(KeeruEnemyAnimator1))]
+        [InlineData(typeof(KeeruEnemyAnimatorNew1))]
         public void AContactDuringAPunchsSecondDoesNotLetASecondPunchLand(Type type)
         {
             Player(10f);
@@ -351,6 +371,20 @@ namespace Game.Tests
         [InlineData(typeof(BrolyEnemyAnimatorNew1), "ImpulsePunch")]
         [InlineData(typeof(CauliflaEnemyAnimator), "ImpulsePunch")]
         [InlineData(typeof(FreezaEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(GokuEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(GokuEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(GotenksEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(GotenksEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(HittoEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(KameEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(KameEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(KeeruEnemyAnimator), "ImpulsePunch")]
+        [InlineData(typeof(KeeruEnemyAnimator1), "ImpulsePunch")]
+        [InlineData(typeof(KeeruEnemyAnimatorNew1), "ImpulsePunch")]
+        [InlineData(typeof(GohanEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(GokuEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(KameEnemyAnimatorNew), "ImpulseEspecial")]
+        [InlineData(typeof(KeeruEnemyAnimatorNew), "ImpulseEspecial")]
         public void AnEnemyHitOutOfItsComboAttacksAgain(Type type, string attack)
         {
             Player(3f);
@@ -396,6 +430,15 @@ namespace Game.Tests
         [InlineData(typeof(CauliflaEnemyAnimator))]
         [InlineData(typeof(FreezaEnemyAnimator))]
         [InlineData(typeof(FreezaEnemyAnimatorNew1))]
+        [InlineData(typeof(GokuEnemyAnimator))]
+        [InlineData(typeof(GokuEnemyAnimatorNew1))]
+        [InlineData(typeof(GotenksEnemyAnimator))]
+        [InlineData(typeof(GotenksEnemyAnimatorNew1))]
+        [InlineData(typeof(HittoEnemyAnimator))]
+        [InlineData(typeof(KameEnemyAnimator))]
+        [InlineData(typeof(KeeruEnemyAnimator))]
+        [InlineData(typeof(KeeruEnemyAnimator1))]
+        [InlineData(typeof(KeeruEnemyAnimatorNew1))]
         public void APunchStunLetsNoOtherHitInUntilItEnds(Type type)
         {
             Player(10f);
