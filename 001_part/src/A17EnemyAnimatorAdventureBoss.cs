@@ -232,9 +232,9 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
                     // Holding movetoback at 1 keeps the step-back translation running every tick
                     // for as long as the fall lasts.
                     movetoback = 1;
-                    var rotx2 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+                    var rotx2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
                     var temp2 = transform.eulerAngles;
-                    temp2.x = -rotx2;
+                    temp2.x = rotx2;
                     transform.eulerAngles = temp2;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }

@@ -216,9 +216,9 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					float backtiltx;
-					backtiltx = -b;
+					backtiltx = b;
 					Vector3 backtilteuler;
 					backtilteuler = transform.eulerAngles;
 					backtilteuler.x = backtiltx;

@@ -193,9 +193,9 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 					// Holding movetoback at 1 keeps the backward fall going and stops the
 					// knockback-end reset below from firing.
 					this.movetoback = (float) 1;
-					float backFallPitch = Mathf.Lerp((float) this.transform.eulerAngles.x, (float) this.caindoRotation.x, (float) ((Time.deltaTime * this.speed) / (float) 2));
+					float backFallPitch = Mathf.LerpAngle((float) this.transform.eulerAngles.x, (float) -this.caindoRotation.x, (float) ((Time.deltaTime * this.speed) / (float) 2));
 					Vector3 backFallAngles = this.transform.eulerAngles;
-					backFallAngles.x = (-backFallPitch);
+					backFallAngles.x = (backFallPitch);
 					this.transform.eulerAngles = backFallAngles;
 					this.transform.Translate(-Vector3.forward * Time.deltaTime * this.speed);
 				}

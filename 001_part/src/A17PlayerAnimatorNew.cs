@@ -285,11 +285,11 @@ public class A17PlayerAnimatorNew : MonoBehaviour
                     // stays selected even though the knockback code below keeps decrementing it.
                     movetoback = 1;
                     float _caindo = 0;
-                    _caindo = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    _caindo = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 
-                    // The Lerp result is negated here, so the backward fall tips the body the
+                    // The Lerp heads for the negated angle, so the backward fall tips the body the
                     // opposite way from the forward fall.
-                    float _x = -_caindo;
+                    float _x = _caindo;
                     Vector3 x2 = transform.eulerAngles;
                     x2.x = _x;
                     transform.eulerAngles = x2;

@@ -195,7 +195,7 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
                     // Pinning movetoback at 1 keeps the knockback branch below pushing backward.
                     // It also stops the end-of-knockback reset from running while falling.
                     movetoback = 1;
-                    gameObject.transform.eulerAngles = (new Vector3(-(Mathf.Lerp(gameObject.transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2)), gameObject.transform.eulerAngles.y, gameObject.transform.eulerAngles.z));
+                    gameObject.transform.eulerAngles = (new Vector3((Mathf.LerpAngle(gameObject.transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2)), gameObject.transform.eulerAngles.y, gameObject.transform.eulerAngles.z));
                     gameObject.transform.Translate((Vector3.back) * Time.deltaTime * speed);
                 }
             }

@@ -205,8 +205,8 @@ public class A18EnemyAnimatorNew : MonoBehaviour
                 if(caidoDirection == 2)
                 {
                     movetoback = 1;
-                    float newrot = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-                    transform.eulerAngles = new Vector3(-newrot, transform.eulerAngles.y, transform.eulerAngles.z);
+                    float newrot = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+                    transform.eulerAngles = new Vector3(newrot, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
 
                 }

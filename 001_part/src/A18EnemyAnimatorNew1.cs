@@ -218,8 +218,7 @@ public class A18EnemyAnimatorNew1 : MonoBehaviour
                     // Pinning movetoback at 1 keeps this branch selected and stops the forward
                     // branch above from ever running for this fall.
                     movetoback = 1;
-                    tiltBack = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    tiltBack = -tiltBack;
+                    tiltBack = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     var backAngles = transform.eulerAngles;
                     backAngles.x = tiltBack;
                     transform.eulerAngles = backAngles;

@@ -338,9 +338,9 @@ public class A18PlayerAnimatorNew : MonoBehaviour
 					// movetoback is held at 1 so the knockback countdown further down never ends
 					// during a backward fall.
 					movetoback = 1f;
-					backPitch = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
+					backPitch = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 angles = transform.eulerAngles;
-					angles.x = -backPitch;
+					angles.x = backPitch;
 					transform.eulerAngles = angles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -130,8 +130,8 @@ public class AdventureEnemy1 : MonoBehaviour
                     // Holding movetoback at 1 keeps the backward branch active for the rest of the
                     // fall.
                     movetoback = 1;
-                    float test = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * (speed / 2));
-                    float valuetest = -test;
+                    float test = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * (speed / 2));
+                    float valuetest = test;
                     Vector3 valueCaindoFrente = transform.eulerAngles;
                     valueCaindoFrente.x = valuetest;
                     transform.eulerAngles = valueCaindoFrente;

@@ -289,11 +289,11 @@ public class AdventureEnemyMedio : MonoBehaviour
 					if(caidoDirection == 2){
 						movetoback	=	1;
 						
-						b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+						b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 						
 						Vector3		fallrot	=	transform.eulerAngles;
 						
-						fallrot.x				=	-b;
+						fallrot.x				=	b;
 						
 						transform.eulerAngles	=	fallrot;
 						

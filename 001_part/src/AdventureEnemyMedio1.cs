@@ -118,9 +118,9 @@ public class AdventureEnemyMedio1 : MonoBehaviour
                     // Resetting movetoback to 1 every step keeps the knockback block below from
                     // ever reaching 0 while falling backward.
                     movetoback = 1;
-                    float fallAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, (Time.deltaTime * speed) / 2);
+                    float fallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, (Time.deltaTime * speed) / 2);
                     Vector3 fallAngles = transform.eulerAngles;
-                    fallAngles.x = -fallAngle;
+                    fallAngles.x = fallAngle;
                     transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }

@@ -307,8 +307,8 @@ public class BlackEnemyAnimatorAdventureBoss : MonoBehaviour
                 if (caidoDirection == 2)
                 {
                     movetoback = 1;
-                    backTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    var backTiltX = -backTilt;
+                    backTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    var backTiltX = backTilt;
                     Vector3 backAngles = transform.eulerAngles;
                     float backValue = backTiltX;
 

@@ -183,9 +183,9 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 					// Keeping movetoback at 1 keeps this branch, and the knockback push below,
 					// running for the whole fall.
 					movetoback = 1;
-					float b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 euler = transform.eulerAngles;
-					euler.x = -b;
+					euler.x = b;
 					transform.eulerAngles = euler;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

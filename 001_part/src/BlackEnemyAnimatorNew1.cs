@@ -174,8 +174,8 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 					this.caidoDirection=2;
 				if(this.caidoDirection==2){;
 				this.movetoback=1;
-				float b= Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*this.speed/2);
-				float def= -b;
+				float b= Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*this.speed/2);
+				float def= b;
 				Vector3 dir= transform.eulerAngles;
 				dir.x=def;
 				transform.eulerAngles=dir;

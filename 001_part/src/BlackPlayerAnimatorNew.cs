@@ -327,8 +327,8 @@ public class BlackPlayerAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the backward push from the block below running
 					// for as long as the fall lasts.
 					movetoback = 1;
-					backPitch = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					backPitchNegated = -backPitch;
+					backPitch = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					backPitchNegated = backPitch;
 					backAngles = transform.eulerAngles;
 					float newBackPitch;
 					backAngles.x = newBackPitch = backPitchNegated;

@@ -231,8 +231,8 @@ public class BlackPlayerAnimatorSSJRoseNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch active for the whole
 					// backward fall.
 					movetoback = 1;
-					var a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime* speed/2);
-					transform.eulerAngles = new Vector3(-a,transform.eulerAngles.y,transform.eulerAngles.z);
+					var a = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime* speed/2);
+					transform.eulerAngles = new Vector3(a,transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

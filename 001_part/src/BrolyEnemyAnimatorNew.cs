@@ -278,8 +278,8 @@ public class BrolyEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					lerpedX = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
-					newX = -lerpedX;
+					lerpedX = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
+					newX = lerpedX;
 					fallAngles = transform.eulerAngles;
 					fallAngles.x = newX;
 					newAngles = fallAngles;

@@ -294,8 +294,8 @@ public class BrolyEnemyAnimatorNew1 : MonoBehaviour
                     // Holding movetoback at 1 keeps this branch selected on every later step of
                     // the backward fall.
                     movetoback = 1;
-                    fallAngleBack = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    backFallX = -fallAngleBack;
+                    fallAngleBack = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    backFallX = fallAngleBack;
                     backFallEuler = transform.eulerAngles;
                     float backFallEulerX;
                     backFallEuler.x = backFallEulerX = backFallX;

@@ -267,8 +267,8 @@ public class BrolyPlayerAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					float P = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					float x = -P;
+					float P = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					float x = P;
 					Vector3 EulerAngles = transform.eulerAngles;
 					EulerAngles.x = x;
 					transform.eulerAngles = EulerAngles;

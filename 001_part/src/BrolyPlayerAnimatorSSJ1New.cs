@@ -263,9 +263,9 @@ public class BrolyPlayerAnimatorSSJ1New : MonoBehaviour
 
 				if(caidoDirection == 2){
 					movetoback = 1;
-					float moveX 	= Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					float moveX 	= Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 					Vector3 newRotation = transform.eulerAngles;
-					newRotation.x = -moveX;
+					newRotation.x = moveX;
 					transform.eulerAngles = newRotation;
 
 					transform.Translate(Vector3.back * Time.deltaTime * speed);

@@ -307,7 +307,7 @@ public class BrolyPlayerAnimatorSSJLNew : MonoBehaviour{
 					// Holding movetoback at 1 during a backward fall keeps the knockback branch
 					// below active, so hit flags are not cleared while falling.
 					movetoback = 1;
-					float Backwards = -Mathf.Lerp (transform.eulerAngles.x,caindoRotation.x, Time.deltaTime * speed/2);
+					float Backwards = Mathf.LerpAngle (transform.eulerAngles.x,-caindoRotation.x, Time.deltaTime * speed/2);
 					Vector3 newRotationTemp2;
 					newRotationTemp2=transform.eulerAngles;
 					newRotationTemp2.x = Backwards;

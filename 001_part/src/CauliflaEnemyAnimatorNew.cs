@@ -239,8 +239,8 @@ if (movetoback > 0 || destroyed == bo){
 	if (caidoDirection == 2){
 		// This holds movetoback above zero so the backward fall keeps its direction.
 		movetoback = 1;
-		float towards = Mathf.Lerp(transform.eulerAngles.x , caindoRotation.x , Time.deltaTime * speed/2);
-		transform.eulerAngles = new Vector3 (-towards , transform.eulerAngles.y , transform.eulerAngles.z);
+		float towards = Mathf.LerpAngle(transform.eulerAngles.x , -caindoRotation.x , Time.deltaTime * speed/2);
+		transform.eulerAngles = new Vector3 (towards , transform.eulerAngles.y , transform.eulerAngles.z);
 		transform.Translate(Vector3.back * Time.deltaTime * speed);
 	}
 	

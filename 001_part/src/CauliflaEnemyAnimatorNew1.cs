@@ -171,8 +171,8 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 					// Holding movetoback at 1 keeps the backward fall going for as long as caindo
 					// stays set.
 					movetoback = 1;
-		        	float newX2 = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-		        	float rotx2 = -newX2;
+		        	float newX2 = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+		        	float rotx2 = newX2;
 		        	Vector3 vector3 = transform.eulerAngles;
 		        	float x = vector3.x = rotx2;
 		        	Vector3 rotation2 = transform.eulerAngles = vector3;

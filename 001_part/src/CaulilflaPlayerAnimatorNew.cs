@@ -251,9 +251,9 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback countdown from reaching zero, so
 					// the backward branch keeps running every frame of the fall.
 					movetoback = 1;
-					float b = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime * speed/2);
+					float b = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime * speed/2);
 					Vector3 fallAngles = transform.eulerAngles;
-					fallAngles.x = -b;
+					fallAngles.x = b;
 					transform.eulerAngles = fallAngles;
 					
 					transform.Translate(Vector3.back * Time.deltaTime * speed);

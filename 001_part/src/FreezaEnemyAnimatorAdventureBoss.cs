@@ -302,8 +302,8 @@ public class FreezaEnemyAnimatorAdventureBoss : MonoBehaviour
 				{
 					movetoback = 1;
 					
-					float rotationX = Mathf.Lerp(transform.eulerAngles.x , caindoRotation.x, Time.deltaTime * speed / 2);
-					transform.eulerAngles = new Vector3(-rotationX , transform.eulerAngles.y , transform.eulerAngles.z);
+					float rotationX = Mathf.LerpAngle(transform.eulerAngles.x , -caindoRotation.x, Time.deltaTime * speed / 2);
+					transform.eulerAngles = new Vector3(rotationX , transform.eulerAngles.y , transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

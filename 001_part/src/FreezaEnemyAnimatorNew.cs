@@ -259,8 +259,8 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					float num8 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
-					float num9 = -num8;
+					float num8 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
+					float num9 = num8;
 					Vector3 eulerAngles3 = transform.eulerAngles;
 					float num10 = ( eulerAngles3.x = num9);
 					Vector3 eulerAngles4 = (transform.eulerAngles = eulerAngles3);

@@ -185,8 +185,8 @@ public class FreezaEnemyAnimatorNew1 : MonoBehaviour {
 					// Keeps movetoback at 1 while falling backward, so the knockback translate
 					// further down never runs out.
 					movetoback  = 1;
-				float RotX2 = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x, Time.deltaTime * speed / 2);
-				float rotNeg = -RotX2;
+				float RotX2 = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x, Time.deltaTime * speed / 2);
+				float rotNeg = RotX2;
 				Vector3 euler2 = transform.eulerAngles;
 				euler2.x = rotNeg;
 				transform.eulerAngles = euler2;

@@ -278,8 +278,8 @@ public class FreezaPlayerAnimatorGoldenNew : MonoBehaviour
 
                 if (caidoDirection == 2) {
                 movetoback = 1f;
-                    var angleYaw = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    transform.eulerAngles = new Vector3(-angleYaw, transform.eulerAngles.y, transform.eulerAngles.z);
+                    var angleYaw = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    transform.eulerAngles = new Vector3(angleYaw, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

@@ -226,8 +226,8 @@ public class FreezaPlayerAnimatorNew : MonoBehaviour {
                     // Holding movetoback at 1 keeps the knockback block below from ever reaching
                     // zero, so the hit flags stay set for the whole fall.
                     movetoback = 1;
-                    float rotX = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    transform.eulerAngles = new Vector3(-rotX, transform.eulerAngles.y, transform.eulerAngles.z);
+                    float rotX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    transform.eulerAngles = new Vector3(rotX, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
 

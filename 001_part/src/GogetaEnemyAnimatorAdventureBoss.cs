@@ -145,11 +145,11 @@ public class GogetaEnemyAnimatorAdventureBoss : MonoBehaviour
                     // destroyed, the knockback block further down also keeps sliding the body
                     // back, and its end is never reached while falling.
                     movetoback = 1;
-                    var lerpBackX = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    var lerpBackX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     float backX;
                     backX = lerpBackX;
                     float negativeX;
-                    negativeX = -backX;
+                    negativeX = backX;
                     var backAngles = transform.eulerAngles; 
                     backAngles.x = negativeX;
                     transform.eulerAngles = backAngles;

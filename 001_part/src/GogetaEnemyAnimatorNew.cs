@@ -265,10 +265,10 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 					movetoback = 1;
 
 					var rot1x = transform.eulerAngles.x;
-					rot1x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					rot1x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 		
 					var the = transform.eulerAngles;
-					the.x = -rot1x;
+					the.x = rot1x;
 					transform.eulerAngles = the;
 					
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed);

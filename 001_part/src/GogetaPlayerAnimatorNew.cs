@@ -237,9 +237,9 @@ IEnumerator  Start (){
 				if(caidoDirection == 2)
 				{
 					movetoback = 1;
-					var rotband2 =Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					var rotband2 =Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					var therota22 = transform.eulerAngles;
-					therota22.x = -rotband2;
+					therota22.x = rotband2;
 					transform.eulerAngles = therota22;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

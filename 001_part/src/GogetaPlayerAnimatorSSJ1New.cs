@@ -250,8 +250,8 @@ public class GogetaPlayerAnimatorSSJ1New : MonoBehaviour
           // Holding movetoback at 1 keeps the backward branch active on every tick, because the
           // knockback countdown below would otherwise reach zero.
           this.movetoback = 1;
-          float pitchBack = Mathf.Lerp(this.transform.eulerAngles.x, this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
-          float newXBack = -pitchBack;
+          float pitchBack = Mathf.LerpAngle(this.transform.eulerAngles.x, -this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
+          float newXBack = pitchBack;
           Vector3 eulerAnglesBack = this.transform.eulerAngles;
           eulerAnglesBack.x = newXBack;
           this.transform.eulerAngles = eulerAnglesBack;

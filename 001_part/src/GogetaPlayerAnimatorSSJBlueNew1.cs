@@ -349,12 +349,12 @@ public class GogetaPlayerAnimatorSSJBlueNew1 : MonoBehaviour {
                     // knockback branch below keeps firing as well.
                     movetoback = 1;
 
-                    float backFallPitch = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    float backFallPitch = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 
 
                     Vector3 backFallRotation = transform.eulerAngles;
                     // The pitch is negated so the body tips back, opposite to the forward fall.
-                    backFallRotation.x = -backFallPitch;
+                    backFallRotation.x = backFallPitch;
                     transform.eulerAngles = backFallRotation;
 
                     transform.Translate(Vector3.back * Time.deltaTime * speed);

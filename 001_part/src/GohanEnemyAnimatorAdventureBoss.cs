@@ -190,7 +190,7 @@ public class GohanEnemyAnimatorAdventureBoss : MonoBehaviour
                     // timer decrements it.
                     movetoback = 1;
                     var fallAngles = transform.eulerAngles;
-                    fallAngles.x = -Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    fallAngles.x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }

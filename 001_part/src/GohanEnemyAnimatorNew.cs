@@ -268,9 +268,9 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					float x3 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
+					float x3 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 obj5 = transform.eulerAngles;
-					obj5.x = 0f - x3;
+					obj5.x = x3;
 					transform.eulerAngles = obj5;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

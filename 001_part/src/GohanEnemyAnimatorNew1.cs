@@ -187,8 +187,8 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 				// Holding this at 1 keeps the backward fall selected, and the knockback below
 				// never expires while falling.
 				movetoback = 1;
-					float xCaido = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2);
-					transform.eulerAngles = new Vector3(-xCaido,transform.eulerAngles.y,transform.eulerAngles.z);
+					float xCaido = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2);
+					transform.eulerAngles = new Vector3(xCaido,transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 				}
 			}

@@ -219,8 +219,8 @@ public class GohanPlayerAnimatorNew : MonoBehaviour
 					// since the knockback countdown below subtracts only one step's worth.
 					movetoback=1;
 				float x;
-				x = Mathf.Lerp (this.transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2);
-				this.transform.eulerAngles = new Vector3 (-x, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
+				x = Mathf.LerpAngle (this.transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2);
+				this.transform.eulerAngles = new Vector3 (x, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
 				this.transform.Translate(Vector3.back * Time.deltaTime*speed);
 				}
 			}

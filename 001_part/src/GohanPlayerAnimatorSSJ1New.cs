@@ -235,8 +235,8 @@ public class GohanPlayerAnimatorSSJ1New : MonoBehaviour {
                     // Holding movetoback at 1 keeps the backward-fall branch live and keeps the
                     // knockback push below running every step.
                     movetoback = 1;
-                    float x2 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    transform.eulerAngles = new Vector3(-x2, transform.eulerAngles.y, transform.eulerAngles.z);
+                    float x2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    transform.eulerAngles = new Vector3(x2, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

@@ -235,8 +235,7 @@ public class GokuEnemyAnimatorAdventureBoss : MonoBehaviour {
 					movetoback=1;
 					
 					var rot = 0.0f;
-					rot = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					rot = -rot;
+					rot = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 					
 					var trfrot = transform.eulerAngles;
 				

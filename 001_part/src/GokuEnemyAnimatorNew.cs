@@ -111,7 +111,7 @@ public class GokuEnemyAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch pushing backward for the
 					// whole fall.
 					this.movetoback = 1f;
-					float fallAngle = -Mathf.Lerp(transform.eulerAngles.x, this.caindoRotation.x, Time.deltaTime * this.speed / 2);
+					float fallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -this.caindoRotation.x, Time.deltaTime * this.speed / 2);
 					Vector3 fallEuler = transform.eulerAngles;
 					fallEuler.x = fallAngle;
 					transform.eulerAngles = fallEuler;

@@ -218,8 +218,8 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 				if(caidoDirection == 2)
 				{
 				movetoback = 1;
-				float tal1  =  Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed /2);
-				float neg1 = (-tal1);
+				float tal1  =  Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed /2);
+				float neg1 = (tal1);
 				Vector3 negss1 = transform.eulerAngles;
 				negss1.x = neg1;
 				transform.eulerAngles = negss1;

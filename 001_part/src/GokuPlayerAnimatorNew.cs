@@ -105,8 +105,8 @@ public class GokuPlayerAnimatorNew : MonoBehaviour
                     // movetoback is held at 1 so the backward branch keeps running while falling.
                     // The decay lower down then keeps the knockback slide going as well.
                     movetoback = 1;
-                    b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float temp_Yaml6 = -b;
+                    b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float temp_Yaml6 = b;
                     Vector3 temp_Yaml7 = transform.eulerAngles;
                     temp_Yaml7.x = temp_Yaml6;
                     transform.eulerAngles = temp_Yaml7;

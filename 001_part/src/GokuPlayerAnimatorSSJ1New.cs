@@ -270,10 +270,10 @@ public class GokuPlayerAnimatorSSJ1New : MonoBehaviour
                 {
                     movetoback = 1;
                     float anglex;
-                    anglex = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    anglex = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     Vector3 rote;
                     rote = transform.eulerAngles;
-                    rote.x = -anglex;
+                    rote.x = anglex;
                     transform.eulerAngles = rote;
 
                     transform.Translate(Vector3.back * Time.deltaTime * speed);

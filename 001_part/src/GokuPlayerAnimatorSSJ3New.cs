@@ -288,8 +288,8 @@ public class GokuPlayerAnimatorSSJ3New : MonoBehaviour {
 				if(caidoDirection == 2)
 				{
 					movetoback = 1;
-					var pitchBack = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					var zz1 = -pitchBack;var gg1 = transform.eulerAngles;gg1.x = zz1;transform.eulerAngles = gg1;
+					var pitchBack = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					var zz1 = pitchBack;var gg1 = transform.eulerAngles;gg1.x = zz1;transform.eulerAngles = gg1;
 					transform.Translate (Vector3.back * Time.deltaTime * speed);	
 				}
 			}

@@ -258,8 +258,7 @@ public class GokuPlayerAnimatorSSJBlueNew : MonoBehaviour
                 {
                     // Holding movetoback at 1 keeps the backward branch active for the whole fall.
                     movetoback = 1;
-                    float Quaternio = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2);
-                    Quaternio = -Quaternio;
+                    float Quaternio = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2);
                     Vector3 ewr =	transform.eulerAngles;
                     ewr.x= Quaternio;
                     transform.eulerAngles = ewr;

@@ -371,9 +371,9 @@ public class GokuPlayerAnimatorSSJGodNew : MonoBehaviour {
 
 				if (caidoDirection == 2) {
 					movetoback = 1;
-					float angleX= Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, (Time.deltaTime * speed)/2);
+					float angleX= Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, (Time.deltaTime * speed)/2);
 
-					transform.eulerAngles = new Vector3(-angleX,transform.eulerAngles.y,transform.eulerAngles.z);
+					transform.eulerAngles = new Vector3(angleX,transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate (Vector3.back * Time.deltaTime * speed);
 				}
 			}

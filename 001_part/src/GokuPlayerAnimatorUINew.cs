@@ -397,10 +397,10 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 					// movetoback is held at 1 while falling backward, so knockback never runs out.
 					// This keeps the backward drift going until MenosVida destroys the object.
 					movetoback = 1;
-					float x = UnityEngine.Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
+					float x = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
 
 					float xr;
-					xr = -x;
+					xr = x;
 					UnityEngine.Vector3 mm = new UnityEngine.Vector3();
 					mm = transform.eulerAngles;
 					mm.x = xr;

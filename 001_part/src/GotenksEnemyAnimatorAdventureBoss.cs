@@ -204,8 +204,8 @@ public class GotenksEnemyAnimatorAdventureBoss : MonoBehaviour
 					// Resetting movetoback to 1 every frame keeps it above zero for the whole
 					// backward fall.
 					movetoback = 1;
-					float backFallAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					float backFallTargetX = -backFallAngle;
+					float backFallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					float backFallTargetX = backFallAngle;
 					Vector3 backFallEuler = transform.eulerAngles;
 					float backFallAppliedX;
 					backFallEuler.x = backFallAppliedX = backFallTargetX;

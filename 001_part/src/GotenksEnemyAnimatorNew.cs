@@ -229,8 +229,8 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 				{
 					// Holding movetoback at 1 keeps the knockback branch alive for the whole fall.
 					movetoback = 1;
-					float Rot = Mathf.Lerp(transform.eulerAngles.x  ,caindoRotation.x, Time.deltaTime * speed/2);
-					float newYpos = -Rot;
+					float Rot = Mathf.LerpAngle(transform.eulerAngles.x  ,-caindoRotation.x, Time.deltaTime * speed/2);
+					float newYpos = Rot;
 					Vector3 newPos = transform.eulerAngles;
 					newPos.x = newYpos;
 					transform.eulerAngles = newPos;

@@ -257,9 +257,9 @@ public class GotenksEnemyAnimatorNew1 : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback step below pushing backward
 					// throughout the fall.
 					movetoback = 1f;
-					float fallAngleBack = Mathf.Lerp(base.transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
+					float fallAngleBack = Mathf.LerpAngle(base.transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 eulerAngles2 = base.transform.eulerAngles;
-					eulerAngles2.x = -fallAngleBack;
+					eulerAngles2.x = fallAngleBack;
 					base.transform.eulerAngles = eulerAngles2;
 					base.transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -339,8 +339,8 @@ public class GotenksPlayerAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch active for the whole
 					// fall.
 					movetoback = 1;
-					float rxx = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / (float)2);
-					transform.eulerAngles = new Vector3(-rxx, transform.eulerAngles.y, transform.eulerAngles.z);
+					float rxx = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / (float)2);
+					transform.eulerAngles = new Vector3(rxx, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 				}
 			}

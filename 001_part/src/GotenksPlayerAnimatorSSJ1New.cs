@@ -257,9 +257,9 @@ public class GotenksPlayerAnimatorSSJ1New : MonoBehaviour
 						// pushing the character backward for the whole fall.
 						movetoback =1;
 
-						float b = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
+						float b = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
 						Vector3 lockTransformx = transform.eulerAngles;
-						lockTransformx.x = -b;
+						lockTransformx.x = b;
 						transform.eulerAngles = lockTransformx;
 
 						transform.Translate (Vector3.back * Time.deltaTime * speed);

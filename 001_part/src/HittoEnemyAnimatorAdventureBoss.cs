@@ -203,8 +203,8 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
                 {
                     // Holding movetoback at 1 keeps this branch selected for the rest of the fall.
                     movetoback = 1;
-                    float x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float rot1 = -x;
+                    float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float rot1 = x;
                     Vector3 k = transform.eulerAngles;
                     k.x = rot1;
                     transform.eulerAngles = k;

@@ -207,10 +207,9 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 					// whole fall.
 					movetoback = 1;
 					float a1;
-					a1 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					a1 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 					float change1;
 					change1 = a1; 
-					change1 = -change1; 
 					Vector3 cat1;
 					cat1 = transform.eulerAngles; 
 					cat1.x = change1; 

@@ -270,8 +270,8 @@ public class HittoPlayerAnimatorNew : MonoBehaviour {
                     // Holding movetoback at 1 keeps the knockback push running for the whole
                     // backward fall.
                     movetoback = 1;
-                    float h = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x , Time.deltaTime * speed / 2);
-                    float a = -h;
+                    float h = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x , Time.deltaTime * speed / 2);
+                    float a = h;
                     Vector3 ash =  transform.eulerAngles;
                     ash.x = a;
                     this.transform.eulerAngles = ash;

@@ -301,9 +301,9 @@ public class JirenPlayerAnimatorNew: MonoBehaviour {
 					// of the fall.
 					movetoback = 1;
 					float d;
-					d = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x,Time.deltaTime * speed/2);
+					d = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x,Time.deltaTime * speed/2);
 					float y;
-					y = -d;
+					y = d;
 					Vector3 c;
 					c = transform.eulerAngles;
 					c.x = y;

@@ -286,9 +286,9 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 					// This resets the knockback to 1 every step, so the backward fall keeps the
 					// knockback running.
 					movetoback = 1;
-					var b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					var b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					var _xInitializer5 = transform.eulerAngles;
-					_xInitializer5.x = -b;
+					_xInitializer5.x = b;
 					_ = transform.eulerAngles = _xInitializer5;
 					transform.Translate(Vector3.back * 1 * Time.deltaTime * speed);
 				}

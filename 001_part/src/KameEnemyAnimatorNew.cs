@@ -188,9 +188,9 @@ using System;
 					if(caidoDirection == 2)
 					{
 						movetoback = 1;
-						var targetAngle2 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+						var targetAngle2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 						Vector3 rot22 = transform.eulerAngles;
-						float rote22 = rot22.x = -targetAngle2;
+						float rote22 = rot22.x = targetAngle2;
 						Vector3 rots22 = transform.eulerAngles = rot22;
 						transform.Translate(Vector3.back * Time.deltaTime * speed);
 					}

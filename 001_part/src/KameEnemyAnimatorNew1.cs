@@ -221,8 +221,8 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
                 // Holding movetoback at 1 keeps the knockback branch translating backward. It
                 // never reaches zero, so the hit flags stay set while falling.
                 movetoback = 1;
-                float x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float x2 = -x;
+                float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float x2 = x;
                     Vector3 v4 = transform.eulerAngles;
                     v4.x = x2;
                     transform.eulerAngles = v4;

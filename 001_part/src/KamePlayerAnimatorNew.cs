@@ -337,9 +337,9 @@ public class KamePlayerAnimatorNew : MonoBehaviour {
 					// Holding movetoback at 1 keeps the knockback timer from expiring while
 					// falling backward.
 					movetoback = 1;
-					float ang = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * (speed / 2));
+					float ang = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * (speed / 2));
 					Vector3 v = transform.eulerAngles;
-					v.x = -ang;
+					v.x = ang;
 					transform.eulerAngles = v;
 
 					transform.Translate (-Vector3.forward * Time.deltaTime * speed);

@@ -192,9 +192,9 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch below pushing the boss
 					// back for the whole fall.
 					movetoback = 1f;
-					float eulerX = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					// The pitch is negated so the body tips backward.
-					float euletYz = -eulerX;
+					float eulerX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					// The target pitch is negated so the body tips backward.
+					float euletYz = eulerX;
 					
 					Vector3 euler = transform.eulerAngles;
 					euler.x = euletYz;

@@ -208,8 +208,8 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		// down never reaches zero.
 		movetoback = 1;
 		
-		float waddlebackz = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-		float mibackz = -waddlebackz;
+		float waddlebackz = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+		float mibackz = waddlebackz;
 		Vector3 corbackz = transform.eulerAngles;
 		corbackz.x = mibackz;
 		transform.eulerAngles = corbackz;

@@ -237,9 +237,9 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 				if(caidoDirection == 0)caidoDirection = 2;
 				if(caidoDirection == 2){
 					movetoback = 1;
-					float sp = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2 );
+					float sp = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2 );
 
-					float d = -sp;
+					float d = sp;
 					Vector3 v = transform.eulerAngles;
 					v.x = d;
 					transform.eulerAngles = v;

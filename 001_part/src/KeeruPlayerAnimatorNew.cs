@@ -255,8 +255,8 @@ public class KeeruPlayerAnimatorNew : MonoBehaviour
 				}
 				if(caidoDirection == 2){
 					movetoback = 1;
-					var newRotation = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					transform.eulerAngles = new Vector3(-newRotation, transform.eulerAngles.y, transform.eulerAngles.z);
+					var newRotation = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					transform.eulerAngles = new Vector3(newRotation, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

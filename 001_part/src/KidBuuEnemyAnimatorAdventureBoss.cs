@@ -169,9 +169,9 @@ public class KidBuuEnemyAnimatorAdventureBoss : MonoBehaviour
 				}
 				if(caidoDirection == 2){
 					movetoback = 1;
-					var angleX = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2);
+					var angleX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2);
 					Vector3 angles = transform.eulerAngles;
-					angles.x = -angleX;
+					angles.x = angleX;
 					transform.eulerAngles = angles;
 					transform.Translate(Vector3.back*Time.deltaTime*speed);
 				}

@@ -205,8 +205,8 @@ public class KidBuuEnemyAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch below pushing backward
 					// every step.
 					movetoback = 1;
-					float eulerAngleX = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					transform.eulerAngles = new Vector3(-eulerAngleX, transform.eulerAngles.y, transform.eulerAngles.z);
+					float eulerAngleX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					transform.eulerAngles = new Vector3(eulerAngleX, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 				}
 			}

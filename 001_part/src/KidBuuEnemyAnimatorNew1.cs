@@ -211,9 +211,9 @@ public class KidBuuEnemyAnimatorNew1 : MonoBehaviour
                     // Holding movetoback at 1 keeps this branch's condition true on every later
                     // step of the fall.
                     movetoback = 1;
-                    float fallAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    float fallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     Vector3 fallRotation = transform.eulerAngles;
-                    fallRotation.x = -fallAngle;
+                    fallRotation.x = fallAngle;
                     transform.eulerAngles = fallRotation;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }

@@ -256,8 +256,8 @@ public class KidBuuPlayerAnimatorNew : MonoBehaviour {
 					caidoDirection = 2;
 				if(caidoDirection==2){
 					movetoback = 1;
-					float x = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					float cameraYMod = -x;
+					float x = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					float cameraYMod = x;
 					Vector3 temp =  transform.eulerAngles;
 					temp.x = cameraYMod;
 					transform.eulerAngles = temp;

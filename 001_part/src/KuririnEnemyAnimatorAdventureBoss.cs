@@ -205,8 +205,7 @@ public class KuririnEnemyAnimatorAdventureBoss : MonoBehaviour
                     // Reset to 1 every step so the knockback countdown further down never finishes
                     // while falling backward.
                     movetoback = 1;
-                    float x1 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, (Time.deltaTime * speed / 2));
-                    x1 = -x1;
+                    float x1 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, (Time.deltaTime * speed / 2));
                     transform.eulerAngles = new Vector3(x1, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }

@@ -215,9 +215,9 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
                 if (caidoDirection == 2)
                 {
                     movetoback = 1;
-                    float xeulerAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    float xeulerAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     Vector3 zym = transform.eulerAngles;
-                    zym.x = -xeulerAngle;
+                    zym.x = xeulerAngle;
                     transform.eulerAngles = zym;
 
 

@@ -255,9 +255,9 @@ public class KuririnEnemyAnimatorNew1 : MonoBehaviour
 				if (this.caidoDirection == 2)
 				{
 					this.movetoback = 1;
-					float fallAngle = Mathf.Lerp(this.transform.eulerAngles.x, this.caindoRotation.x, Time.deltaTime * this.speed / 2);
+					float fallAngle = Mathf.LerpAngle(this.transform.eulerAngles.x, -this.caindoRotation.x, Time.deltaTime * this.speed / 2);
 					Vector3 fallEuler = this.transform.eulerAngles;
-					fallEuler.x = -fallAngle;
+					fallEuler.x = fallAngle;
 					this.transform.eulerAngles = fallEuler;
 					this.transform.Translate(Vector3.back * Time.deltaTime * this.speed);
 				}

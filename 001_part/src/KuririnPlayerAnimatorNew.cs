@@ -217,9 +217,9 @@ public class KuririnPlayerAnimatorNew:MonoBehaviour {
 				if( caidoDirection == 2)
 				{
 					movetoback = 1;
-					float fallAngle = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime * speed / 2);
+					float fallAngle = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime * speed / 2);
 					Vector3 fallEuler = transform.eulerAngles;
-					fallEuler.x = -fallAngle;
+					fallEuler.x = fallAngle;
 					transform.eulerAngles = fallEuler;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

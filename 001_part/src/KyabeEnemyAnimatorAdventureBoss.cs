@@ -168,10 +168,10 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
                     // for as long as the backward fall lasts.
                     movetoback = 1;
                     float aa;
-                    aa = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+                    aa = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
                     float x1; Vector3 position;
                     position = transform.eulerAngles;
-                    position.x = x1 = -aa;
+                    position.x = x1 = aa;
                     transform.eulerAngles = position;
                     transform.Translate(-Vector3.forward * Time.deltaTime * speed);
                 }

@@ -209,8 +209,8 @@ public class KyabeEnemyAnimatorNew : MonoBehaviour
 				{
 					// Holding movetoback at 1 keeps the backward-fall branch true every step.
 					movetoback = 1;
-					float rotateXX = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime * speed / 2);
-					float thisEulerAngleX = -rotateXX;
+					float rotateXX = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime * speed / 2);
+					float thisEulerAngleX = rotateXX;
 					Vector3 thisEulerAngle2 = transform.eulerAngles;
 					thisEulerAngle2.x = thisEulerAngleX;
 					transform.eulerAngles = thisEulerAngle2;

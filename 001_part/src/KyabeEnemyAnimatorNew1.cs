@@ -199,12 +199,12 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 					// Holding movetoback at 1 keeps the backward branch active on every later
 					// falling step.
 					movetoback = 1;
-					var b = UnityEngine.Mathf.Lerp(
+					var b = UnityEngine.Mathf.LerpAngle(
 					transform.eulerAngles.x,
-						caindoRotation.x,
+						-caindoRotation.x,
 						UnityEngine.Time.deltaTime * speed / 2);
 
-					var _tmpvar_71 = -b;
+					var _tmpvar_71 = b;
 					var _tmpvar_75 = transform.eulerAngles;
 					_tmpvar_75.x = _tmpvar_71;
 					transform.eulerAngles = _tmpvar_75;

@@ -189,9 +189,9 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 					if(caidoDirection==2)
 					{
 						movetoback = 1;
-						float frx = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
+						float frx = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
 						Vector3 fallEuler = transform.eulerAngles;
-						fallEuler.x = -frx;
+						fallEuler.x = frx;
 						transform.eulerAngles = fallEuler;
 						transform.Translate(Vector3.back*Time.deltaTime*speed);
 					}

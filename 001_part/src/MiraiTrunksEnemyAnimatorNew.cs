@@ -250,9 +250,9 @@ public int caidoDirection;
 		
 		if(caidoDirection == 2){
 		movetoback = 1;
-		float tempXrot = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+		float tempXrot = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 		
-			transform.eulerAngles = new Vector3(-tempXrot, transform.eulerAngles.y, transform.eulerAngles.z);
+			transform.eulerAngles = new Vector3(tempXrot, transform.eulerAngles.y, transform.eulerAngles.z);
 			transform.Translate (Vector3.back * Time.deltaTime * speed);
 		
 		}

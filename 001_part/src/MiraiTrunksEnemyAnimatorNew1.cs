@@ -248,9 +248,9 @@ public class MiraiTrunksEnemyAnimatorNew1 : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					backAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
+					backAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 eulerAngles2 = transform.eulerAngles;
-					eulerAngles2.x = -backAngle;
+					eulerAngles2.x = backAngle;
 					transform.eulerAngles = eulerAngles2;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -282,8 +282,8 @@ public class MiraiTrunksPlayerAnimatorSSj1New : MonoBehaviour {
 				if(caidoDirection==2)
 				{
 					movetoback=1;
-					float lerpX=Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
-					transform.eulerAngles=new Vector3(-lerpX,transform.eulerAngles.y,transform.eulerAngles.z);
+					float lerpX=Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
+					transform.eulerAngles=new Vector3(lerpX,transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(-Vector3.forward*Time.deltaTime*speed);	
 				}
 			}		

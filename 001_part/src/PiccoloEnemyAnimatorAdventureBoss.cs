@@ -217,8 +217,8 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
                 {
                     // Holding movetoback at 1 keeps this branch's condition true on later steps.
                     movetoback = 1;
-                    y = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float backX = -y;
+                    y = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float backX = y;
                     Vector3 backAngles = transform.eulerAngles;
                     backAngles.x = backX;
                     transform.eulerAngles = backAngles;

@@ -211,8 +211,8 @@ public class PiccoloEnemyAnimatorNew : MonoBehaviour
                     // Pinning movetoback at 1 keeps the backward-fall branch selected for as long
                     // as the fall lasts.
                     movetoback = 1;
-                    float moverback = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float moverbackSpeed = moverback * -1;
+                    float moverback = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float moverbackSpeed = moverback;
                     Vector3 fallAngles = transform.eulerAngles;
                     fallAngles.x = moverbackSpeed;
                     transform.eulerAngles = fallAngles;

@@ -182,8 +182,8 @@ public class PiccoloEnemyAnimatorNew1 : MonoBehaviour
                     // Keeping movetoback at 1 holds the backward branch on every step of the fall.
                     // It also keeps the knockback translation below running.
                     movetoback = 1;
-                    lerp = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    transform.eulerAngles = new Vector3(-lerp, transform.eulerAngles.y, transform.eulerAngles.z);
+                    lerp = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    transform.eulerAngles = new Vector3(lerp, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

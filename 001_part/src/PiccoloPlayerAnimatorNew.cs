@@ -357,10 +357,10 @@ public class PiccoloPlayerAnimatorNew : MonoBehaviour
                     // Keeps movetoback positive while falling backward, so the knockback block
                     // further down keeps pushing the body backward as well.
                     movetoback = 1;
-                    backPitch = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    backPitch = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     float negativePitch;
                     Vector3 backEuler;
-                    negativePitch = - backPitch;
+                    negativePitch = backPitch;
                     backEuler = transform.eulerAngles;
                     backEuler.x = negativePitch;
                     transform.eulerAngles = backEuler;

@@ -183,9 +183,9 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 										// Resetting movetoback to 1 each step keeps the knockback
 										// push from running out while falling backward.
 										movetoback = 1;
-										float fa = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+										float fa = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 										Vector3 a = transform.eulerAngles;
-										a.x = (-fa);			
+										a.x = (fa);			
 										transform.eulerAngles = a;
 										transform.Translate (-Vector3.forward * Time.deltaTime * speed);					
 								}

@@ -230,8 +230,8 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
                     // Holding movetoback at 1 keeps the knockback block below pushing the enemy
                     // back on every step of a backward fall.
                     movetoback = 1;
-                    float fix = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float Bacon = -fix;
+                    float fix = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float Bacon = fix;
                     Vector3 rota = transform.eulerAngles;
                     rota.x = Bacon;
                     transform.eulerAngles = rota;

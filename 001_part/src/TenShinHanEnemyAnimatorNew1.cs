@@ -197,7 +197,7 @@ public class TenShinHanEnemyAnimatorNew1 : MonoBehaviour
                     // Keeping movetoback positive holds the backward-fall branch every tick. It
                     // also keeps the forward branch above from running.
                     movetoback = 1;
-                    transform.eulerAngles = new Vector3(-Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2), transform.eulerAngles.y, transform.eulerAngles.z);
+                    transform.eulerAngles = new Vector3(Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2), transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

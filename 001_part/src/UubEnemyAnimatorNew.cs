@@ -273,9 +273,9 @@ public class UubEnemyAnimatorNew :	MonoBehaviour {
 				// Holding movetoback at 1 keeps both the backward fall and the knockback push
 				// running.
 				movetoback = 1;
-				float x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+				float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 				
-				transform.eulerAngles = new Vector3(-x,transform.eulerAngles.y,transform.eulerAngles.z);
+				transform.eulerAngles = new Vector3(x,transform.eulerAngles.y,transform.eulerAngles.z);
 				transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 

@@ -206,8 +206,8 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 				{
 					// Held at 1 so movetoback never runs out during a backward fall.
 					movetoback = 1;
-					var yeah = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					magSpin = -yeah;
+					var yeah = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					magSpin = yeah;
 					var eulerAngles = transform.eulerAngles;
 					var newRotX = magSpin;
 					eulerAngles.x = newRotX;

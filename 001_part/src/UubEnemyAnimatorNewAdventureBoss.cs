@@ -242,9 +242,9 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 					// knockback translation further down running while falling.
 					movetoback = 1;
 					float _ang;
-					_ang = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					_ang = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 					float angg;
-					angg = -_ang;
+					angg = _ang;
 					Vector3 _ang2;
 					_ang2 = transform.eulerAngles;
 					float _euler;

@@ -303,9 +303,9 @@ public class UubPlayerAnimatorNew : MonoBehaviour {
 					// Holding movetoback at 1 keeps the knockback pushing backward every step
 					// while it falls.
 					movetoback = 1;
-					float newRotation = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float newRotation = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 eulerB = transform.eulerAngles;
-					eulerB.x = -newRotation;
+					eulerB.x = newRotation;
 					transform.eulerAngles = eulerB;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -244,9 +244,9 @@ public class VegetaEnemyAnimatorNew : MonoBehaviour {
 				if (caidoDirection == 2) {
 
 					movetoback = 1;
-					float fallAngle = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float fallAngle = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 fallAngles = transform.eulerAngles;
-					fallAngles.x = -fallAngle;
+					fallAngles.x = fallAngle;
 					transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.back * Time.deltaTime * speed);
 				}

@@ -257,9 +257,9 @@ public class VegetaEnemyAnimatorNew1 : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					fallAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
+					fallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 eulerAngles2 = transform.eulerAngles;
-					eulerAngles2.x = -fallAngle;
+					eulerAngles2.x = fallAngle;
 					transform.eulerAngles = eulerAngles2;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

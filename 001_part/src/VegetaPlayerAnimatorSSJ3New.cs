@@ -243,8 +243,8 @@ public class VegetaPlayerAnimatorSSJ3New : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch selected every frame of a
 					// backward fall.
 					movetoback = 1;
-					var x2 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-						var neg = -x2;
+					var x2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+						var neg = x2;
 						var eularAngle = transform.eulerAngles;
 						eularAngle.x = neg;
 						transform.eulerAngles = eularAngle;

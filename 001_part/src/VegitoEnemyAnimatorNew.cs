@@ -159,8 +159,8 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2) {
 					// Holding movetoback at 1 keeps the fall in the backward branch.
 					movetoback = 1;
-					float greenFloat = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					float greenFloatInv = -greenFloat;
+					float greenFloat = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					float greenFloatInv = greenFloat;
 					Vector3 vecFloat = transform.eulerAngles;
 					vecFloat.x = greenFloatInv;
 					transform.eulerAngles = vecFloat;

@@ -217,8 +217,8 @@ public class VegitoEnemyAnimatorNew1 : UnityEngine.MonoBehaviour
 					// Keeping movetoback at 1 holds the knockback branch below active for the
 					// whole fall.
 					movetoback = 1;
-					backTilt = UnityEngine.Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2f);
-					backTiltX = -backTilt;
+					backTilt = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2f);
+					backTiltX = backTilt;
 					backFallAngles = transform.eulerAngles;
 					backFallAngles.x = backTiltX;
 					transform.eulerAngles = backFallAngles;

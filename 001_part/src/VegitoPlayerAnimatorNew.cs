@@ -278,9 +278,9 @@ public class VegitoPlayerAnimatorNew : MonoBehaviour {
 					// Holding movetoback at 1 keeps the knockback branch further down running
 					// every frame for as long as the fall lasts.
 					movetoback = 1;
-					float angle = Mathf.Lerp(this.transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float angle = Mathf.LerpAngle(this.transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					var euler = this.transform.eulerAngles;
-					euler.x = -angle;
+					euler.x = angle;
 					transform.eulerAngles = euler;
 					this.transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

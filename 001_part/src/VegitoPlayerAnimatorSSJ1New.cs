@@ -313,9 +313,9 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 				// movetoback is held at 1 on every frame of a backward fall, so the knockback
 				// block further down keeps pushing the fighter backward.
 				movetoback = 1f;
-				float rot = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
+				float rot = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
 				Vector3 angles = transform.eulerAngles;
-			    angles.x = -rot;
+			    angles.x = rot;
 				transform.eulerAngles = angles;
 			    transform.Translate(-Vector3.forward*Time.deltaTime*speed);
 				}

@@ -196,7 +196,7 @@ public class VidelEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                     // Holding movetoback at 1 keeps this branch's condition true on later steps.
                     movetoback = 1;
                     UnityEngine.Vector3 fallAngles = this.transform.eulerAngles;
-                    fallAngles.x = -UnityEngine.Mathf.Lerp(this.transform.eulerAngles.x, caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
+                    fallAngles.x = UnityEngine.Mathf.LerpAngle(this.transform.eulerAngles.x, -caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
                     this.transform.eulerAngles = fallAngles;
                     this.transform.Translate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * speed);
                 }

@@ -265,8 +265,8 @@ public class VidelEnemyAnimatorNew : MonoBehaviour
 				{
 					// Holding movetoback at 1 keeps this backward branch chosen on later steps.
 					movetoback = 1f;
-					float backAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
-					float negatedAngle = 0f - backAngle;
+					float backAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
+					float negatedAngle = backAngle;
 					Vector3 backEuler = transform.eulerAngles;
 					float newBackX = negatedAngle;
 					backEuler.x = newBackX;

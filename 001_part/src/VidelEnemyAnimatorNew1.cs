@@ -172,8 +172,8 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
                 // Pinning movetoback at 1 keeps the knockback block below pushing the body
                 // backward for the whole fall.
                 movetoback = 1;
-                float rotA = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x, Time.deltaTime * speed / 2);
-                float normrotA = -rotA;
+                float rotA = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x, Time.deltaTime * speed / 2);
+                float normrotA = rotA;
                 transform.eulerAngles = new Vector3(normrotA,transform.eulerAngles.y,transform.eulerAngles.z);
                 transform.Translate(-Vector3.forward * Time.deltaTime * speed);
             }

@@ -272,8 +272,8 @@ public class VidelPlayerAnimatorNew : MonoBehaviour
                 if (caidoDirection == 2)
                 {
                     movetoback = 1;
-                    var backFallAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    var backFallAngleX = -backFallAngle;
+                    var backFallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    var backFallAngleX = backFallAngle;
                     var backFallEuler = (transform.eulerAngles);
                     backFallEuler.x = backFallAngleX;
                     transform.eulerAngles = backFallEuler;

@@ -226,8 +226,8 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
                     // Refreshed to 1 on every step, which keeps the knockback push below active
                     // for as long as the fall lasts.
                     movetoback = 1;
-                    num2 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    x2 = -num2;
+                    num2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    x2 = num2;
                     eulerAngles2 = transform.eulerAngles;
                     eulerAngles2.x = x2;
                     transform.eulerAngles = eulerAngles2;

@@ -193,9 +193,9 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					var angles = transform.eulerAngles;
-					angles.x = -b;
+					angles.x = b;
 					transform.eulerAngles = angles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

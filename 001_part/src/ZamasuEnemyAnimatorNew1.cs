@@ -120,8 +120,8 @@ public class ZamasuEnemyAnimatorNew1 : MonoBehaviour
                 if (caidoDirection == 2)
                 {
                     movetoback = 1;
-                    float backTiltX = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, (Time.deltaTime * speed) / 2);
-                    float newBackTiltX = -backTiltX;
+                    float backTiltX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, (Time.deltaTime * speed) / 2);
+                    float newBackTiltX = backTiltX;
                     Vector3 backEulerAngles = transform.eulerAngles;
                     backEulerAngles.x = newBackTiltX;
                     transform.eulerAngles = backEulerAngles;

@@ -221,9 +221,9 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
           // Pinning movetoback at 1 keeps the knockback branch below pushing backwards for the
           // whole fall, so it never counts down to zero.
           this.movetoback = 1f;
-          float num5 = Mathf.Lerp(this.transform.eulerAngles.x, this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
+          float num5 = Mathf.LerpAngle(this.transform.eulerAngles.x, -this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
           Vector3 eulerAngles2 = this.transform.eulerAngles;
-          eulerAngles2.x = -num5;
+          eulerAngles2.x = num5;
           this.transform.eulerAngles = eulerAngles2;
           this.transform.Translate(Vector3.back * Time.deltaTime * this.speed);
         }

@@ -188,9 +188,9 @@ public class awa : MonoBehaviour
 				{
 					// Holding movetoback at 1 keeps the backward fall branch active every step.
 					movetoback = 1;
-					float fallAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float fallAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 fallRotation = transform.eulerAngles;
-					fallRotation.x = -fallAngle;
+					fallRotation.x = fallAngle;
 					transform.eulerAngles = fallRotation;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -210,8 +210,8 @@ public class gw : MonoBehaviour
 					// Holding movetoback at 1 keeps this backward branch true on every later step
 					// of the fall.
 					movetoback = 1;
-					backTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					negativeTilt = -backTilt;
+					backTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					negativeTilt = backTilt;
 					backAngles = transform.eulerAngles;
 					backAngles.x = negativeTilt;
 					transform.eulerAngles = backAngles;

@@ -273,8 +273,8 @@ public class TenShinHanPlayerAnimatorNew : MonoBehaviour
 				if(caidoDirection == 2){
 					// Holding movetoback at 1 keeps the backward-fall branch active on every step.
 					movetoback = 1;
-					var b = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x,Time.deltaTime * speed/2);
-					var angleb = -b;
+					var b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x,Time.deltaTime * speed/2);
+					var angleb = b;
 					var fixedrotb = transform.eulerAngles;
 					fixedrotb.x = angleb;
 					transform.eulerAngles = fixedrotb;
