@@ -304,6 +304,17 @@ namespace Game.Tests
             Assert.InRange(enemy.transform.eulerAngles.x, 40f, 80f);
             Assert.Equal(70f, enemy.transform.eulerAngles.y, 1);
             Assert.Equal(0f, enemy.transform.eulerAngles.z, 1);
+
+            BrolyEnemyAnimatorNew knocked = Enemy<BrolyEnemyAnimatorNew>(typeof(EnemyAnimator));
+            knocked.caindoRotation = new Vector3(80f, 0f, 0f);
+            EngineLoop.Run(1);
+            knocked.movetoback = 1;
+            Hit(knocked, "Floor", "DeadZone");
+            EngineLoop.Run(25);
+            float pitch = knocked.transform.eulerAngles.x;
+            EngineLoop.Run(1);
+            Assert.InRange(pitch, 280f, 320f);
+            Assert.InRange(knocked.transform.eulerAngles.x, 280f, 320f);
         }
 
         [Theory]
