@@ -246,7 +246,7 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 				this.control = false;
 			}
 			// Recovery has ended: the enemy faces a random yaw and starts an escape toward poss.
-			// poss is used as a world point 50 units along the new facing from the origin.
+			// poss is the point 50 units ahead along the new facing.
 			if ((double) this.recomporresisttimer < 0.0)
 			{
 				int randomYaw = UnityEngine.Random.Range(0, 360);
@@ -255,7 +255,7 @@ public class A17EnemyAnimatorNew1 : MonoBehaviour
 				this.transform.eulerAngles = escapeAngles;
 				this.scapetimer = this.scapecooldown;
 				this.recomporresisttimer = (float) 0;
-				this.poss = (Vector3) this.transform.forward * 50;
+				this.poss = this.transform.position + (Vector3) this.transform.forward * 50;
 				this.control = true;
 			}
 			// Invulnerability cancels atacando and stops the combo and dash timers from counting

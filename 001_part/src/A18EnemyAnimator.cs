@@ -236,7 +236,7 @@ public class A18EnemyAnimator : MonoBehaviour
             }
 
             // Recovery finished: face a random heading and flee using scapetimer. poss is 50 units
-            // along that heading, measured from the world origin, not from the enemy.
+            // along that heading, measured from the enemy.
             if (recomporresisttimer < 0)
             {
                 var Rand = Random.Range(0, 360);
@@ -246,7 +246,7 @@ public class A18EnemyAnimator : MonoBehaviour
                 transform.eulerAngles = angles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -250,13 +250,13 @@ public class A18EnemyAnimatorAdventureBoss : MonoBehaviour
             }
             // Runs once when recovery counts past zero. It picks a random heading and starts an
             // escape toward poss, which is a point 50 units along that heading measured from the
-            // world origin, not from the boss.
+            // boss.
             if (recomporresisttimer < 0)
             {
                 gameObject.transform.eulerAngles = (new Vector3(gameObject.transform.eulerAngles.x, UnityEngine.Random.Range(0, 360), gameObject.transform.eulerAngles.z));
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss =(gameObject.transform.forward*50);
+                poss =(gameObject.transform.position + gameObject.transform.forward*50);
                 control = true;
             }
 

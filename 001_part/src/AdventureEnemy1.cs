@@ -167,7 +167,7 @@ public class AdventureEnemy1 : MonoBehaviour
             transform.eulerAngles = bagrego;
             scapetimer = scapecooldown; // tempo de fuga do player
             recomporresisttimer = 0;
-            poss = transform.forward * 50; //nova posição de avanço 
+            poss = transform.position + transform.forward * 50; //nova posição de avanço 
             control = true;
         }
 

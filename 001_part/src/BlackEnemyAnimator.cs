@@ -219,9 +219,8 @@ public class BlackEnemyAnimator : MonoBehaviour
 
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                // This is a point 50 units from the world origin along the new heading, not 50
-                // units ahead of the fighter.
-                poss = transform.forward * 50;
+                // This is a point 50 units ahead of the fighter along the new heading.
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             

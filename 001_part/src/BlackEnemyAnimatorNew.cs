@@ -234,7 +234,7 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 				control = false;
 			}
 			// This runs on the step the recovery timer passes zero. It picks a random heading and
-			// starts an escape dash toward a point 50 units from the world origin along that
+			// starts an escape dash toward a point 50 units ahead of it along that
 			// heading.
 			if (!(recomporresisttimer >= 0))
 			{
@@ -243,7 +243,7 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = euler;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if (!(invuneravel <= 0))

@@ -209,7 +209,7 @@ public class BrolyEnemyAnimator : MonoBehaviour
 				((Transform)this.transform).eulerAngles = angles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = (transform.forward * 50);
+				poss = (transform.position + transform.forward * 50);
 				control = true;
 			}
 			if(invuneravel > 0)

@@ -273,8 +273,7 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 				
 
 				// When recovery ends, the boss faces a random yaw and starts an escape run. poss
-				// is 50 units along the new facing, measured from the world origin, not from the
-				// boss.
+				// is 50 units along the new facing, measured from the boss.
 				Int32 randomangle = UnityEngine.Random.Range(0, 360);
 				Vector3 tmpEulerAngles = transform.eulerAngles;
 				tmpEulerAngles.y = randomangle;
@@ -282,7 +281,7 @@ public class BrolyEnemyAnimatorAdventureBoss : MonoBehaviour
 				scapetimer = scapecooldown;
 				// Set exactly to 0 so this recovery branch runs once.
 				recomporresisttimer = 0;
-				poss = transform.forward*50; 
+				poss = transform.position + transform.forward*50; 
 				control = true;
 				
 			}

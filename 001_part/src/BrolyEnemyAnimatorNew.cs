@@ -342,7 +342,7 @@ public class BrolyEnemyAnimatorNew : MonoBehaviour
 				control = false;
 			}
 			// The recovery timer ends by going below zero. The fighter then faces a random
-			// direction and starts an escape run. poss is 50 units from the world origin along the
+			// direction and starts an escape run. poss is 50 units ahead of it along the
 			// new facing.
 			if (recomporresisttimer < 0)
 			{
@@ -354,7 +354,7 @@ public class BrolyEnemyAnimatorNew : MonoBehaviour
 				transform.eulerAngles = angles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			if (invuneravel > 0)

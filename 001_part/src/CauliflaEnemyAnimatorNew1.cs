@@ -219,7 +219,7 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 				control = false;
 			}
 			// When recovery ends, the enemy escapes on a random heading. poss is 50 units along
-			// that heading, measured from the world origin.
+			// that heading, measured from the enemy.
 			if (recomporresisttimer >= 0) {
 			} else {
 				int rotationrange = UnityEngine.Random.Range(0, 360);
@@ -228,7 +228,7 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 				Vector3 rotation = transform.eulerAngles = rotation3;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 
 			}

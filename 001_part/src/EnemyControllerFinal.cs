@@ -161,9 +161,9 @@ public class EnemyControllerFinal : MonoBehaviour
                 dir.y = randomRot;
                 transform.eulerAngles = dir;
 
-                // Used as a world point in the escape steering, so it lies 50 units from the world
-                // origin along the new facing.
-                poss = transform.forward * 50;
+                // Used as a world point in the escape steering, so it lies 50 units ahead of the enemy
+                // along the new facing.
+                poss = transform.position + transform.forward * 50;
 			}
 
 			//Caindo

@@ -201,9 +201,9 @@ public class EnemyControllerFinal3 : MonoBehaviour {
                 
                 recomporresisttimer = 0;
 
-                // poss is a direction times 50 with no position added, so the point lies 50 units
+                // poss is the enemy's position plus the direction times 50, so the point lies 50 units
                 // from the world origin along the new random facing. The escape steers toward it.
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
             }
 
 

@@ -120,14 +120,14 @@ public class EnemyControllerFinal4 : UnityEngine.MonoBehaviour
 				recomporresisttimer-=Time.deltaTime;
 			}
 			// This runs once per fall, because the timer is then zeroed. poss is a point 50 units
-			// from the world origin along the new random heading, not 50 units ahead of the enemy.
+			// ahead of the enemy along the new random heading.
 			if (recomporresisttimer < 0){
 				Vector3 escapeAngles = transform.eulerAngles;
 				escapeAngles.y = Random.Range(0,360);
 				transform.eulerAngles = escapeAngles;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward *50;
+				poss = transform.position + transform.forward *50;
 			}
 			if (invuneravel > 0){
 				invuneravel-=Time.deltaTime;

@@ -243,7 +243,7 @@ public class EnemyControllerFinalF : MonoBehaviour
 				recomporresisttimer -= Time.deltaTime;
 			}
 			// This runs only on the step the recovery timer drops below zero. Resetting it to 0
-			// stops a repeat. poss is 50 units from the world origin along the new random heading,
+			// stops a repeat. poss is 50 units ahead of the enemy along the new random heading,
 			// and the escape dash steers toward it.
 			if( !( recomporresisttimer >= 0 ) )
 			{
@@ -257,7 +257,7 @@ public class EnemyControllerFinalF : MonoBehaviour
 				transform.eulerAngles = localY3 = localY1;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 			}
 			if( !( invuneravel <= 0 ) )
 			{

@@ -341,7 +341,7 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 		
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}	
 			

@@ -226,8 +226,8 @@ public class GohanEnemyAnimator : MonoBehaviour {
 				control = false;
 			}
 			// Recovery overshot zero on the last step. This runs once: it picks a random heading
-			// and starts an escape dash toward poss. poss is forward times 50 used as a world
-			// point, not an offset from the current position.
+			// and starts an escape dash toward poss. poss is the point 50 units ahead along
+			// the new heading.
 			if (recomporresisttimer < 0) 
 			{
 				int rand = UnityEngine.Random.Range (0, 360);
@@ -236,7 +236,7 @@ public class GohanEnemyAnimator : MonoBehaviour {
 				transform.eulerAngles = emd;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 

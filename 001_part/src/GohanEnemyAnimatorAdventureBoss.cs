@@ -261,7 +261,7 @@ public class GohanEnemyAnimatorAdventureBoss : MonoBehaviour
 
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
 

@@ -235,12 +235,12 @@ public class GohanEnemyAnimatorNew1 : MonoBehaviour {
 			}
 
 			// The stun timer has just passed zero. The enemy turns to a random heading and flees
-			// toward poss, a point 50 units from the world origin along that heading.
+			// toward poss, a point 50 units ahead of it along that heading.
 			if (recomporresisttimer<0) {
 				transform.eulerAngles = new Vector3 (transform.eulerAngles.x, UnityEngine.Random.Range (0, 360), transform.eulerAngles.z);
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 
 			}

@@ -212,7 +212,7 @@ public class GokuEnemy:MonoBehaviour
 				transform.eulerAngles = euler;
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * (float)(50);
+				poss = transform.position + transform.forward * (float)(50);
 			}
 			
 			if(invuneravel > 0)

@@ -299,8 +299,8 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 				control = false;
 			}
 			
-			// Recovery end: face a random heading and run an escape dash toward forward*50, which
-			// is used as a world position.
+			// Recovery end: face a random heading and run an escape dash toward the point 50 units
+			// ahead.
 			if (recomporresisttimer < 0) 
 			{
 				
@@ -311,7 +311,7 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
 				
-				poss = transform.forward * 50;
+				poss = transform.position + transform.forward * 50;
 				control = true;
 			}
 			

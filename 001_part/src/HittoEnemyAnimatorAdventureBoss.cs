@@ -292,7 +292,7 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
 
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
             }
             #endregion

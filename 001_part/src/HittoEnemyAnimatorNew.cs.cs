@@ -256,8 +256,8 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 				control = false;
 			}
 			// This is the step where the recovery timer passes below zero. The enemy turns to a
-			// random heading and starts an escape run toward a point 50 units from the world
-			// origin along that heading.
+			// random heading and starts an escape run toward a point 50 units ahead of it
+			// along that heading.
 			if(!(recomporresisttimer >= 0)){
 				int valuez;
 				Vector3 rotx;
@@ -267,7 +267,7 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 				transform.eulerAngles = rotx; 
 				scapetimer = scapecooldown;
 				recomporresisttimer = 0;
-				poss = transform.forward * 50f;
+				poss = transform.position + transform.forward * 50f;
 				control = true;
 			}
 			if(invuneravel > 0){

@@ -210,16 +210,15 @@ public class HittoEnemyAnimatorNew1 : MonoBehaviour {
 
             }
 
-            // Runs only in the step the stun timer goes below zero. poss is a point 50 units from
-            // the world origin along the new facing, not an offset from the current position, and
-            // the escape run steers toward it.
+            // Runs only in the step the stun timer goes below zero. poss is a point 50 units ahead of
+            // the enemy along the new facing, and the escape run steers toward it.
             if (recomporresisttimer < 0) {
                 Vector3 recoverEuler = transform.eulerAngles;
                 recoverEuler.y = Random.Range (0, 360);
                 transform.eulerAngles = recoverEuler;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
                 control = true;
 
             }

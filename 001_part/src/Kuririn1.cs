@@ -196,7 +196,7 @@ public class Kuririn1 : MonoBehaviour
 				transform.eulerAngles = euler;
 				this.scapetimer = this.scapecooldown;
 				this.recomporresisttimer = 0;
-				this.poss = transform.forward * 50;
+				this.poss = transform.position + transform.forward * 50;
 			}
 
 			if (!(this.invuneravel <= 0))

@@ -233,7 +233,7 @@ public class KuririnPlayerAnimator1 : MonoBehaviour
             }
 
             // Recovery has just ended, so the fighter turns to a random heading and starts an
-            // escape dash toward a point 50 units from the origin along that heading.
+            // escape dash toward a point 50 units ahead along that heading.
             if (recomporresisttimer < 0)
             {
                 int z2 = Random.Range(0, 360);
@@ -242,7 +242,7 @@ public class KuririnPlayerAnimator1 : MonoBehaviour
 				transform.eulerAngles = eulerAngles;
                 scapetimer = scapecooldown;
                 recomporresisttimer = 0;
-                poss = transform.forward * 50;
+                poss = transform.position + transform.forward * 50;
             }
 
             if (invuneravel > 0)
