@@ -270,62 +270,22 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AStaggerNeitherReopensThePunchStunNorKeepsAKiBlastReleasedDuringItAndTheSpecialWardsOffPunches()
+        public void APunchDuringTheSpecialsWindUpDoesNotLand()
         {
-            Type[] fighters =
-            {
-                typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator), typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator),
-                typeof(PiccoloPlayerAnimator), typeof(UubPlayerAnimator), typeof(VegetaPlayerAnimatorSSJ3New),
-                typeof(VegetaPlayerAnimatorSSJBlueNew), typeof(VegitoPlayerAnimatorSSJ1New), typeof(VidelPlayerAnimator),
-                typeof(PiccoloPlayerAnimatorNew), typeof(TenShinHanPlayerAnimator), typeof(UubPlayerAnimatorNew), typeof(VegetaPlayerAnimator),
-                typeof(VegetaPlayerAnimatorNew), typeof(VegetaPlayerAnimatorSSJ), typeof(VegetaPlayerAnimatorSSJ1New), typeof(VegetaPlayerAnimatorSSJ3),
-                typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorNew), typeof(VegitoPlayerAnimatorSSJ),
-                typeof(VidelPlayerAnimatorNew), typeof(ZamasuPlayerAnimator), typeof(ZamasuPlayerAnimator1), typeof(ZamasuPlayerAnimatorNew),
-                typeof(TenShinHanPlayerAnimatorNew),
-            };
             List<string> failed = new List<string>();
-            foreach (Type type in fighters)
+            foreach (string name in new[] { "A17PlayerAnimatorNew", "A18PlayerAnimator", "A18PlayerAnimatorNew", "BlackPlayerAnimator", "BlackPlayerAnimatorNew", "BlackPlayerAnimatorSSJRose", "BlackPlayerAnimatorSSJRoseNew", "BrolyPlayerAnimator", "BrolyPlayerAnimatorNew", "BrolyPlayerAnimatorSSJ1New", "BrolyPlayerAnimatorSSJLNew", "CaulilflaPlayerAnimator", "CaulilflaPlayerAnimatorNew", "FreezaPlayerAnimator", "FreezaPlayerAnimatorGoldenNew", "FreezaPlayerAnimatorNew", "GogetaPlayerAnimatorNew", "GogetaPlayerAnimatorSSJ1New", "GogetaPlayerAnimatorSSJBlueNew1", "GohanPlayerAnimator", "GohanPlayerAnimatorSSJ", "GohanPlayerAnimatorSSJ1New", "GokuPlayerAnimator", "GokuPlayerAnimator1", "GokuPlayerAnimatorNew", "GokuPlayerAnimatorSSJ", "GokuPlayerAnimatorSSJ1New", "GokuPlayerAnimatorSSJ3", "GokuPlayerAnimatorSSJ3New", "GokuPlayerAnimatorSSJBlueNew", "GokuPlayerAnimatorSSJGodNew", "GokuPlayerAnimatorUINew", "GotenksPlayerAnimator", "GotenksPlayerAnimatorNew", "GotenksPlayerAnimatorSSJ", "GotenksPlayerAnimatorSSJ1New", "HittoPlayerAnimator", "HittoPlayerAnimatorNew", "JirenFullPowerPlayerAnimatorNew", "JirenPlayerAnimatorNew", "KamePlayerAnimator", "KamePlayerAnimatorNew", "KeeruPlayerAnimator", "KeeruPlayerAnimatorNew", "KidBuuPlayerAnimator", "KidBuuPlayerAnimatorNew", "KuririnPlayerAnimator", "KuririnPlayerAnimatorNew", "KyabePlayerAnimator", "KyabePlayerAnimatorNew", "MiraiTrunksPlayerAnimator", "MiraiTrunksPlayerAnimatorNew", "MiraiTrunksPlayerAnimatorSSj1New", "PiccoloPlayerAnimator", "PiccoloPlayerAnimatorNew", "TenShinHanPlayerAnimator", "UubPlayerAnimator", "UubPlayerAnimatorNew", "VegetaPlayerAnimator", "VegetaPlayerAnimatorNew", "VegetaPlayerAnimatorSSJ", "VegetaPlayerAnimatorSSJ1New", "VegetaPlayerAnimatorSSJ3", "VegetaPlayerAnimatorSSJ3New", "VegetaPlayerAnimatorSSJBlueNew", "VegitoPlayerAnimator", "VegitoPlayerAnimatorNew", "VegitoPlayerAnimatorSSJ", "VegitoPlayerAnimatorSSJ1New", "VidelPlayerAnimator", "VidelPlayerAnimatorNew", "ZamasuPlayerAnimator", "ZamasuPlayerAnimator1", "ZamasuPlayerAnimatorNew", "TenShinHanPlayerAnimatorNew" })
             {
+                Type type = typeof(GokuPlayerAnimatorNew).Assembly.GetType(name);
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
                 FieldInfo vida = type.GetField("vida");
                 EngineLoop.Run(110);
-
-                // Another contact during the one-second punch stun does not let a second punch count.
-                if (!type.Name.EndsWith("New"))
-                {
-                    Touch(fighter, "ImpulsePunchEnemy");
-                    Touch(fighter, "Wall");
-                    Touch(fighter, "ImpulsePunchEnemy");
-                    if ((int)vida.GetValue(fighter) != 5) failed.Add(type.Name + ": a second punch counted during the stun");
-                    EngineLoop.Run(100);
-                }
-
-                // Kiblast let go while staggered: the fighter walks again once the stagger is over.
-                Press("Kiblast", 2);
-                type.GetField("resistencia").SetValue(fighter, 0);
-                Touch(fighter, "ImpulseKiblastEnemy");
-                if ((float)type.GetField("invuneravel").GetValue(fighter) == 0f) failed.Add(type.Name + ": no stagger");
-                Release("Kiblast", 120);
-                float x = fighter.transform.position.x;
-                CrossPlatformInputManager.SetAxis("Horizontal", 1f);
-                EngineLoop.Run(20);
-                CrossPlatformInputManager.SetAxis("Horizontal", 0f);
-                if (fighter.transform.position.x < x + 1f) failed.Add(type.Name + ": does not walk after the stagger");
-                EngineLoop.Run(150);
-
-                // A punch during the special's wind-up does not land.
-                if (!new[] { typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator), typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator),
-                    typeof(PiccoloPlayerAnimator) }.Contains(type))
-                {
-                    int life = (int)vida.GetValue(fighter);
-                    Press("Especial", 5);
-                    Touch(fighter, "ImpulsePunchEnemy");
-                    if ((int)vida.GetValue(fighter) != life) failed.Add(type.Name + ": a punch landed during the special");
-                }
-                if (EngineLoop.Errors.Count > 0) failed.Add(type.Name + ": " + EngineLoop.Errors[0]);
+                int life = (int)vida.GetValue(fighter);
+                Press("Especial", 5);
+                Touch(fighter, "ImpulsePunchEnemy");
+                if (life != (int)vida.GetValue(fighter)) failed.Add(name);
             }
-            Assert.True(failed.Count == 0, string.Join("\n", failed));
+            Assert.True(failed.Count == 0, string.Join(" ", failed));
         }
 
         [Fact]
@@ -464,7 +424,10 @@ namespace Game.Tests
                 typeof(A18PlayerAnimator), typeof(BlackPlayerAnimatorSSJRose), typeof(GohanPlayerAnimatorSSJ),
                 typeof(GotenksPlayerAnimator), typeof(GotenksPlayerAnimatorSSJ), typeof(HittoPlayerAnimator), typeof(KamePlayerAnimator),
                 typeof(KidBuuPlayerAnimator), typeof(KyabePlayerAnimatorNew), typeof(TenShinHanPlayerAnimator), typeof(VegetaPlayerAnimator),
-                typeof(VegetaPlayerAnimatorSSJ), typeof(VegetaPlayerAnimatorSSJ3), typeof(ZamasuPlayerAnimator), typeof(ZamasuPlayerAnimator1) })
+                typeof(VegetaPlayerAnimatorSSJ), typeof(VegetaPlayerAnimatorSSJ3), typeof(ZamasuPlayerAnimator), typeof(ZamasuPlayerAnimator1),
+                typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator), typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator),
+                typeof(PiccoloPlayerAnimator), typeof(UubPlayerAnimator), typeof(VegetaPlayerAnimatorSSJ3New), typeof(VegetaPlayerAnimatorSSJBlueNew),
+                typeof(VegitoPlayerAnimatorSSJ1New), typeof(VidelPlayerAnimator) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
@@ -487,7 +450,10 @@ namespace Game.Tests
         {
             foreach (Type type in new[] { typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator), typeof(GohanPlayerAnimator),
                 typeof(GokuPlayerAnimator), typeof(GokuPlayerAnimatorSSJ), typeof(GokuPlayerAnimatorSSJ3), typeof(BlackPlayerAnimator),
-                typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorSSJ) })
+                typeof(VegitoPlayerAnimator), typeof(VegitoPlayerAnimatorSSJ), typeof(KeeruPlayerAnimator), typeof(KuririnPlayerAnimator),
+                typeof(KyabePlayerAnimator), typeof(MiraiTrunksPlayerAnimator), typeof(PiccoloPlayerAnimator), typeof(UubPlayerAnimator),
+                typeof(VidelPlayerAnimator), typeof(TenShinHanPlayerAnimator), typeof(VegetaPlayerAnimator), typeof(VegetaPlayerAnimatorSSJ),
+                typeof(VegetaPlayerAnimatorSSJ3), typeof(ZamasuPlayerAnimator), typeof(ZamasuPlayerAnimator1) })
             {
                 EngineLoop.Reset();
                 MonoBehaviour fighter = Rig(type);
