@@ -164,7 +164,7 @@ public class GotenksPlayerAnimator : MonoBehaviour
         slideeefect.active = false;
         dashantecipationeffect.active = false;
         control = false;
-        // FixedUpdate movement waits 2 s, but the inputs read in Update are not gated by control.
+        // FixedUpdate movement and the inputs read in Update both wait 2 s for control.
         yield return new WaitForSeconds(2);
         control = true;
     }
@@ -559,7 +559,7 @@ public class GotenksPlayerAnimator : MonoBehaviour
             }
 
 
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
 
                 // On the press frame this and the hold check below both run, so the dash is armed

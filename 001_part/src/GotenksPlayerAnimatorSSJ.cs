@@ -493,7 +493,7 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 					transformCharging=false;
 					pressed2=false;
 				}
-				if(invuneravel==0 ){
+				if(control && invuneravel==0 ){
 
 					if(!transformCharging && CrossPlatformInputManager.GetButtonDown("Dash")){
 						pressed1=true;

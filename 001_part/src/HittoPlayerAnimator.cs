@@ -505,7 +505,7 @@ public class HittoPlayerAnimator : MonoBehaviour
                 pressed1 = false;
             }
 
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                 // A fresh press starts the 0.3 s wind-up before the dash moves.
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -471,7 +471,7 @@ public class KamePlayerAnimator : MonoBehaviour
                 dashtimer = -0.1f;
                 pressed1 = false;
             }
-            if(invuneravel == 0)
+            if(control && invuneravel == 0)
             {
                 if(CrossPlatformInputManager.GetButtonDown("Dash"))
                 {

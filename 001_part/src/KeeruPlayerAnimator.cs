@@ -585,7 +585,7 @@ public class KeeruPlayerAnimator : MonoBehaviour
 
             if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
                 pressed = false;
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))
                 {

@@ -517,7 +517,7 @@ public class KidBuuPlayerAnimator : MonoBehaviour
                 dashtimer = -0.1f;
                 pressed1 = false;
             }
-            if (invuneravel == 0)
+            if (control && invuneravel == 0)
             {
                
 

@@ -545,7 +545,7 @@ public class KuririnPlayerAnimator : MonoBehaviour {
                     pressed1 = false;
                 }
 
-                if (invuneravel == 0)
+                if (control && invuneravel == 0)
                 {
 
                     // Pressing starts a 0.3 s anticipation. The dash does not move until it

@@ -541,7 +541,7 @@ public virtual void Update()
             pressed = false;
         }
 
-        if (invuneravel == 0)
+        if (control && invuneravel == 0)
         {
             if (CrossPlatformInputManager.GetButtonDown("Dash"))
             {

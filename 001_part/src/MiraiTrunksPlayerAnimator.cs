@@ -622,7 +622,7 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
                         }
 
 
-                    if (invuneravel == 0)
+                    if (control && invuneravel == 0)
                     {
 
                         if (CrossPlatformInputManager.GetButtonDown("Dash"))

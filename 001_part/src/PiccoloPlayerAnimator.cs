@@ -689,7 +689,7 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 				pressed = false;
 			}
 
-			if(invuneravel == 0){
+			if(control && invuneravel == 0){
 				if(CrossPlatformInputManager.GetButtonDown("Dash")){
 					
 				 pressed1 = true;
