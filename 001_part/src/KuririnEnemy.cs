@@ -760,6 +760,7 @@ public class KuririnEnemy : MonoBehaviour
                     dasheffectobj.active = false;
 
                     Berserker = 0;
+                    atacando = false;
 
                     if (resistencia > 0)
                         anim.CrossFade("HitImpact", 0.3f);

@@ -735,6 +735,7 @@ public class KyabeEnemy : MonoBehaviour
                     dasheffectobj.active = false;
 
                     Berserker = 0;
+                    atacando = false;
                     if (resistencia > 0)
                         anim.CrossFade("HitImpact", 0.3f);
                     resistencia -= 4;

@@ -698,6 +698,7 @@ public class PiccoloEnemy : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					if(resistencia > 0)
 					anim.CrossFade("HitImpact", .3f);
 					resistencia -= 4;

@@ -752,6 +752,7 @@ public class TenShinHanEnemy : MonoBehaviour {
 				dasheffectobj.active = false;
 
 				Berserker = 0;
+				atacando = false;
 
 				if (resistencia > 0)
 					anim.CrossFade("HitImpact", 0.3f);

@@ -722,6 +722,7 @@ using UnityEngine;
 						this.scapetimer = (float)0;
 						this.dasheffectobj.active = false;
 						this.Berserker = (float)0;
+						this.atacando = false;
 						if (this.resistencia > 0)
 						{
 							this.anim.CrossFade("HitImpact", 0.3f, PlayMode.StopSameLayer);

@@ -877,6 +877,7 @@ public class TrunksEnemy : MonoBehaviour {
 				dasheffectobj.active = false;
 				//Zera o Berserker
 				Berserker = 0;
+				atacando = false;
 				//Caso a resistencia seja maior que 0 então faça...
 				if(resistencia > 0){
 					//Animação de o personagem ser atacado virado para cima

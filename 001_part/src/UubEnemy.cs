@@ -636,6 +636,7 @@ public class UubEnemy : MonoBehaviour
 					scapetimer = 0;
 					dasheffectobj.active = false;
 					Berserker = 0;
+					atacando = false;
 					if (resistencia > 0) {
 						anim.CrossFade ("HitImpact", 0.3f, PlayMode.StopSameLayer);
 					}
