@@ -256,40 +256,6 @@ namespace Game.Tests
             Assert.True(enemy == null);
         }
 
-        [Theory]
-        [InlineData(typeof(KameEnemyAnimatorNew1))]
-        [InlineData(typeof(VegitoEnemyAnimator))]
-        [InlineData(typeof(UubEnemyAnimator))]
-        [InlineData(typeof(VegetaEnemyAnimatorNew1))]
-        [InlineData(typeof(VidelEnemyAnimator))]
-        [InlineData(typeof(VidelEnemyAnimatorNew1))]
-        [InlineData(typeof(ZamasuEnemyAnimatorNew1))]
-        [InlineData(typeof(awa))]
-        [InlineData(typeof(gw))]
-        [InlineData(typeof(GokuEnemyAnimator))]
-        [InlineData(typeof(GokuEnemyAnimatorNew1))]
-        [InlineData(typeof(GotenksEnemyAnimator))]
-        [InlineData(typeof(GotenksEnemyAnimatorNew1))]
-        [InlineData(typeof(HittoEnemyAnimator))]
-        [InlineData(typeof(KameEnemyAnimator))]
-        [InlineData(typeof(KeeruEnemyAnimator))]
-        [InlineData(typeof(KeeruEnemyAnimator1))]
-        [InlineData(typeof(KeeruEnemyAnimatorNew1))]
-        public void AContactDuringAPunchsSecondDoesNotLetASecondPunchLand(Type type)
-        {
-            Player(10f);
-            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
-                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
-            EngineLoop.Run(1);
-
-            Hit(enemy, "ImpulsePunch");
-            EngineLoop.Run(5);
-            Hit(enemy, "Rock");
-            EngineLoop.Run(5);
-            Hit(enemy, "ImpulsePunch");
-            Assert.Equal(2, (int)type.GetField("vida").GetValue(enemy));
-        }
-
         [Fact]
         public void AFallingEnemyTopplesOverAsItFalls()
         {
@@ -450,6 +416,15 @@ namespace Game.Tests
         [InlineData(typeof(KeeruEnemyAnimator))]
         [InlineData(typeof(KeeruEnemyAnimator1))]
         [InlineData(typeof(KeeruEnemyAnimatorNew1))]
+        [InlineData(typeof(KameEnemyAnimatorNew1))]
+        [InlineData(typeof(VegitoEnemyAnimator))]
+        [InlineData(typeof(UubEnemyAnimator))]
+        [InlineData(typeof(VegetaEnemyAnimatorNew1))]
+        [InlineData(typeof(VidelEnemyAnimator))]
+        [InlineData(typeof(VidelEnemyAnimatorNew1))]
+        [InlineData(typeof(ZamasuEnemyAnimatorNew1))]
+        [InlineData(typeof(awa))]
+        [InlineData(typeof(gw))]
         public void APunchStunLetsNoOtherHitInUntilItEnds(Type type)
         {
             Player(10f);
