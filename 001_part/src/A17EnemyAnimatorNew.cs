@@ -133,8 +133,8 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
-		float a;
-		float b;
+		float forwardTilt;
+		float backwardTilt;
 		Vector3 d;
 		RaycastHit hit;
 		int i;
@@ -195,9 +195,9 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 
 				if (caidoDirection == 1)
 				{
-					a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
 					float tiltx;
-					tiltx = a;
+					tiltx = forwardTilt;
 					Vector3 tilteuler;
 					tilteuler = transform.eulerAngles;
 					tilteuler.x = tiltx;
@@ -216,9 +216,9 @@ public class A17EnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					float backtiltx;
-					backtiltx = b;
+					backtiltx = backwardTilt;
 					Vector3 backtilteuler;
 					backtilteuler = transform.eulerAngles;
 					backtilteuler.x = backtiltx;

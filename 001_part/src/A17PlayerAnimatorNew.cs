@@ -261,13 +261,12 @@ public class A17PlayerAnimatorNew : MonoBehaviour
 
                 if (caidoDirection == 1)
                 {
-                    float _caindo = 0;
-                    _caindo = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    float forwardTilt = 0;
+                    forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
 
-                    float _x = _caindo;
-                    Vector3 x2 = transform.eulerAngles;
-                    x2.x = _x;
-                    transform.eulerAngles = x2;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = forwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
 
@@ -284,15 +283,14 @@ public class A17PlayerAnimatorNew : MonoBehaviour
                     // Holding movetoback at 1 keeps it positive for the whole fall, so the branch
                     // stays selected even though the knockback code below keeps decrementing it.
                     movetoback = 1;
-                    float _caindo = 0;
-                    _caindo = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float backwardTilt = 0;
+                    backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 
                     // The Lerp heads for the negated angle, so the backward fall tips the body the
                     // opposite way from the forward fall.
-                    float _x = _caindo;
-                    Vector3 x2 = transform.eulerAngles;
-                    x2.x = _x;
-                    transform.eulerAngles = x2;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = backwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
                

@@ -115,10 +115,10 @@ public class AdventureEnemy1 : MonoBehaviour
                 if (caidoDirection == 0) caidoDirection = 1;
                 if (caidoDirection == 1)
                 { //cair de frente
-                    float test = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * (speed / 2));
-                    Vector3 valueCaindoFrente = transform.eulerAngles;
-                    valueCaindoFrente.x = test;
-                    transform.eulerAngles = valueCaindoFrente;
+                    float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * (speed / 2));
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = forwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -130,11 +130,10 @@ public class AdventureEnemy1 : MonoBehaviour
                     // Holding movetoback at 1 keeps the backward branch active for the rest of the
                     // fall.
                     movetoback = 1;
-                    float test = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * (speed / 2));
-                    float valuetest = test;
-                    Vector3 valueCaindoFrente = transform.eulerAngles;
-                    valueCaindoFrente.x = valuetest;
-                    transform.eulerAngles = valueCaindoFrente;
+                    float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * (speed / 2));
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = backwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

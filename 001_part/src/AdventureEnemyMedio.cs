@@ -225,7 +225,7 @@ public class AdventureEnemyMedio : MonoBehaviour
 			
 			disttopoint = Vector3.Distance(myTransform.position, pointtomove);
 			
-			float a, b;
+			float forwardTilt, backwardTilt;
 			
 			//Ground Lock
 			if(!caindo){
@@ -270,11 +270,11 @@ public class AdventureEnemyMedio : MonoBehaviour
 						caidoDirection = 1;
 					
 					if(caidoDirection == 1){
-						a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+						forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
 						
 						Vector3		fallrot	=	transform.eulerAngles;
 						
-						fallrot.x				=	a;
+						fallrot.x				=	forwardTilt;
 						
 						transform.eulerAngles	=	fallrot;
 						
@@ -289,11 +289,11 @@ public class AdventureEnemyMedio : MonoBehaviour
 					if(caidoDirection == 2){
 						movetoback	=	1;
 						
-						b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+						backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 						
 						Vector3		fallrot	=	transform.eulerAngles;
 						
-						fallrot.x				=	b;
+						fallrot.x				=	backwardTilt;
 						
 						transform.eulerAngles	=	fallrot;
 						

@@ -168,9 +168,9 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 0)caidoDirection = 1;
 				if (caidoDirection == 1)
 				{
-					float a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 euler = transform.eulerAngles;
-					euler.x = a;
+					euler.x = forwardTilt;
 					transform.eulerAngles = euler;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
@@ -183,9 +183,9 @@ public class BlackEnemyAnimatorNew : MonoBehaviour
 					// Keeping movetoback at 1 keeps this branch, and the knockback push below,
 					// running for the whole fall.
 					movetoback = 1;
-					float b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					Vector3 euler = transform.eulerAngles;
-					euler.x = b;
+					euler.x = backwardTilt;
 					transform.eulerAngles = euler;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

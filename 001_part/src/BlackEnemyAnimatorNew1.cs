@@ -161,11 +161,10 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 				if(this.caidoDirection==0)
 					this.caidoDirection=1;
 				if(this.caidoDirection==1){
-					float a= Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*this.speed/2);
-					float bar= a;
-					Vector3 cam= transform.eulerAngles;
-					cam.x=bar;
-					transform.eulerAngles=cam;
+					float forwardTilt= Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*this.speed/2);
+					Vector3 fallAngles= transform.eulerAngles;
+					fallAngles.x=forwardTilt;
+					transform.eulerAngles=fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * this.speed);
 				}
 			}
@@ -174,11 +173,10 @@ public class BlackEnemyAnimatorNew1 : MonoBehaviour {
 					this.caidoDirection=2;
 				if(this.caidoDirection==2){;
 				this.movetoback=1;
-				float b= Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*this.speed/2);
-				float def= b;
-				Vector3 dir= transform.eulerAngles;
-				dir.x=def;
-				transform.eulerAngles=dir;
+				float backwardTilt= Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*this.speed/2);
+				Vector3 fallAngles= transform.eulerAngles;
+				fallAngles.x=backwardTilt;
+				transform.eulerAngles=fallAngles;
 				transform.Translate(Vector3.back * Time.deltaTime * this.speed);
 				}
 			}

@@ -218,8 +218,8 @@ public class BlackPlayerAnimatorSSJRoseNew : MonoBehaviour
 				if(caidoDirection == 0)caidoDirection = 1;
 				if(caidoDirection == 1)
 				{
-					var a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime* speed/2);
-					transform.eulerAngles = new Vector3(a,transform.eulerAngles.y,transform.eulerAngles.z);
+					var forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime* speed/2);
+					transform.eulerAngles = new Vector3(forwardTilt,transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -231,8 +231,8 @@ public class BlackPlayerAnimatorSSJRoseNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch active for the whole
 					// backward fall.
 					movetoback = 1;
-					var a = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime* speed/2);
-					transform.eulerAngles = new Vector3(a,transform.eulerAngles.y,transform.eulerAngles.z);
+					var backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime* speed/2);
+					transform.eulerAngles = new Vector3(backwardTilt,transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

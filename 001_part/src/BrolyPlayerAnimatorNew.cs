@@ -250,10 +250,9 @@ public class BrolyPlayerAnimatorNew : MonoBehaviour
 				}
 				if (caidoDirection == 1)
 				{
-					float T = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					float x = T;
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
 					Vector3 EulerAngles = transform.eulerAngles;
-					EulerAngles.x = x;
+					EulerAngles.x = forwardTilt;
 					transform.eulerAngles = EulerAngles;
 					transform.Translate (Vector3.forward*Time.deltaTime*speed);
 				}
@@ -267,10 +266,9 @@ public class BrolyPlayerAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					float P = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-					float x = P;
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 					Vector3 EulerAngles = transform.eulerAngles;
-					EulerAngles.x = x;
+					EulerAngles.x = backwardTilt;
 					transform.eulerAngles = EulerAngles;
 					transform.Translate (-Vector3.forward*Time.deltaTime*speed);
 				}

@@ -249,9 +249,9 @@ public class BrolyPlayerAnimatorSSJ1New : MonoBehaviour
 				if(caidoDirection == 0) caidoDirection = 1;
 
 				if(caidoDirection == 1){
-					float moveX1 	= Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					float forwardTilt 	= Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
 					Vector3 newRotation1 = transform.eulerAngles;
-					newRotation1.x = moveX1;
+					newRotation1.x = forwardTilt;
 					transform.eulerAngles = newRotation1;
 
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
@@ -263,9 +263,9 @@ public class BrolyPlayerAnimatorSSJ1New : MonoBehaviour
 
 				if(caidoDirection == 2){
 					movetoback = 1;
-					float moveX 	= Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					float backwardTilt 	= Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 					Vector3 newRotation = transform.eulerAngles;
-					newRotation.x = moveX;
+					newRotation.x = backwardTilt;
 					transform.eulerAngles = newRotation;
 
 					transform.Translate(Vector3.back * Time.deltaTime * speed);

@@ -176,8 +176,8 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 				}
 				if(caidoDirection == 1)
 				{
-					float rotac1 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					transform.eulerAngles = new Vector3(rotac1, transform.eulerAngles.y,transform.eulerAngles.z);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					transform.eulerAngles = new Vector3(forwardTilt, transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -192,8 +192,8 @@ public class CauliflaEnemyAnimatorAdventureBoss : MonoBehaviour
 				{
 					// Holding movetoback at 1 keeps the backward slide and this branch going.
 					movetoback = 1;
-					float rotac1 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-					transform.eulerAngles = new Vector3(rotac1, transform.eulerAngles.y,transform.eulerAngles.z);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					transform.eulerAngles = new Vector3(backwardTilt, transform.eulerAngles.y,transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			

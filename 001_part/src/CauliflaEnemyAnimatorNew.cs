@@ -228,8 +228,8 @@ caindoRotation.z = transform.rotation.z;
 if (movetoback == 0){
 	if (caidoDirection == 0) {caidoDirection = 1;}
 	if (caidoDirection == 1){
-		float towards = Mathf.Lerp(transform.eulerAngles.x , caindoRotation.x , Time.deltaTime * speed/2);
-		transform.eulerAngles = new Vector3 (towards , transform.eulerAngles.y , transform.eulerAngles.z);
+		float forwardTilt = Mathf.Lerp(transform.eulerAngles.x , caindoRotation.x , Time.deltaTime * speed/2);
+		transform.eulerAngles = new Vector3 (forwardTilt , transform.eulerAngles.y , transform.eulerAngles.z);
 		transform.Translate(Vector3.forward * Time.deltaTime * speed);
 	}
 	
@@ -239,8 +239,8 @@ if (movetoback > 0 || destroyed == bo){
 	if (caidoDirection == 2){
 		// This holds movetoback above zero so the backward fall keeps its direction.
 		movetoback = 1;
-		float towards = Mathf.LerpAngle(transform.eulerAngles.x , -caindoRotation.x , Time.deltaTime * speed/2);
-		transform.eulerAngles = new Vector3 (towards , transform.eulerAngles.y , transform.eulerAngles.z);
+		float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x , -caindoRotation.x , Time.deltaTime * speed/2);
+		transform.eulerAngles = new Vector3 (backwardTilt , transform.eulerAngles.y , transform.eulerAngles.z);
 		transform.Translate(Vector3.back * Time.deltaTime * speed);
 	}
 	

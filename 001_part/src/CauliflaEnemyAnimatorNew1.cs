@@ -157,10 +157,9 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 				if (caidoDirection == 0) caidoDirection = 1;
 				if (caidoDirection == 1) {
 		        	float newX = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-		        	float rot = newX;
-		        	Vector3 vector3 = transform.eulerAngles;
-		        	float x = vector3.x = rot;
-		        	Vector3 rotation2 = transform.eulerAngles = vector3;
+		        	Vector3 fallAngles = transform.eulerAngles;
+		        	float x = fallAngles.x = newX;
+		        	Vector3 rotation2 = transform.eulerAngles = fallAngles;
 		            transform.Translate (Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -172,10 +171,9 @@ public class CauliflaEnemyAnimatorNew1 : MonoBehaviour {
 					// stays set.
 					movetoback = 1;
 		        	float newX2 = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-		        	float rotx2 = newX2;
-		        	Vector3 vector3 = transform.eulerAngles;
-		        	float x = vector3.x = rotx2;
-		        	Vector3 rotation2 = transform.eulerAngles = vector3;
+		        	Vector3 fallAngles = transform.eulerAngles;
+		        	float x = fallAngles.x = newX2;
+		        	Vector3 rotation2 = transform.eulerAngles = fallAngles;
 		            transform.Translate (-Vector3.forward * Time.deltaTime * speed);
 				}
 			}

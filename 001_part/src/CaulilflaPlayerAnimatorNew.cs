@@ -231,9 +231,9 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 
 				if(caidoDirection == 1)
 				{
-					float a = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime * speed/2);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime * speed/2);
 					Vector3 fallAngles = transform.eulerAngles;
-					fallAngles.x = a;
+					fallAngles.x = forwardTilt;
 					transform.eulerAngles = fallAngles;
 
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
@@ -251,9 +251,9 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback countdown from reaching zero, so
 					// the backward branch keeps running every frame of the fall.
 					movetoback = 1;
-					float b = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime * speed/2);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime * speed/2);
 					Vector3 fallAngles = transform.eulerAngles;
-					fallAngles.x = b;
+					fallAngles.x = backwardTilt;
 					transform.eulerAngles = fallAngles;
 					
 					transform.Translate(Vector3.back * Time.deltaTime * speed);

@@ -242,10 +242,9 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 				}
 				if (caidoDirection == 1)
 				{
-					float num5 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
-					float num6 = num5;
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 eulerAngles = transform.eulerAngles;
-					float num7 = ( eulerAngles.x = num6);
+					float appliedForwardTilt = ( eulerAngles.x = forwardTilt);
 					Vector3 eulerAngles2 = (transform.eulerAngles = eulerAngles);
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
@@ -259,10 +258,9 @@ public class FreezaEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					float num8 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
-					float num9 = num8;
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
 					Vector3 eulerAngles3 = transform.eulerAngles;
-					float num10 = ( eulerAngles3.x = num9);
+					float appliedBackwardTilt = ( eulerAngles3.x = backwardTilt);
 					Vector3 eulerAngles4 = (transform.eulerAngles = eulerAngles3);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -264,8 +264,8 @@ public class FreezaPlayerAnimatorGoldenNew : MonoBehaviour
                     caidoDirection = 1;
 
                 if (caidoDirection == 1) {
-                    var angleYaw = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    transform.eulerAngles = new Vector3(angleYaw, transform.eulerAngles.y, transform.eulerAngles.z);
+                    var forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    transform.eulerAngles = new Vector3(forwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -278,8 +278,8 @@ public class FreezaPlayerAnimatorGoldenNew : MonoBehaviour
 
                 if (caidoDirection == 2) {
                 movetoback = 1f;
-                    var angleYaw = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    transform.eulerAngles = new Vector3(angleYaw, transform.eulerAngles.y, transform.eulerAngles.z);
+                    var backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    transform.eulerAngles = new Vector3(backwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

@@ -247,9 +247,9 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 					var rot1x = transform.eulerAngles.x;
 					rot1x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
 		
-					var the = transform.eulerAngles;
-					the.x = rot1x;
-					transform.eulerAngles = the;
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = rot1x;
+					transform.eulerAngles = fallAngles;
 		
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
@@ -267,9 +267,9 @@ public class GogetaEnemyAnimatorNew : MonoBehaviour {
 					var rot1x = transform.eulerAngles.x;
 					rot1x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
 		
-					var the = transform.eulerAngles;
-					the.x = rot1x;
-					transform.eulerAngles = the;
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = rot1x;
+					transform.eulerAngles = fallAngles;
 					
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 				}

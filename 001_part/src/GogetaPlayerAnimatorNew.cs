@@ -221,10 +221,10 @@ IEnumerator  Start (){
 
 				if(caidoDirection == 1)
 				{
-					var rotband =Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					var therota = transform.eulerAngles;
-					therota.x = rotband;
-					transform.eulerAngles = therota;
+					var forwardTilt =Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -237,10 +237,10 @@ IEnumerator  Start (){
 				if(caidoDirection == 2)
 				{
 					movetoback = 1;
-					var rotband2 =Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-					var therota22 = transform.eulerAngles;
-					therota22.x = rotband2;
-					transform.eulerAngles = therota22;
+					var backwardTilt =Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

@@ -252,10 +252,10 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 				{
 					// Ease factor is deltaTime * speed / 2; speed 10 at a 0.02 s step closes 10%
 					// of the gap per step.
-					float x2 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
-					Vector3 obj4 = transform.eulerAngles;
-					obj4.x = x2;
-					transform.eulerAngles = obj4;
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2f);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -268,10 +268,10 @@ public class GohanEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					float x3 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
-					Vector3 obj5 = transform.eulerAngles;
-					obj5.x = x3;
-					transform.eulerAngles = obj5;
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2f);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

@@ -200,11 +200,10 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 					
 				if(caidoDirection == 1)
 				{
-					float tal  =  Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed /2);
-					float neg = (tal);
-					Vector3 negss = transform.eulerAngles;
-					negss.x = neg;
-					transform.eulerAngles = negss;
+					float forwardTilt  =  Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed /2);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward*Time.deltaTime*speed);
 				}
 			}
@@ -218,11 +217,10 @@ public class GokuEnemyAnimatorNew1 : MonoBehaviour
 				if(caidoDirection == 2)
 				{
 				movetoback = 1;
-				float tal1  =  Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed /2);
-				float neg1 = (tal1);
-				Vector3 negss1 = transform.eulerAngles;
-				negss1.x = neg1;
-				transform.eulerAngles = negss1;
+				float backwardTilt  =  Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed /2);
+				Vector3 fallAngles = transform.eulerAngles;
+				fallAngles.x = backwardTilt;
+				transform.eulerAngles = fallAngles;
 				transform.Translate(Vector3.back*Time.deltaTime*speed);
 				}
 			}

@@ -45,7 +45,7 @@ public class GokuPlayerAnimatorNew : MonoBehaviour
         PlayerPrefs.SetInt("Vida", vida);
         PlayerPrefs.SetFloat("Energia", energia);
         myTransform = transform;
-        float a, b;
+        float forwardTilt, backwardTilt;
         Vector3 c;
         RaycastHit s;
         float x;
@@ -86,11 +86,10 @@ public class GokuPlayerAnimatorNew : MonoBehaviour
                 }
                 if (caidoDirection == 1)
                 {
-                    a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float temp_Yaml4 = a;
-                    Vector3 temp_Yaml5 = transform.eulerAngles;
-                    temp_Yaml5.x = temp_Yaml4;
-                    transform.eulerAngles = temp_Yaml5;
+                    forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = forwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -105,11 +104,10 @@ public class GokuPlayerAnimatorNew : MonoBehaviour
                     // movetoback is held at 1 so the backward branch keeps running while falling.
                     // The decay lower down then keeps the knockback slide going as well.
                     movetoback = 1;
-                    b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    float temp_Yaml6 = b;
-                    Vector3 temp_Yaml7 = transform.eulerAngles;
-                    temp_Yaml7.x = temp_Yaml6;
-                    transform.eulerAngles = temp_Yaml7;
+                    backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = backwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }
