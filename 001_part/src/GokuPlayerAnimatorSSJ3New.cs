@@ -278,7 +278,7 @@ public class GokuPlayerAnimatorSSJ3New : MonoBehaviour {
 				if(caidoDirection == 1)
 				{
 					var pitch = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					var zz = pitch;var gg = transform.eulerAngles;gg.x = zz;transform.eulerAngles = gg;
+					var fallAngles = transform.eulerAngles;fallAngles.x = pitch;transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -289,7 +289,7 @@ public class GokuPlayerAnimatorSSJ3New : MonoBehaviour {
 				{
 					movetoback = 1;
 					var pitchBack = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-					var zz1 = pitchBack;var gg1 = transform.eulerAngles;gg1.x = zz1;transform.eulerAngles = gg1;
+					var fallAngles = transform.eulerAngles;fallAngles.x = pitchBack;transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.back * Time.deltaTime * speed);	
 				}
 			}

@@ -242,10 +242,10 @@ public class GokuPlayerAnimatorSSJBlueNew : MonoBehaviour
                     caidoDirection = 1;
                 if(caidoDirection == 1)
                 {
-                    float Quaternio = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2);                    
-                    Vector3 ewr =	transform.eulerAngles;
-                    ewr.x= Quaternio;
-                    transform.eulerAngles = ewr;
+                    float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2);                    
+                    Vector3 fallAngles =	transform.eulerAngles;
+                    fallAngles.x= forwardTilt;
+                    transform.eulerAngles = fallAngles;
 
                     transform.Translate(Vector3.forward * Time.deltaTime*speed);
                 }
@@ -258,10 +258,10 @@ public class GokuPlayerAnimatorSSJBlueNew : MonoBehaviour
                 {
                     // Holding movetoback at 1 keeps the backward branch active for the whole fall.
                     movetoback = 1;
-                    float Quaternio = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2);
-                    Vector3 ewr =	transform.eulerAngles;
-                    ewr.x= Quaternio;
-                    transform.eulerAngles = ewr;
+                    float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2);
+                    Vector3 fallAngles =	transform.eulerAngles;
+                    fallAngles.x= backwardTilt;
+                    transform.eulerAngles = fallAngles;
 
                     transform.Translate(Vector3.back* Time.deltaTime*speed);
                 }

@@ -374,13 +374,11 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 				}
 				if (caidoDirection == 1)
 				{
-					float xd = UnityEngine.Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
-					float xr;
-					xr = xd;
-					UnityEngine.Vector3 lo = new UnityEngine.Vector3();
-					lo = transform.eulerAngles;
-					lo.x = xr;
-					transform.eulerAngles = lo;
+					float forwardTilt = UnityEngine.Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
+					UnityEngine.Vector3 fallAngles = new UnityEngine.Vector3();
+					fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
 				}
 			}
@@ -399,12 +397,10 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 					movetoback = 1;
 					float x = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
 
-					float xr;
-					xr = x;
-					UnityEngine.Vector3 mm = new UnityEngine.Vector3();
-					mm = transform.eulerAngles;
-					mm.x = xr;
-					transform.eulerAngles = mm;
+					UnityEngine.Vector3 fallAngles = new UnityEngine.Vector3();
+					fallAngles = transform.eulerAngles;
+					fallAngles.x = x;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * speed);
 				}
 			}

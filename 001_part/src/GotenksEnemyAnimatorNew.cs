@@ -209,11 +209,10 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 
 				if(caidoDirection == 1)
 				{
-					float Rot = Mathf.Lerp(transform.eulerAngles.x  ,caindoRotation.x, Time.deltaTime * speed/2);
-					float newYpos = Rot;
-					Vector3 newPos = transform.eulerAngles;
-					newPos.x = newYpos;
-					transform.eulerAngles = newPos;
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x  ,caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 
@@ -229,11 +228,10 @@ public class GotenksEnemyAnimatorNew : MonoBehaviour
 				{
 					// Holding movetoback at 1 keeps the knockback branch alive for the whole fall.
 					movetoback = 1;
-					float Rot = Mathf.LerpAngle(transform.eulerAngles.x  ,-caindoRotation.x, Time.deltaTime * speed/2);
-					float newYpos = Rot;
-					Vector3 newPos = transform.eulerAngles;
-					newPos.x = newYpos;
-					transform.eulerAngles = newPos;
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x  ,-caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 
 					
 

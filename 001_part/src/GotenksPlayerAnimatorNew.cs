@@ -323,8 +323,8 @@ public class GotenksPlayerAnimatorNew : MonoBehaviour
 				}
 				if (caidoDirection == 1)
 				{
-					float rx = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / (float)2);
-					transform.eulerAngles = new Vector3(rx, transform.eulerAngles.y, transform.eulerAngles.z);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / (float)2);
+					transform.eulerAngles = new Vector3(forwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -339,8 +339,8 @@ public class GotenksPlayerAnimatorNew : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch active for the whole
 					// fall.
 					movetoback = 1;
-					float rxx = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / (float)2);
-					transform.eulerAngles = new Vector3(rxx, transform.eulerAngles.y, transform.eulerAngles.z);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / (float)2);
+					transform.eulerAngles = new Vector3(backwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 				}
 			}

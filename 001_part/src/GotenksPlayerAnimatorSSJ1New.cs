@@ -236,10 +236,10 @@ public class GotenksPlayerAnimatorSSJ1New : MonoBehaviour
 
 					if (caidoDirection ==1)
 					{
-						float a = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
-						Vector3 lockTransformx = transform.eulerAngles;
-						lockTransformx.x = a;
-						transform.eulerAngles = lockTransformx;
+						float forwardTilt = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
+						Vector3 fallAngles = transform.eulerAngles;
+						fallAngles.x = forwardTilt;
+						transform.eulerAngles = fallAngles;
 
 						transform.Translate (Vector3.forward * Time.deltaTime * speed);
 					}
@@ -257,10 +257,10 @@ public class GotenksPlayerAnimatorSSJ1New : MonoBehaviour
 						// pushing the character backward for the whole fall.
 						movetoback =1;
 
-						float b = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
-						Vector3 lockTransformx = transform.eulerAngles;
-						lockTransformx.x = b;
-						transform.eulerAngles = lockTransformx;
+						float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
+						Vector3 fallAngles = transform.eulerAngles;
+						fallAngles.x = backwardTilt;
+						transform.eulerAngles = fallAngles;
 
 						transform.Translate (Vector3.back * Time.deltaTime * speed);
 					}

@@ -189,10 +189,9 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
                 if (caidoDirection == 1)
                 {
                     float x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2); 
-                    float rot1 = x;
-                    Vector3 k = transform.eulerAngles;
-                    k.x = rot1;
-                    transform.eulerAngles = k;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = x;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime*speed);
                 }
             }
@@ -204,10 +203,9 @@ public class HittoEnemyAnimatorAdventureBoss : MonoBehaviour
                     // Holding movetoback at 1 keeps this branch selected for the rest of the fall.
                     movetoback = 1;
                     float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    float rot1 = x;
-                    Vector3 k = transform.eulerAngles;
-                    k.x = rot1;
-                    transform.eulerAngles = k;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = x;
+                    transform.eulerAngles = fallAngles;
                     // -Vector3.back is the same as Vector3.forward.
                     transform.Translate(-Vector3.back * Time.deltaTime * speed);
                 }

@@ -187,14 +187,12 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 					caidoDirection = 1;
 				}
 				if(caidoDirection == 1){
-					float ca;
-					ca = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					float change;
-					change = ca; 
-					Vector3 cat;
-					cat = transform.eulerAngles; 
-					cat.x = change; 
-					transform.eulerAngles = cat; 
+					float forwardTilt;
+					forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles;
+					fallAngles = transform.eulerAngles; 
+					fallAngles.x = forwardTilt; 
+					transform.eulerAngles = fallAngles; 
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -206,14 +204,12 @@ public class HittoEnemyAnimatorNew : MonoBehaviour {
 					// Holding movetoback at 1 keeps the knockback branch below active for the
 					// whole fall.
 					movetoback = 1;
-					float a1;
-					a1 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-					float change1;
-					change1 = a1; 
-					Vector3 cat1;
-					cat1 = transform.eulerAngles; 
-					cat1.x = change1; 
-					transform.eulerAngles = cat1; 
+					float backwardTilt;
+					backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles;
+					fallAngles = transform.eulerAngles; 
+					fallAngles.x = backwardTilt; 
+					transform.eulerAngles = fallAngles; 
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

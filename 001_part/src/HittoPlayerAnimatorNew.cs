@@ -251,11 +251,10 @@ public class HittoPlayerAnimatorNew : MonoBehaviour {
                 }
                 if (caidoDirection == 1)
                 {
-                    float h = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float a = h;
-                    Vector3 ash =  transform.eulerAngles;
-                    ash.x = a;
-                    this.transform.eulerAngles = ash;
+                    float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    Vector3 fallAngles =  transform.eulerAngles;
+                    fallAngles.x = forwardTilt;
+                    this.transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -270,11 +269,10 @@ public class HittoPlayerAnimatorNew : MonoBehaviour {
                     // Holding movetoback at 1 keeps the knockback push running for the whole
                     // backward fall.
                     movetoback = 1;
-                    float h = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x , Time.deltaTime * speed / 2);
-                    float a = h;
-                    Vector3 ash =  transform.eulerAngles;
-                    ash.x = a;
-                    this.transform.eulerAngles = ash;
+                    float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x , Time.deltaTime * speed / 2);
+                    Vector3 fallAngles =  transform.eulerAngles;
+                    fallAngles.x = backwardTilt;
+                    this.transform.eulerAngles = fallAngles;
                     transform.Translate(-Vector3.forward * Time.deltaTime * speed);
                 }
             }

@@ -231,8 +231,8 @@ public class JirenFullPowerPlayerAnimatorNew : MonoBehaviour
 
 				if(caidoDirection == 1)
 				{
-					float yrot = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					transform.eulerAngles = new Vector3(yrot, transform.eulerAngles.y, transform.eulerAngles.z);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					transform.eulerAngles = new Vector3(forwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);					
 				}
 			}
@@ -247,8 +247,8 @@ public class JirenFullPowerPlayerAnimatorNew : MonoBehaviour
 				if(caidoDirection == 2)
 				{
 					movetoback = 1;
-					float yrot = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-					transform.eulerAngles = new Vector3(yrot, transform.eulerAngles.y, transform.eulerAngles.z);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					transform.eulerAngles = new Vector3(backwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);					
 				}
 			}

@@ -284,12 +284,12 @@ public class JirenPlayerAnimatorNew: MonoBehaviour {
 				if(caidoDirection == 0){
 					caidoDirection = 1;						
 				}if(caidoDirection == 1){
-					float d;
-					d = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x,Time.deltaTime * speed/2);
-					Vector3 c;
-					c = transform.eulerAngles;
-					c.x = d;
-					transform.eulerAngles = c;
+					float forwardTilt;
+					forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x,Time.deltaTime * speed/2);
+					Vector3 fallAngles;
+					fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed );
 				}
 			}
@@ -300,14 +300,12 @@ public class JirenPlayerAnimatorNew: MonoBehaviour {
 					// Holding movetoback at 1 keeps the backward slide going for every later step
 					// of the fall.
 					movetoback = 1;
-					float d;
-					d = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x,Time.deltaTime * speed/2);
-					float y;
-					y = d;
-					Vector3 c;
-					c = transform.eulerAngles;
-					c.x = y;
-					transform.eulerAngles = c;
+					float backwardTilt;
+					backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x,Time.deltaTime * speed/2);
+					Vector3 fallAngles;
+					fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(-Vector3.forward * Time.deltaTime * speed );
 				}
 			}

@@ -268,10 +268,10 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 				}
 				if (caidoDirection == 1)
 				{
-					var a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					var _xInitializer4 = transform.eulerAngles;
-					_xInitializer4.x = a;
-					_ = transform.eulerAngles = _xInitializer4;
+					var forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					_ = transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * 1 * Time.deltaTime * speed);
 				}
 			}
@@ -286,10 +286,10 @@ public class KameEnemyAnimatorAdventureBoss : MonoBehaviour
 					// This resets the knockback to 1 every step, so the backward fall keeps the
 					// knockback running.
 					movetoback = 1;
-					var b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-					var _xInitializer5 = transform.eulerAngles;
-					_xInitializer5.x = b;
-					_ = transform.eulerAngles = _xInitializer5;
+					var backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					_ = transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.back * 1 * Time.deltaTime * speed);
 				}
 			}

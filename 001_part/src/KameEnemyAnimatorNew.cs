@@ -175,9 +175,9 @@ using System;
 					if(caidoDirection == 1)
 					{
 						var targetAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-						Vector3 rot21 = transform.eulerAngles;
-						float rote2 = rot21.x = targetAngle;
-						Vector3 rots2 = transform.eulerAngles = rot21;
+						Vector3 fallAngles = transform.eulerAngles;
+						float appliedForwardTilt = fallAngles.x = targetAngle;
+						Vector3 newFallAngles = transform.eulerAngles = fallAngles;
 						transform.Translate(Vector3.forward * Time.deltaTime * speed);
 					}
 				}
@@ -189,9 +189,9 @@ using System;
 					{
 						movetoback = 1;
 						var targetAngle2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-						Vector3 rot22 = transform.eulerAngles;
-						float rote22 = rot22.x = targetAngle2;
-						Vector3 rots22 = transform.eulerAngles = rot22;
+						Vector3 fallAngles = transform.eulerAngles;
+						float appliedBackwardTilt = fallAngles.x = targetAngle2;
+						Vector3 newFallAngles = transform.eulerAngles = fallAngles;
 						transform.Translate(Vector3.back * Time.deltaTime * speed);
 					}
 				}

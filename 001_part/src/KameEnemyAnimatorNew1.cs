@@ -202,9 +202,9 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
                 if (caidoDirection == 1)
                 {
                     float x = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    Vector3 v4 = transform.eulerAngles;
-                    v4.x = x;
-                    transform.eulerAngles = v4;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = x;
+                    transform.eulerAngles = fallAngles;
 
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
 
@@ -222,10 +222,9 @@ public class KameEnemyAnimatorNew1 : MonoBehaviour
                 // never reaches zero, so the hit flags stay set while falling.
                 movetoback = 1;
                 float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    float x2 = x;
-                    Vector3 v4 = transform.eulerAngles;
-                    v4.x = x2;
-                    transform.eulerAngles = v4;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = x;
+                    transform.eulerAngles = fallAngles;
 
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
 

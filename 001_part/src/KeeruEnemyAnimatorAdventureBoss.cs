@@ -194,10 +194,9 @@ public class KeeruEnemyAnimatorAdventureBoss : MonoBehaviour
 					movetoback = 1f;
 					float eulerX = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					// The target pitch is negated so the body tips backward.
-					float euletYz = eulerX;
 					
 					Vector3 euler = transform.eulerAngles;
-					euler.x = euletYz;
+					euler.x = eulerX;
 					transform.eulerAngles = euler;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

@@ -187,11 +187,10 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		}
 		
 		if (caidoDirection == 1){
-		float waddlefrontz = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-		float miframontz = waddlefrontz;
-		Vector3 corframontz = transform.eulerAngles;
-		corframontz.x = miframontz;
-		transform.eulerAngles = corframontz;
+		float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+		Vector3 fallAngles = transform.eulerAngles;
+		fallAngles.x = forwardTilt;
+		transform.eulerAngles = fallAngles;
 	
 		transform.Translate(Vector3.forward * Time.deltaTime * speed);
 		}
@@ -208,11 +207,10 @@ public class KeeruEnemyAnimatorNew : MonoBehaviour
 		// down never reaches zero.
 		movetoback = 1;
 		
-		float waddlebackz = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-		float mibackz = waddlebackz;
-		Vector3 corbackz = transform.eulerAngles;
-		corbackz.x = mibackz;
-		transform.eulerAngles = corbackz;
+		float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+		Vector3 fallAngles = transform.eulerAngles;
+		fallAngles.x = backwardTilt;
+		transform.eulerAngles = fallAngles;
 	
 		transform.Translate(-Vector3.forward * Time.deltaTime * speed);
 		}

@@ -223,11 +223,10 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 			if(movetoback == 0){
 				if(caidoDirection == 0)caidoDirection = 1;
 				if(caidoDirection == 1){
-					float sp = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2 );
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime*speed/2 );
 
-					float d = sp;
 					Vector3 v = transform.eulerAngles;
-					v.x = d;
+					v.x = forwardTilt;
 					transform.eulerAngles = v;
 
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
@@ -237,11 +236,10 @@ public class KeeruEnemyAnimatorNew1 : MonoBehaviour {
 				if(caidoDirection == 0)caidoDirection = 2;
 				if(caidoDirection == 2){
 					movetoback = 1;
-					float sp = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2 );
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime*speed/2 );
 
-					float d = sp;
 					Vector3 v = transform.eulerAngles;
-					v.x = d;
+					v.x = backwardTilt;
 					transform.eulerAngles = v;
 
 					transform.Translate(Vector3.back * Time.deltaTime * speed);

@@ -244,10 +244,9 @@ public class KidBuuPlayerAnimatorNew : MonoBehaviour {
 					caidoDirection = 1;
 				if (caidoDirection == 1) {
 					float x = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					float cameraYMod = x;
-					Vector3 temp =  transform.eulerAngles;
-					temp.x = cameraYMod;
-					transform.eulerAngles = temp;
+					Vector3 fallAngles =  transform.eulerAngles;
+					fallAngles.x = x;
+					transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -257,10 +256,9 @@ public class KidBuuPlayerAnimatorNew : MonoBehaviour {
 				if(caidoDirection==2){
 					movetoback = 1;
 					float x = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-					float cameraYMod = x;
-					Vector3 temp =  transform.eulerAngles;
-					temp.x = cameraYMod;
-					transform.eulerAngles = temp;
+					Vector3 fallAngles =  transform.eulerAngles;
+					fallAngles.x = x;
+					transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.back * Time.deltaTime * speed);
 				}
 			}

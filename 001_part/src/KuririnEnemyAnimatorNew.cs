@@ -201,9 +201,9 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
                 if (caidoDirection == 1)
                 {
                     float xeulerAngle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    Vector3 zym = transform.eulerAngles;
-                    zym.x = xeulerAngle;
-                    transform.eulerAngles = zym;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = xeulerAngle;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -216,9 +216,9 @@ public class KuririnEnemyAnimatorNew : MonoBehaviour
                 {
                     movetoback = 1;
                     float xeulerAngle = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    Vector3 zym = transform.eulerAngles;
-                    zym.x = xeulerAngle;
-                    transform.eulerAngles = zym;
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = xeulerAngle;
+                    transform.eulerAngles = fallAngles;
 
 
                     transform.Translate(Vector3.back * Time.deltaTime * speed);

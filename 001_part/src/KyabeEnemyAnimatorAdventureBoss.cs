@@ -152,12 +152,12 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
             if (movetoback == 0){
                 if (caidoDirection == 0) caidoDirection = 1;
                 if (caidoDirection == 1){
-                    float aa;
-                    aa = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-                    float x1; Vector3 position;
-                    position = transform.eulerAngles;
-                    position.x = x1 = aa;
-                    transform.eulerAngles = position;
+                    float forwardTilt;
+                    forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+                    float x1; Vector3 fallAngles;
+                    fallAngles = transform.eulerAngles;
+                    fallAngles.x = x1 = forwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -167,12 +167,12 @@ public class KyabeEnemyAnimatorAdventureBoss : MonoBehaviour {
                     // Holding movetoback at 1 every step keeps the knockback block below running
                     // for as long as the backward fall lasts.
                     movetoback = 1;
-                    float aa;
-                    aa = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-                    float x1; Vector3 position;
-                    position = transform.eulerAngles;
-                    position.x = x1 = aa;
-                    transform.eulerAngles = position;
+                    float backwardTilt;
+                    backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+                    float x1; Vector3 fallAngles;
+                    fallAngles = transform.eulerAngles;
+                    fallAngles.x = x1 = backwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(-Vector3.forward * Time.deltaTime * speed);
                 }
             }

@@ -176,15 +176,14 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 
 				if (caidoDirection == 1)
 				{
-					var a = UnityEngine.Mathf.Lerp(
+					var forwardTilt = UnityEngine.Mathf.Lerp(
 						transform.eulerAngles.x,
 						caindoRotation.x,
 						UnityEngine.Time.deltaTime * speed / 2);
 
-					var _tmpvar_71 = a;
-					var _tmpvar_75 = transform.eulerAngles;
-					_tmpvar_75.x = _tmpvar_71;
-					transform.eulerAngles = _tmpvar_75;
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * UnityEngine.Time.deltaTime * speed);
 
 				}
@@ -199,15 +198,14 @@ public class KyabeEnemyAnimatorNew1 : MonoBehaviour
 					// Holding movetoback at 1 keeps the backward branch active on every later
 					// falling step.
 					movetoback = 1;
-					var b = UnityEngine.Mathf.LerpAngle(
+					var backwardTilt = UnityEngine.Mathf.LerpAngle(
 					transform.eulerAngles.x,
 						-caindoRotation.x,
 						UnityEngine.Time.deltaTime * speed / 2);
 
-					var _tmpvar_71 = b;
-					var _tmpvar_75 = transform.eulerAngles;
-					_tmpvar_75.x = _tmpvar_71;
-					transform.eulerAngles = _tmpvar_75;
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.back * UnityEngine.Time.deltaTime * speed);
 				}
 			}
