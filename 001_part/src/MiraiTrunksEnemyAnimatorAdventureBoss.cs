@@ -173,9 +173,9 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 					}
 					if(caidoDirection==1)
 					{
-						float hrx = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
+						float forwardTilt = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x,Time.deltaTime*speed/2);
 						Vector3 fallEuler = transform.eulerAngles;
-						fallEuler.x = hrx;
+						fallEuler.x = forwardTilt;
 						transform.eulerAngles = fallEuler;
 						transform.Translate(Vector3.forward*Time.deltaTime*speed);
 					}
@@ -189,9 +189,9 @@ public class MiraiTrunksEnemyAnimatorAdventureBoss : MonoBehaviour
 					if(caidoDirection==2)
 					{
 						movetoback = 1;
-						float frx = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
+						float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x,Time.deltaTime*speed/2);
 						Vector3 fallEuler = transform.eulerAngles;
-						fallEuler.x = frx;
+						fallEuler.x = backwardTilt;
 						transform.eulerAngles = fallEuler;
 						transform.Translate(Vector3.back*Time.deltaTime*speed);
 					}

@@ -330,9 +330,9 @@ public class MiraiTrunksPlayerAnimatorNew : UnityEngine.MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1f;
-					float y = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2f);
+					float backwardTilt = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2f);
 					UnityEngine.Vector3 euler = transform.eulerAngles;
-					euler.x = y;
+					euler.x = backwardTilt;
 					transform.eulerAngles = euler;
 					transform.Translate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * speed);
 				}

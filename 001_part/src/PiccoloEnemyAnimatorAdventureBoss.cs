@@ -147,7 +147,7 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
 
         myTransform = transform;
         disttopoint = Vector3.Distance(myTransform.position, pointtomove);
-        float y;
+        float fallTilt;
         Vector3 vector;
         RaycastHit hit;
         int dir;
@@ -200,8 +200,8 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
                     caidoDirection = 1;
                 if (caidoDirection == 1)
                 {
-                    y = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    float forwardX = y;
+                    fallTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    float forwardX = fallTilt;
                     Vector3 fallAngles = transform.eulerAngles;
                     fallAngles.x = forwardX;
                     transform.eulerAngles = fallAngles;
@@ -217,8 +217,8 @@ public class PiccoloEnemyAnimatorAdventureBoss : MonoBehaviour
                 {
                     // Holding movetoback at 1 keeps this branch's condition true on later steps.
                     movetoback = 1;
-                    y = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    float backX = y;
+                    fallTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    float backX = fallTilt;
                     Vector3 backAngles = transform.eulerAngles;
                     backAngles.x = backX;
                     transform.eulerAngles = backAngles;

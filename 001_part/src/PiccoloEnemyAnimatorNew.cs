@@ -195,9 +195,9 @@ public class PiccoloEnemyAnimatorNew : MonoBehaviour
                 if(caidoDirection == 0) caidoDirection = 1;
                 if(caidoDirection == 1)
                 {
-                    float moveridle = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
                     Vector3 fallAngles = transform.eulerAngles;
-                    fallAngles.x = moveridle;
+                    fallAngles.x = forwardTilt;
                     transform.eulerAngles = fallAngles;
                     transform.Translate (Vector3.forward * Time.deltaTime * speed);
                 }
@@ -211,10 +211,9 @@ public class PiccoloEnemyAnimatorNew : MonoBehaviour
                     // Pinning movetoback at 1 keeps the backward-fall branch selected for as long
                     // as the fall lasts.
                     movetoback = 1;
-                    float moverback = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    float moverbackSpeed = moverback;
+                    float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
                     Vector3 fallAngles = transform.eulerAngles;
-                    fallAngles.x = moverbackSpeed;
+                    fallAngles.x = backwardTilt;
                     transform.eulerAngles = fallAngles;
                     transform.Translate (Vector3.back * Time.deltaTime * speed);
                 }

@@ -166,10 +166,10 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 								if (caidoDirection == 0)
 										caidoDirection = 1;				
 								if (caidoDirection == 1) {
-										float fa = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-										Vector3 a = transform.eulerAngles;
-										a.x = fa;				
-										transform.eulerAngles = a;		
+										float forwardTilt = Mathf.Lerp (transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+										Vector3 fallAngles = transform.eulerAngles;
+										fallAngles.x = forwardTilt;				
+										transform.eulerAngles = fallAngles;		
 										transform.Translate (Vector3.forward * Time.deltaTime * speed);
 								}
 						}
@@ -183,10 +183,10 @@ public class TenShinHanEnemyAnimatorAdventureBoss : MonoBehaviour
 										// Resetting movetoback to 1 each step keeps the knockback
 										// push from running out while falling backward.
 										movetoback = 1;
-										float fa = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-										Vector3 a = transform.eulerAngles;
-										a.x = (fa);			
-										transform.eulerAngles = a;
+										float backwardTilt = Mathf.LerpAngle (transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+										Vector3 fallAngles = transform.eulerAngles;
+										fallAngles.x = (backwardTilt);			
+										transform.eulerAngles = fallAngles;
 										transform.Translate (-Vector3.forward * Time.deltaTime * speed);					
 								}
 						}

@@ -212,10 +212,10 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
 
                 if (caidoDirection == 1)
                 {
-                    float fix = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    Vector3 rota = transform.eulerAngles;
-                    rota.x = fix;
-                    transform.eulerAngles = rota;
+                    float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = forwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.forward * Time.deltaTime * speed);
                 }
             }
@@ -230,11 +230,10 @@ public class TenShinHanEnemyAnimatorNew : MonoBehaviour {
                     // Holding movetoback at 1 keeps the knockback block below pushing the enemy
                     // back on every step of a backward fall.
                     movetoback = 1;
-                    float fix = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    float Bacon = fix;
-                    Vector3 rota = transform.eulerAngles;
-                    rota.x = Bacon;
-                    transform.eulerAngles = rota;
+                    float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    Vector3 fallAngles = transform.eulerAngles;
+                    fallAngles.x = backwardTilt;
+                    transform.eulerAngles = fallAngles;
                     transform.Translate(Vector3.back * Time.deltaTime * speed);
                 }
             }

@@ -148,7 +148,7 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
-		float magSpin = 0;
+		float fallTilt = 0;
 		if (!caindo)
 		{
 			// Pins height to -1.53 except while falling, so the fall can go below the floor.
@@ -186,11 +186,10 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 
 				if (caidoDirection == 1)
 				{
-					var yeah = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					magSpin = yeah;
+					var forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					fallTilt = forwardTilt;
 					var eulerAngles = transform.eulerAngles;
-					var newRotX = magSpin;
-					eulerAngles.x = newRotX;
+					eulerAngles.x = fallTilt;
 					transform.eulerAngles = eulerAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
@@ -206,11 +205,10 @@ public class UubEnemyAnimatorNew1 : MonoBehaviour
 				{
 					// Held at 1 so movetoback never runs out during a backward fall.
 					movetoback = 1;
-					var yeah = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-					magSpin = yeah;
+					var backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					fallTilt = backwardTilt;
 					var eulerAngles = transform.eulerAngles;
-					var newRotX = magSpin;
-					eulerAngles.x = newRotX;
+					eulerAngles.x = fallTilt;
 					transform.eulerAngles = eulerAngles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

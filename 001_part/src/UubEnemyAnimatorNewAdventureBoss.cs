@@ -220,16 +220,14 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 				if(caidoDirection == 0)caidoDirection = 1;
 
 				if(caidoDirection == 1){
-					float _ang;
-					_ang = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					float _angle;
-					_angle = _ang;
-					Vector3 _ang2;
-					_ang2 = transform.eulerAngles;
-					float _euler;
-					_ang2.x = _euler = _angle;
+					float forwardTilt;
+					forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles;
+					fallAngles = transform.eulerAngles;
+					float appliedForwardTilt;
+					fallAngles.x = appliedForwardTilt = forwardTilt;
 					Vector3 _eulerAngles;
-					transform.eulerAngles = _eulerAngles = _ang2;
+					transform.eulerAngles = _eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime *speed);
 				}
 			}
@@ -241,16 +239,14 @@ public class UubEnemyAnimatorNewAdventureBoss : MonoBehaviour {
 					// Holding movetoback at 1 keeps this backward branch selected and keeps the
 					// knockback translation further down running while falling.
 					movetoback = 1;
-					float _ang;
-					_ang = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-					float angg;
-					angg = _ang;
-					Vector3 _ang2;
-					_ang2 = transform.eulerAngles;
-					float _euler;
-					_ang2.x = _euler = angg;
+					float backwardTilt;
+					backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles;
+					fallAngles = transform.eulerAngles;
+					float appliedBackwardTilt;
+					fallAngles.x = appliedBackwardTilt = backwardTilt;
 					Vector3 _eulerAngles;
-					transform.eulerAngles = _eulerAngles = _ang2;
+					transform.eulerAngles = _eulerAngles = fallAngles;
 					transform.Translate(Vector3.back * Time.deltaTime *speed);
 				}
 			}

@@ -166,12 +166,11 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
               if (caidoDirection==1){
                 // Lerp factor is deltaTime * speed / 2. With speed 10 and a 0.02 s fixed step,
                 // each step closes 10% of the remaining angle.
-                float varx3 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-                float varx4=varx3;
+                float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
 
-                var qx3 = transform.eulerAngles;
-                qx3.x = varx4;
-                transform.eulerAngles = qx3;
+                var fallAngles = transform.eulerAngles;
+                fallAngles.x = forwardTilt;
+                transform.eulerAngles = fallAngles;
                 transform.Translate(Vector3.forward * Time.deltaTime * speed);
               }
             }
@@ -183,11 +182,10 @@ public class VegetaEnemyAnimatorAdventureBoss : MonoBehaviour
                 // Kept at 1 every step so the backward-fall condition stays true for the whole
                 // fall.
                 movetoback=1;
-                float variabley = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-                float variablez = variabley;
-                var variablex = transform.eulerAngles;
-                variablex.x = variablez;
-                transform.eulerAngles = variablex;
+                float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+                var fallAngles = transform.eulerAngles;
+                fallAngles.x = backwardTilt;
+                transform.eulerAngles = fallAngles;
                 transform.Translate(Vector3.back * Time.deltaTime * speed);
               }
             }

@@ -243,8 +243,8 @@ public class VegetaPlayerAnimatorNew : MonoBehaviour
 			if (movetoback == 0){
 				if (caidoDirection == 0) caidoDirection = 1;
 				if (caidoDirection == 1){
-					float l = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-					transform.eulerAngles = new Vector3(l, transform.eulerAngles.y, transform.eulerAngles.z);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					transform.eulerAngles = new Vector3(forwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -255,8 +255,8 @@ public class VegetaPlayerAnimatorNew : MonoBehaviour
 					// This keeps movetoback at 1 so the backward fall keeps going. It also keeps
 					// the knockback reset below from firing while the fighter falls.
 					movetoback = 1;
-					float l = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-					transform.eulerAngles = new Vector3(l, transform.eulerAngles.y, transform.eulerAngles.z);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					transform.eulerAngles = new Vector3(backwardTilt, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 			}

@@ -300,9 +300,9 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 					caidoDirection = 1;
 				if(caidoDirection == 1)
 				{
-					float AngelWanted = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x, Time.deltaTime * speed/2);
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x,caindoRotation.x, Time.deltaTime * speed/2);
 
-					transform.eulerAngles = new Vector3(AngelWanted,transform.eulerAngles.y,transform.eulerAngles.z);
+					transform.eulerAngles = new Vector3(forwardTilt,transform.eulerAngles.y,transform.eulerAngles.z);
 
 					transform.Translate(Vector3.forward * Time.deltaTime*speed);
 				}
@@ -319,9 +319,9 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 					// step for the whole fall.
 					movetoback = 1;
 
-					float AngelWanted = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x, Time.deltaTime * speed/2);
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x, Time.deltaTime * speed/2);
 
-					transform.eulerAngles = new Vector3(AngelWanted,transform.eulerAngles.y,transform.eulerAngles.z);
+					transform.eulerAngles = new Vector3(backwardTilt,transform.eulerAngles.y,transform.eulerAngles.z);
 
 					transform.Translate(Vector3.back * Time.deltaTime*speed);
 				}

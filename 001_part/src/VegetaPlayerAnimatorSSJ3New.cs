@@ -227,10 +227,10 @@ public class VegetaPlayerAnimatorSSJ3New : MonoBehaviour
 					caidoDirection = 1;
 				
 				if(caidoDirection == 1){
-					var x3 = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-						var eularAngle = transform.eulerAngles;
-						eularAngle.x = x3;
-						transform.eulerAngles = eularAngle;
+					var forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+						var fallAngles = transform.eulerAngles;
+						fallAngles.x = forwardTilt;
+						transform.eulerAngles = fallAngles;
 		    		transform.Translate(Vector3.forward * Time.deltaTime * speed);
 		    	}
 	    	}
@@ -243,11 +243,10 @@ public class VegetaPlayerAnimatorSSJ3New : MonoBehaviour
 					// Holding movetoback at 1 keeps the knockback branch selected every frame of a
 					// backward fall.
 					movetoback = 1;
-					var x2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-						var neg = x2;
-						var eularAngle = transform.eulerAngles;
-						eularAngle.x = neg;
-						transform.eulerAngles = eularAngle;
+					var backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+						var fallAngles = transform.eulerAngles;
+						fallAngles.x = backwardTilt;
+						transform.eulerAngles = fallAngles;
 			    	transform.Translate(Vector3.back * Time.deltaTime * speed);
 		    	}	    
 	    	}

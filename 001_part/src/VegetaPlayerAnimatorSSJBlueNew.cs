@@ -255,8 +255,7 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 				if(caidoDirection == 2 ){
 		            movetoback = 1;
 					float x = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime* speed/2);
-					float n1ewRot = x;
-					transform.eulerAngles = new Vector3(n1ewRot, transform.eulerAngles.y, transform.eulerAngles.z);
+					transform.eulerAngles = new Vector3(x, transform.eulerAngles.y, transform.eulerAngles.z);
 					transform.Translate(Vector3.back * Time.deltaTime * speed );
 				}
 			}

@@ -207,9 +207,9 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                     this.caidoDirection = 1;
                 if (this.caidoDirection == 1)
                 {
-                    var _x2 = UnityEngine.Mathf.Lerp(transform.eulerAngles.x, this.caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
+                    var forwardTilt = UnityEngine.Mathf.Lerp(transform.eulerAngles.x, this.caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
                     var eulerAngles = transform.eulerAngles;
-                    eulerAngles.x = _x2;
+                    eulerAngles.x = forwardTilt;
                     transform.eulerAngles = eulerAngles;
                     transform.Translate(UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
                 }
@@ -223,9 +223,9 @@ public class VegitoEnemyAnimatorAdventureBoss : UnityEngine.MonoBehaviour
                     // Holding movetoback at 1 keeps the knockback branch below sliding the boss
                     // backward for as long as the fall lasts.
                     this.movetoback = 1;
-                    var _x2 = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -this.caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
+                    var backwardTilt = UnityEngine.Mathf.LerpAngle(transform.eulerAngles.x, -this.caindoRotation.x, UnityEngine.Time.deltaTime * speed / 2);
                     var eulerAngles = transform.eulerAngles;
-                    eulerAngles.x = _x2;
+                    eulerAngles.x = backwardTilt;
                     transform.eulerAngles = eulerAngles;
                     transform.Translate(-UnityEngine.Vector3.forward * UnityEngine.Time.deltaTime * speed);
                 }

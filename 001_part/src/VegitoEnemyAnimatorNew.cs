@@ -144,10 +144,10 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 					caidoDirection = 1;
 				}
 				if (caidoDirection == 1) {
-					float greenFloat = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
-					Vector3 vecFloat = transform.eulerAngles;
-					vecFloat.x = greenFloat;
-					transform.eulerAngles = vecFloat;
+					float forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.forward * Time.deltaTime * speed); 
 				}
 			}
@@ -159,11 +159,10 @@ public class VegitoEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2) {
 					// Holding movetoback at 1 keeps the fall in the backward branch.
 					movetoback = 1;
-					float greenFloat = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
-					float greenFloatInv = greenFloat;
-					Vector3 vecFloat = transform.eulerAngles;
-					vecFloat.x = greenFloatInv;
-					transform.eulerAngles = vecFloat;
+					float backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed/2);
+					Vector3 fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate (Vector3.back * Time.deltaTime * speed); 
 				}
 			}

@@ -173,8 +173,7 @@ public class VidelEnemyAnimatorNew1 : MonoBehaviour
                 // backward for the whole fall.
                 movetoback = 1;
                 float rotA = Mathf.LerpAngle(transform.eulerAngles.x,-caindoRotation.x, Time.deltaTime * speed / 2);
-                float normrotA = rotA;
-                transform.eulerAngles = new Vector3(normrotA,transform.eulerAngles.y,transform.eulerAngles.z);
+                transform.eulerAngles = new Vector3(rotA,transform.eulerAngles.y,transform.eulerAngles.z);
                 transform.Translate(-Vector3.forward * Time.deltaTime * speed);
             }
         }

@@ -152,10 +152,10 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
         }
         myTransform = transform;
         disttopoint = Vector3.Distance(myTransform.position, pointtomove);
-        float num;
+        float forwardTilt;
         Vector3 pos;
         RaycastHit hit;
-        float num2;
+        float backwardTilt;
         int num4;
         int num5;
         Quaternion rotation;
@@ -209,8 +209,8 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
                 if (caidoDirection == 0) caidoDirection = 1;
                 if (caidoDirection == 1)
                 {
-                    num = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
-                    x = num;
+                    forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+                    x = forwardTilt;
                     eulerAngles = transform.eulerAngles;
                     eulerAngles.x = x;
                     transform.eulerAngles = eulerAngles;
@@ -226,8 +226,8 @@ public class ZamasuEnemyAnimatorAdventureBoss : MonoBehaviour
                     // Refreshed to 1 on every step, which keeps the knockback push below active
                     // for as long as the fall lasts.
                     movetoback = 1;
-                    num2 = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
-                    x2 = num2;
+                    backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+                    x2 = backwardTilt;
                     eulerAngles2 = transform.eulerAngles;
                     eulerAngles2.x = x2;
                     transform.eulerAngles = eulerAngles2;

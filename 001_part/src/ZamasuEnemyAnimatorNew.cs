@@ -143,8 +143,8 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 		}
 		myTransform = transform;
 		disttopoint = Vector3.Distance(myTransform.position, pointtomove);
-		var a = 0f;
-		var b = 0f;
+		var forwardTilt = 0f;
+		var backwardTilt = 0f;
 		Vector3 c;
 		var s = new RaycastHit();
 		// Height is pinned unless falling, so only a fall lets the body leave the arena plane.
@@ -177,9 +177,9 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 				}
 				if (caidoDirection == 1)
 				{
-					a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
+					forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x, Time.deltaTime * speed / 2);
 					var angles = transform.eulerAngles;
-					angles.x = a;
+					angles.x = forwardTilt;
 					transform.eulerAngles = angles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
@@ -193,9 +193,9 @@ public class ZamasuEnemyAnimatorNew : MonoBehaviour
 				if (caidoDirection == 2)
 				{
 					movetoback = 1;
-					b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
+					backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x, Time.deltaTime * speed / 2);
 					var angles = transform.eulerAngles;
-					angles.x = b;
+					angles.x = backwardTilt;
 					transform.eulerAngles = angles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}

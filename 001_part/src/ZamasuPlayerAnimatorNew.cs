@@ -205,9 +205,9 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
           this.caidoDirection = 1;
         if (this.caidoDirection == 1)
         {
-          float num3 = Mathf.Lerp(this.transform.eulerAngles.x, this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
+          float forwardTilt = Mathf.Lerp(this.transform.eulerAngles.x, this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
           Vector3 eulerAngles1 = this.transform.eulerAngles;
-          eulerAngles1.x = num3;
+          eulerAngles1.x = forwardTilt;
           this.transform.eulerAngles = eulerAngles1;
           this.transform.Translate(Vector3.forward * Time.deltaTime * this.speed);
         }
@@ -221,9 +221,9 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
           // Pinning movetoback at 1 keeps the knockback branch below pushing backwards for the
           // whole fall, so it never counts down to zero.
           this.movetoback = 1f;
-          float num5 = Mathf.LerpAngle(this.transform.eulerAngles.x, -this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
+          float backwardTilt = Mathf.LerpAngle(this.transform.eulerAngles.x, -this.caindoRotation.x, Time.deltaTime * this.speed / 2f);
           Vector3 eulerAngles2 = this.transform.eulerAngles;
-          eulerAngles2.x = num5;
+          eulerAngles2.x = backwardTilt;
           this.transform.eulerAngles = eulerAngles2;
           this.transform.Translate(Vector3.back * Time.deltaTime * this.speed);
         }

@@ -258,11 +258,10 @@ public class TenShinHanPlayerAnimatorNew : MonoBehaviour
 				if(caidoDirection == 0)caidoDirection = 1;
 
 				if(caidoDirection == 1){
-					var a = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x,Time.deltaTime * speed/2);
-					var angle = a;
-					var fixedrot = transform.eulerAngles;
-					fixedrot.x = angle;
-					transform.eulerAngles = fixedrot;
+					var forwardTilt = Mathf.Lerp(transform.eulerAngles.x, caindoRotation.x,Time.deltaTime * speed/2);
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = forwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.forward * Time.deltaTime * speed);
 				}
 			}
@@ -273,11 +272,10 @@ public class TenShinHanPlayerAnimatorNew : MonoBehaviour
 				if(caidoDirection == 2){
 					// Holding movetoback at 1 keeps the backward-fall branch active on every step.
 					movetoback = 1;
-					var b = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x,Time.deltaTime * speed/2);
-					var angleb = b;
-					var fixedrotb = transform.eulerAngles;
-					fixedrotb.x = angleb;
-					transform.eulerAngles = fixedrotb;
+					var backwardTilt = Mathf.LerpAngle(transform.eulerAngles.x, -caindoRotation.x,Time.deltaTime * speed/2);
+					var fallAngles = transform.eulerAngles;
+					fallAngles.x = backwardTilt;
+					transform.eulerAngles = fallAngles;
 					transform.Translate(Vector3.back * Time.deltaTime * speed);
 				}
 		}
