@@ -33,13 +33,18 @@ namespace Game.Tests
         /// <summary>An enemy at the origin with its collider, Animator and animator script, every field wired as its prefab is.</summary>
         private static T Enemy<T>(Type animator) where T : MonoBehaviour
         {
+            return (T)Enemy(typeof(T), animator);
+        }
+
+        private static MonoBehaviour Enemy(Type type, Type animator)
+        {
             GameObject go = new GameObject("Enemy");
             go.transform.position = new Vector3(0f, -1.53f, 0f);
             go.AddComponent<BoxCollider>();
             go.AddComponent<Animator>();
             if (animator != null) go.AddComponent(animator);
             if (typeof(EnemyAnimatorAdventure) == animator) Wire(go.AddComponent<InicialAnimAdventureMode>());
-            T enemy = go.AddComponent<T>();
+            MonoBehaviour enemy = (MonoBehaviour)go.AddComponent(type);
             Wire(enemy);
             return enemy;
         }
@@ -243,8 +248,7 @@ namespace Game.Tests
         {
             Player(10f);
             PlayerPrefs.SetInt("InimigosMortos", 2);
-            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
-                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            MonoBehaviour enemy = Enemy(type, typeof(EnemyAnimator));
             EngineLoop.Run(1);
 
             Hit(enemy, "ImpulsePunch");
@@ -365,8 +369,7 @@ namespace Game.Tests
         public void AnEnemyHitOutOfItsComboAttacksAgain(Type type, string attack)
         {
             Player(3f);
-            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
-                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            MonoBehaviour enemy = Enemy(type, typeof(EnemyAnimator));
             FieldInfo pick = type.GetField("randomattack"), combo = type.GetField("combotimer");
             EngineLoop.Run(1);
             int frame = 0;
@@ -428,8 +431,7 @@ namespace Game.Tests
         public void APunchStunLetsNoOtherHitInUntilItEnds(Type type)
         {
             Player(10f);
-            MonoBehaviour enemy = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static)
-                .MakeGenericMethod(type).Invoke(null, new object[] { typeof(EnemyAnimator) });
+            MonoBehaviour enemy = Enemy(type, typeof(EnemyAnimator));
             FieldInfo vida = type.GetField("vida");
             EngineLoop.Run(1);
 
@@ -575,14 +577,13 @@ namespace Game.Tests
             Type[] enemies = typeof(EnemyAnimator).Assembly.GetTypes()
                 .Where(t => (t.Name.Contains("EnemyAnimator") && !own.Contains(t)) || others.Contains(t.Name)).ToArray();
             Assert.Equal(107, enemies.Length);
-            MethodInfo make = typeof(EnemyTests).GetMethod(nameof(Enemy), BindingFlags.NonPublic | BindingFlags.Static);
             List<string> failures = new List<string>();
             foreach (Type type in enemies)
             {
                 EngineLoop.Reset();
                 Player(3f);
                 new GameObject("TransporteTarget");
-                MonoBehaviour enemy = (MonoBehaviour)make.MakeGenericMethod(type).Invoke(null, new object[] { AnimatorFor(type) });
+                MonoBehaviour enemy = Enemy(type, AnimatorFor(type));
                 EngineLoop.Run(1);
                 // The newer fighters, set to combo with the player in reach, launch it after the hold and the wind-up, and their Animator shows it.
                 bool combos = type.Name.Contains("EnemyAnimatorNew");
