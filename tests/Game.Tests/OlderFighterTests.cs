@@ -91,7 +91,12 @@ namespace Game.Tests
 
         private static T Fighter<T>(GameObject on) where T : Component
         {
-            T script = on.AddComponent<T>();
+            return (T)Fighter(on, typeof(T));
+        }
+
+        private static Component Fighter(GameObject on, Type type)
+        {
+            Component script = on.AddComponent(type);
             Wire(script);
             return script;
         }
@@ -264,8 +269,7 @@ namespace Game.Tests
             {
                 EngineLoop.Reset();
                 Stage(out GameObject enemy);
-                Component foe = enemy.AddComponent(type);
-                Wire(foe);
+                Component foe = Fighter(enemy, type);
                 type.GetField("distMin").SetValue(foe, 5f);
                 type.GetField("distMax").SetValue(foe, 30f);
                 type.GetField("randomattack").SetValue(foe, 1);
@@ -399,8 +403,7 @@ namespace Game.Tests
                 EngineLoop.Reset();
                 GameObject player = Stage(out GameObject enemy);
                 Type type = typeof(Goku).Assembly.GetType(name);
-                Component script = (name.Contains("Enemy") ? enemy : player).AddComponent(type);
-                Wire(script);
+                Component script = Fighter(name.Contains("Enemy") ? enemy : player, type);
                 Animation anim = script.GetComponent<Animation>();
                 EngineLoop.Run(5);
                 type.GetField("invuneravel").SetValue(script, 0.5f);
@@ -419,8 +422,7 @@ namespace Game.Tests
             {
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);
-                Component fighter = player.AddComponent(type);
-                Wire(fighter);
+                Component fighter = Fighter(player, type);
                 type.GetField("dashcooldown").SetValue(fighter, 1f);
                 EngineLoop.Run(110);
 
@@ -443,8 +445,7 @@ namespace Game.Tests
             {
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);
-                Component fighter = player.AddComponent(type);
-                Wire(fighter);
+                Component fighter = Fighter(player, type);
                 GameObject blast = EngineLoop.Prefab("especial");
                 blast.tag = "Especial";
                 type.GetField("especial").SetValue(fighter, blast);
@@ -470,8 +471,7 @@ namespace Game.Tests
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);
                 Type type = typeof(Goku).Assembly.GetType(name);
-                Component script = player.AddComponent(type);
-                Wire(script);
+                Component script = Fighter(player, type);
                 type.GetField("Berserkercooldown").SetValue(script, 0.5f);
                 type.GetField("especialcooldown").SetValue(script, 2f);
                 Animation anim = player.GetComponent<Animation>();
@@ -518,8 +518,7 @@ namespace Game.Tests
                 GameObject player = Stage(out GameObject enemy);
                 Type type = typeof(Goku).Assembly.GetType(name);
                 bool isEnemy = name.Contains("Enemy") || name.StartsWith("Inimigo");
-                Component script = (isEnemy ? enemy : player).AddComponent(type);
-                Wire(script);
+                Component script = Fighter(isEnemy ? enemy : player, type);
                 if (type.GetField("control") != null) type.GetField("control").SetValue(script, true);
 
                 CrossPlatformInputManager.SetAxis("Vertical", 1);
