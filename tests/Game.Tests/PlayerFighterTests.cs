@@ -273,7 +273,25 @@ namespace Game.Tests
         public void APunchDuringTheSpecialsWindUpDoesNotLand()
         {
             List<string> failed = new List<string>();
-            foreach (string name in new[] { "A17PlayerAnimatorNew", "A18PlayerAnimator", "A18PlayerAnimatorNew", "BlackPlayerAnimator", "BlackPlayerAnimatorNew", "BlackPlayerAnimatorSSJRose", "BlackPlayerAnimatorSSJRoseNew", "BrolyPlayerAnimator", "BrolyPlayerAnimatorNew", "BrolyPlayerAnimatorSSJ1New", "BrolyPlayerAnimatorSSJLNew", "CaulilflaPlayerAnimator", "CaulilflaPlayerAnimatorNew", "FreezaPlayerAnimator", "FreezaPlayerAnimatorGoldenNew", "FreezaPlayerAnimatorNew", "GogetaPlayerAnimatorNew", "GogetaPlayerAnimatorSSJ1New", "GogetaPlayerAnimatorSSJBlueNew1", "GohanPlayerAnimator", "GohanPlayerAnimatorSSJ", "GohanPlayerAnimatorSSJ1New", "GokuPlayerAnimator", "GokuPlayerAnimator1", "GokuPlayerAnimatorNew", "GokuPlayerAnimatorSSJ", "GokuPlayerAnimatorSSJ1New", "GokuPlayerAnimatorSSJ3", "GokuPlayerAnimatorSSJ3New", "GokuPlayerAnimatorSSJBlueNew", "GokuPlayerAnimatorSSJGodNew", "GokuPlayerAnimatorUINew", "GotenksPlayerAnimator", "GotenksPlayerAnimatorNew", "GotenksPlayerAnimatorSSJ", "GotenksPlayerAnimatorSSJ1New", "HittoPlayerAnimator", "HittoPlayerAnimatorNew", "JirenFullPowerPlayerAnimatorNew", "JirenPlayerAnimatorNew", "KamePlayerAnimator", "KamePlayerAnimatorNew", "KeeruPlayerAnimator", "KeeruPlayerAnimatorNew", "KidBuuPlayerAnimator", "KidBuuPlayerAnimatorNew", "KuririnPlayerAnimator", "KuririnPlayerAnimatorNew", "KyabePlayerAnimator", "KyabePlayerAnimatorNew", "MiraiTrunksPlayerAnimator", "MiraiTrunksPlayerAnimatorNew", "MiraiTrunksPlayerAnimatorSSj1New", "PiccoloPlayerAnimator", "PiccoloPlayerAnimatorNew", "TenShinHanPlayerAnimator", "UubPlayerAnimator", "UubPlayerAnimatorNew", "VegetaPlayerAnimator", "VegetaPlayerAnimatorNew", "VegetaPlayerAnimatorSSJ", "VegetaPlayerAnimatorSSJ1New", "VegetaPlayerAnimatorSSJ3", "VegetaPlayerAnimatorSSJ3New", "VegetaPlayerAnimatorSSJBlueNew", "VegitoPlayerAnimator", "VegitoPlayerAnimatorNew", "VegitoPlayerAnimatorSSJ", "VegitoPlayerAnimatorSSJ1New", "VidelPlayerAnimator", "VidelPlayerAnimatorNew", "ZamasuPlayerAnimator", "ZamasuPlayerAnimator1", "ZamasuPlayerAnimatorNew", "TenShinHanPlayerAnimatorNew" })
+            foreach (string name in new[] { "A17PlayerAnimatorNew", "A18PlayerAnimator", "A18PlayerAnimatorNew", "BlackPlayerAnimator",
+                "BlackPlayerAnimatorNew", "BlackPlayerAnimatorSSJRose", "BlackPlayerAnimatorSSJRoseNew", "BrolyPlayerAnimator",
+                "BrolyPlayerAnimatorNew", "BrolyPlayerAnimatorSSJ1New", "BrolyPlayerAnimatorSSJLNew", "CaulilflaPlayerAnimator",
+                "CaulilflaPlayerAnimatorNew", "FreezaPlayerAnimator", "FreezaPlayerAnimatorGoldenNew", "FreezaPlayerAnimatorNew",
+                "GogetaPlayerAnimatorNew", "GogetaPlayerAnimatorSSJ1New", "GogetaPlayerAnimatorSSJBlueNew1", "GohanPlayerAnimator",
+                "GohanPlayerAnimatorSSJ", "GohanPlayerAnimatorSSJ1New", "GokuPlayerAnimator", "GokuPlayerAnimator1",
+                "GokuPlayerAnimatorNew", "GokuPlayerAnimatorSSJ", "GokuPlayerAnimatorSSJ1New", "GokuPlayerAnimatorSSJ3",
+                "GokuPlayerAnimatorSSJ3New", "GokuPlayerAnimatorSSJBlueNew", "GokuPlayerAnimatorSSJGodNew", "GokuPlayerAnimatorUINew",
+                "GotenksPlayerAnimator", "GotenksPlayerAnimatorNew", "GotenksPlayerAnimatorSSJ", "GotenksPlayerAnimatorSSJ1New",
+                "HittoPlayerAnimator", "HittoPlayerAnimatorNew", "JirenFullPowerPlayerAnimatorNew", "JirenPlayerAnimatorNew",
+                "KamePlayerAnimator", "KamePlayerAnimatorNew", "KeeruPlayerAnimator", "KeeruPlayerAnimatorNew", "KidBuuPlayerAnimator",
+                "KidBuuPlayerAnimatorNew", "KuririnPlayerAnimator", "KuririnPlayerAnimatorNew", "KyabePlayerAnimator",
+                "KyabePlayerAnimatorNew", "MiraiTrunksPlayerAnimator", "MiraiTrunksPlayerAnimatorNew", "MiraiTrunksPlayerAnimatorSSj1New",
+                "PiccoloPlayerAnimator", "PiccoloPlayerAnimatorNew", "TenShinHanPlayerAnimator", "UubPlayerAnimator",
+                "UubPlayerAnimatorNew", "VegetaPlayerAnimator", "VegetaPlayerAnimatorNew", "VegetaPlayerAnimatorSSJ",
+                "VegetaPlayerAnimatorSSJ1New", "VegetaPlayerAnimatorSSJ3", "VegetaPlayerAnimatorSSJ3New", "VegetaPlayerAnimatorSSJBlueNew",
+                "VegitoPlayerAnimator", "VegitoPlayerAnimatorNew", "VegitoPlayerAnimatorSSJ", "VegitoPlayerAnimatorSSJ1New",
+                "VidelPlayerAnimator", "VidelPlayerAnimatorNew", "ZamasuPlayerAnimator", "ZamasuPlayerAnimator1",
+                "ZamasuPlayerAnimatorNew", "TenShinHanPlayerAnimatorNew" })
             {
                 Type type = typeof(GokuPlayerAnimatorNew).Assembly.GetType(name);
                 EngineLoop.Reset();
