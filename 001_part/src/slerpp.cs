@@ -15,8 +15,8 @@ public class slerpp : MonoBehaviour
 	public virtual void  Start (){startTime = Time.time;}
 	
 	/// <summary>
-	/// The position arcs between the two transforms about a centre shifted 0.3 on x; Time.time / 10
-	/// reaches 1 after 10 seconds, and fracComplete is only logged.
+	/// The position arcs between the two transforms about a centre shifted 0.3 on x; fracComplete
+	/// reaches 1 journeyTime seconds after Start.
 	/// </summary>
 	public virtual void  Update (){
 		
@@ -46,7 +46,7 @@ public class slerpp : MonoBehaviour
 		
 		// Perform the Slerp relative to the centrePoint.
 		
-		transform.position = Vector3.Slerp( startRelCenter, endRelCenter, Time.time / 10 );
+		transform.position = Vector3.Slerp( startRelCenter, endRelCenter, fracComplete );
 		transform.position += centrePoint;
 	}
 }

@@ -639,6 +639,9 @@ namespace Game.Tests
             fade.m_System = system; fade.m_Particles1 = new ParticleSystem.Particle[1]; fade.mat = new Material();
             fade.m_Particles = system.gameObject.AddComponent<ParticleSystemRenderer>();
             Make<Unscale>("Label").refObj = size.scale;
+            slerpp arc = Make<slerpp>("Arc");
+            arc.sunrise = At("Rise", new Vector3(5f, 0f, 0f)).transform; arc.sunset = At("Set", new Vector3(-5f, 0f, 4f)).transform;
+            arc.journeyTime = 0.5f;
             EngineLoop.Run(50);
             Assert.Equal(2f, size.trail.widthMultiplier);
             Assert.Equal(line.pointAB.Select(p => p.transform.position), line.TrailLine.positions);
@@ -650,6 +653,7 @@ namespace Game.Tests
             Assert.Equal(90f, GameObject.Find("Spin").transform.eulerAngles.y, 1);
             Assert.Equal(1f, fade.mat.floats["_Cutoff"], 3);
             Near(new Vector3(1f / 6f, 1f, 1f), GameObject.Find("Label").transform.localScale);
+            Near(new Vector3(-5f, 0f, 4f), arc.transform.position);
             EngineLoop.Run(52);
             Assert.InRange(mesh.blendShapeWeights[0], 0f, 3f);
         }
