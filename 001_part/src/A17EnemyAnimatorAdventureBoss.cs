@@ -926,7 +926,7 @@ public class A17EnemyAnimatorAdventureBoss : MonoBehaviour
             }
         }
 
-        // ImpulseEspecial ignores invulnerability, Berserker and escape. It cancels every action
+        // ImpulseEspecial ignores Berserker and escape, not invulnerability. It cancels every action
         // and uses the second step-back entry, so movetobackcooldown needs at least two values.
         if (hits == 0)
         {
