@@ -142,9 +142,9 @@ public class EnemyControllerFinal1 : MonoBehaviour
 				for (int i = 0; i < 11; i++) {
 					Debug.DrawRay (targetray.position, forward * raydist, Color.green);
 				
-					// Every ray that hits calls AttackPunch. Its -0.1 ends the dash at the check
+					// Only the first ray that hits calls AttackPunch. Its -0.1 ends the dash at the check
 					// below in this same step.
-					if ((Physics.Raycast (targetray.position, forward, out hit, raydist, layermask))) {
+					if (hitcont == 0 && (Physics.Raycast (targetray.position, forward, out hit, raydist, layermask))) {
 						anim.CrossFade ("PowerPunch");
 						AttackPunch();
 						hitcont = 1;
