@@ -492,6 +492,23 @@ namespace Game.Tests
             Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
 
+        [Fact]
+        public void AnEnemyDashThatSeveralRaysMeetSpawnsOneAttack()
+        {
+            GameObject player = Stage(out GameObject enemy);
+            player.layer = 8;
+            player.AddComponent<BoxCollider>().size = new Vector3(6, 1, 1);
+            player.transform.position = new Vector3(0, -1.53f, 5);
+            EnemyControllerFinal1 dasher = Fighter<EnemyControllerFinal1>(enemy);
+            dasher.layermask = 1 << 8;
+            dasher.raydist = 5f;
+            dasher.targetray.position = enemy.transform.position;
+            EngineLoop.Run(1);
+            dasher.dashtimer = 1f;
+            EngineLoop.Run(1);
+            Assert.Equal(1, GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == "dashObj(Clone)"));
+        }
+
         private static readonly string[] Classes =
         {
             "Goku", "GokuPlayer", "GokuPlayerAnimator1", "Vegeta", "VegetaTransformation", "Kuririn", "Kuririn1",
