@@ -675,15 +675,15 @@ public class PiccoloPlayerAnimator : MonoBehaviour {
 	public void Update(){
 
 
-		// No input is read while destroyed or invulnerable.
+		if(CrossPlatformInputManager.GetButtonUp("Dash")){
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
+
+		// No other input is read while destroyed or invulnerable.
 		if(destroyed == false && invuneravel == 0){
 
 
-
-			if(CrossPlatformInputManager.GetButtonUp("Dash")){
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast") || !CrossPlatformInputManager.GetButton("Kiblast")){
 				pressed = false;

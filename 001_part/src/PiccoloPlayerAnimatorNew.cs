@@ -715,14 +715,13 @@ public class PiccoloPlayerAnimatorNew : MonoBehaviour
         RaycastHit hit = default(RaycastHit);
         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
         if (control && !destroyed && invuneravel == 0)
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
-
             // Pressing Dash starts the 0.3 second wind-up. Holding Dash then starts dashtimer once
             // the character is idle and has energy left.
             if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -489,12 +489,12 @@ public class TenShinHan : MonoBehaviour {
 
         if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 
-        if (!destroyed && invuneravel == 0) {
+        if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
 
-            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
+        if (!destroyed && invuneravel == 0) {
 
             if (control && invuneravel == 0) {
 

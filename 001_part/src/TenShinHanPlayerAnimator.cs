@@ -531,7 +531,7 @@ public class TenShinHanPlayerAnimator : MonoBehaviour
     public virtual void Update() 
 	{
 			
-		if (!destroyed && invuneravel == 0)
+		if (!destroyed)
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
 			{
 				dashtimer = -0.1f;

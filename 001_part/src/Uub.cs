@@ -463,13 +463,13 @@ public class Uub : MonoBehaviour
     public virtual void Update()
     {
         if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
         if (!destroyed && invuneravel == 0)
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
             if (control && invuneravel == 0)
             {
                 if (CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -433,8 +433,7 @@ public class UubPlayerAnimator : MonoBehaviour
     {
         if ((!destroyed))
         {
-            if (((invuneravel == 0) 
-            && CrossPlatformInputManager.GetButtonUp("Dash")))
+            if (CrossPlatformInputManager.GetButtonUp("Dash"))
             {
                 // Same -0.1 trick: it forces the dash cleanup in the next FixedUpdate.
                 dashtimer = -0.1f;

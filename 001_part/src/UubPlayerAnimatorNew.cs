@@ -24,7 +24,7 @@ public class UubPlayerAnimatorNew : MonoBehaviour {
 
 	/// <summary>
 	/// Counts down to zero each physics step. Any nonzero value blocks movement, turning and every
-	/// input in Update, and also stops combo forward movement.
+	/// input in Update but the Kiblast and Dash releases, and also stops combo forward movement.
 	/// </summary>
 	public float invuneravel;
 	public float invunecooldown;
@@ -630,15 +630,15 @@ public class UubPlayerAnimatorNew : MonoBehaviour {
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {
 			pressed = false;
 		}
+		// Button-up is handled before button-down, so a release and a new press in the
+		// same frame still leave the dash armed.
+		if (CrossPlatformInputManager.GetButtonUp("Dash")) {
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if(control){
 			if (!destroyed) {
 				if (invuneravel == 0) {
-					// Button-up is handled before button-down, so a release and a new press in the
-					// same frame still leave the dash armed.
-					if (CrossPlatformInputManager.GetButtonUp("Dash")) {
-						dashtimer = -0.1f;
-						pressed1 = false;
-					}
 					if (CrossPlatformInputManager.GetButtonUp("Kiblast")) {
 						pressed = false;
 					}

@@ -559,14 +559,14 @@ public class Vegeta : MonoBehaviour
 
         if(!destroyed)
         {
+            if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+            {
+                dashtimer = -0.1f;
+                pressed1 = false;
+            }
+
             if(invuneravel == 0)
             {
-                if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-                {
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
-
                 /**inputs**/
                 if(control && invuneravel == 0)
                 {

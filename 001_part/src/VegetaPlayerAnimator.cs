@@ -593,6 +593,11 @@ if (destroyed == false)
 			{
 				pressed = false;
 			}
+			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+			{
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
 			if(invuneravel == 0)
 			{
 
@@ -600,12 +605,6 @@ if (destroyed == false)
 			// LISTA DE COMANDOS P/ ATAQUES
 
 			//Botoes talvez mudem.
-				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
-
 			if (control && invuneravel == 0)
 			{
 					if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash"))

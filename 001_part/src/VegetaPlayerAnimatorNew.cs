@@ -565,16 +565,16 @@ public class VegetaPlayerAnimatorNew : MonoBehaviour
 		RaycastHit hit;
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			pressed = false;
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control && !destroyed)
 		{
 			if ((invuneravel == 0))
 			{
 
-				if (CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
 				if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 					pressed = false;
 

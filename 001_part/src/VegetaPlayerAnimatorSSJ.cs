@@ -596,15 +596,15 @@ public class VegetaPlayerAnimatorSSJ : MonoBehaviour {
 	{
 		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
 		pressed = false;
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if(destroyed == false && invuneravel == 0)
 		{
 
 			 
-			 if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-			 {
-				 dashtimer = -0.1f;
-				 pressed1 = false;
-			 }
 			 if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Charge"))
 			 {
 				transformCharging = false;

@@ -789,15 +789,15 @@ public class VegetaPlayerAnimatorSSJ1New: MonoBehaviour
 
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			pressed = false;
+		if(CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer =  - 0.1f;
+			pressed1 = false;
+		}
 		if(control)
 		if(!destroyed)
 		if(invuneravel == 0)
 		{
-			if(CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer =  - 0.1f;
-				pressed1 = false;
-			}
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 				pressed = false;
 

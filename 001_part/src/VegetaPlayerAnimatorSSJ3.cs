@@ -659,16 +659,16 @@ public class VegetaPlayerAnimatorSSJ3 : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
 
+        //Stops dash
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            // Releasing dash pushes the timer negative so FixedUpdate runs the dash cleanup.
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         if (!destroyed && invuneravel == 0)
         {
-            //Stops dash
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                // Releasing dash pushes the timer negative so FixedUpdate runs the dash cleanup.
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
-
             if (CrossPlatformInputManager.GetButtonUp("Charge"))
             {
                 transformCharging = false;

@@ -605,11 +605,11 @@ public class VegetaPlayerAnimatorSSJ3New : MonoBehaviour
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
 			pressed = false;
 		}
+		if(CrossPlatformInputManager.GetButtonUp("Dash")){
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if(control == true && destroyed == false && invuneravel == 0){
-			if(CrossPlatformInputManager.GetButtonUp("Dash")){
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if(CrossPlatformInputManager.GetButtonUp("Charge")){
 				transformCharging = false;
 				pressed2 = false;

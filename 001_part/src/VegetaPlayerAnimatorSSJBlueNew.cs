@@ -607,13 +607,12 @@ public class VegetaPlayerAnimatorSSJBlueNew : MonoBehaviour {
 	public void Update(){
 		if(CrossPlatformInputManager.GetButtonDown("Attack")) jfAttackDown = true;
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+		if(CrossPlatformInputManager.GetButtonUp("Dash")) {dashtimer = -0.1f; pressed1 = false;}
 	
 	
 		 Vector3 direction = targetray.forward;
 		 RaycastHit hit = new RaycastHit();
         if(control == true && destroyed == false && invuneravel == 0){
-        	 if(CrossPlatformInputManager.GetButtonUp("Dash")  )
-		  	{dashtimer = -0.1f; pressed1 = false;}
 		  	if(CrossPlatformInputManager.GetButtonUp("Kiblast")  )
 		  	{pressed = false;}
 		    if(CrossPlatformInputManager.GetButtonUp("Charge")  )

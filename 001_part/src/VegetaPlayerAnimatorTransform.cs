@@ -273,8 +273,8 @@ public class VegetaPlayerAnimatorTransform : MonoBehaviour
 		{
 			dist = Vector3.Distance(myTransform.position, Player.position);
 			// When resistance drops below zero it refills, starts the recovery timer and opens an
-			// invulnerability window. During that window Update ignores all input and atacando
-			// stays cleared.
+			// invulnerability window. During that window Update ignores all input but the Dash and
+			// Charge releases, and atacando stays cleared.
 			if (resistencia < 0)
 			{
 				Debug.Log("aaaaaa");
@@ -402,15 +402,18 @@ public class VegetaPlayerAnimatorTransform : MonoBehaviour
 	public void Update()
 	{
 		if (!destroyed)
+		{
+			if (CrossPlatformInputManager.GetButtonUp("Dash"))
+			{
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
+			if (CrossPlatformInputManager.GetButtonUp("Charge")) transformCharging = false;
+		}
+		if (!destroyed)
 			if (invuneravel == 0)
 			{
-				if (CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
 				if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
-				if (CrossPlatformInputManager.GetButtonUp("Charge")) transformCharging = false;
 				if (control && invuneravel == 0)
 				{
 					if (CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -601,13 +601,13 @@ public class VegetaTransformation : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (!destroyed && invuneravel == 0f)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (CrossPlatformInputManager.GetButtonUp("Charge"))
 			{
 				transformCharging = false;

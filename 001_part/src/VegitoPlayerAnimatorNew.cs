@@ -621,6 +621,11 @@ public class VegitoPlayerAnimatorNew : MonoBehaviour {
 		RaycastHit hit = new RaycastHit();
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			pressed = false;
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control)
 		{
 			if (!destroyed)
@@ -629,11 +634,6 @@ public class VegitoPlayerAnimatorNew : MonoBehaviour {
 				if (invuneravel == 0)
 				{
 					
-					if (CrossPlatformInputManager.GetButtonUp("Dash"))
-					{
-						dashtimer = -0.1f;
-						pressed1 = false;
-					}
 					if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 						pressed = false;
 

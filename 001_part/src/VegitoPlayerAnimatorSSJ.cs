@@ -334,7 +334,8 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 			dist = Vector3.Distance(myTransform.position, Player.position);
 			// A punch or special hit takes 4 resistencia and a kiblast 1. Once it drops below 0,
 			// it refills to resistenciavalue and starts the recovery timer and the invulnerable
-			// window. During that window atacando is kept false and Update ignores input.
+			// window. During that window atacando is kept false and Update ignores input but the
+			// Kiblast and Dash releases.
 			if (resistencia < 0)
 			{
 				Debug.Log((object)"aaaaaa");
@@ -653,13 +654,13 @@ public class VegitoPlayerAnimatorSSJ : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (!destroyed && invuneravel == 0f)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed = false;

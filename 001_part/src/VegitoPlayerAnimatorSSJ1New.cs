@@ -838,6 +838,11 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 		Vector3 fwd = targetray.forward;
 		RaycastHit hit;
 		
+		// Releasing Dash sets the timer to -0.1 so the FixedUpdate cleanup runs.
+		if(CrossPlatformInputManager.GetButtonUp("Dash")){
+			dashtimer=-0.1f;
+			pressed1=false;
+		}
 		
 			//INICIA TODAS AS AÇÕES CONTROLADAS 
 		   if(control==true)
@@ -846,12 +851,6 @@ public class VegitoPlayerAnimatorSSJ1New : MonoBehaviour
 			 
 			 
 			 if(destroyed==false){ 
-					// Releasing Dash sets the timer to -0.1 so the FixedUpdate cleanup runs.
-					if(invuneravel==0 && CrossPlatformInputManager.GetButtonUp("Dash")){
-						dashtimer=-0.1f;
-						pressed1=false;
-					}
-					
 					if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
 				    pressed=false;
 				    }

@@ -590,13 +590,13 @@ public class Videl : MonoBehaviour {
 			pressed = false;
 		}
 
+		if (CrossPlatformInputManager.GetButtonUp("Dash")) {												// Se soltar o botao outra vez
+			dashtimer = -0.1f;																				// Setar o dashtimer para -0.1
+			pressed1 = false;
+		}
+
 		// No other input is read while destroyed or invulnerable.
 		if (!destroyed && invuneravel == 0) { 																// Botoes e suas ações
-			
-			if (CrossPlatformInputManager.GetButtonUp("Dash")) {											// Se soltar o botao outra vez
-				dashtimer = -0.1f;																			// Setar o dashtimer para -0.1
-				pressed1 = false;
-			}
 			
 			// Pressing Dash starts 0.3 s of anticipation before the dash moves.
 			if (CrossPlatformInputManager.GetButtonDown("Dash")) {											// Se apertar o botao de dash soma um dash 

@@ -501,13 +501,12 @@ public class VidelPlayerAnimator : MonoBehaviour {
 			pressed  = false;
 		}
 		
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")){
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
+		
 		if(!destroyed && invuneravel == 0){
-				
-				
-				if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")){
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}  
 				
 				
 				if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){

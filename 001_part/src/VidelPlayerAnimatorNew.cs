@@ -570,13 +570,13 @@ public class VidelPlayerAnimatorNew : MonoBehaviour
         {
             pressed = false;
         }
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
         if (control == true && destroyed == false && invuneravel == 0)
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
             if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             {
                 pressed = false;

@@ -388,11 +388,11 @@ public class Zamasu : MonoBehaviour
     }
     public void Update() {
         if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+        if (CrossPlatformInputManager.GetButtonUp("Dash")) {
+            dashtimer = (float)-0.1;
+            pressed1 = false;
+        }
         if (!destroyed && invuneravel == 0) {
-            if (CrossPlatformInputManager.GetButtonUp("Dash")) {
-                dashtimer = (float)-0.1;
-                pressed1 = false;
-            }
             if (control && invuneravel == 0) {
                 // Each press starts a 0.3 s wind-up before the dash moves.
                 if (CrossPlatformInputManager.GetButtonDown("Dash")) {

@@ -634,15 +634,14 @@ public class ZamasuPlayerAnimator : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
 
-            if (invuneravel == 0)
-            {
-
         if (CrossPlatformInputManager.GetButtonUp("Dash"))
         {
             dashtimer = -0.1f;
             pressed1 = false;
         }
 
+            if (invuneravel == 0)
+            {
 
         if (control && invuneravel == 0)
         {

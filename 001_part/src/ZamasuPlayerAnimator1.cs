@@ -619,15 +619,16 @@ public class ZamasuPlayerAnimator1 : MonoBehaviour
             pressed = false;
         }
 
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         if (!destroyed && invuneravel == 0)
         {
 
 
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
             if (control && invuneravel == 0)
             {
 

@@ -148,7 +148,7 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
     this.dashantecipationeffect.active = false;
     this.control = false;
     // control stays false for two seconds after spawn, which blocks every input branch in Update
-    // and FixedUpdate.
+    // but the Kiblast and Dash releases, and FixedUpdate.
     yield return (object) new WaitForSeconds(2f);
     this.control = true;
   }
@@ -498,13 +498,13 @@ public class ZamasuPlayerAnimatorNew : MonoBehaviour
     RaycastHit hitInfo = new RaycastHit();
     if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
       this.pressed = false;
+    if (CrossPlatformInputManager.GetButtonUp("Dash"))
+    {
+      this.dashtimer = -0.1f;
+      this.pressed1 = false;
+    }
     if (this.control && !this.destroyed && (double) this.invuneravel == 0.0)
     {
-      if (CrossPlatformInputManager.GetButtonUp("Dash"))
-      {
-        this.dashtimer = -0.1f;
-        this.pressed1 = false;
-      }
       if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
         this.pressed = false;
       // Pressing dash starts a 0.3 second anticipation before FixedUpdate moves the fighter.

@@ -613,16 +613,15 @@ public class TenShinHanPlayerAnimatorNew : MonoBehaviour
 
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			pressed = false;
+		// Releasing Dash sets the timer to -0.1 so FixedUpdate runs its dash cleanup.
+		if(CrossPlatformInputManager.GetButtonUp("Dash")){
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if(control)
 		if(!destroyed)
 		if(invuneravel == 0)
 		{
-			// Releasing Dash sets the timer to -0.1 so FixedUpdate runs its dash cleanup.
-			if(CrossPlatformInputManager.GetButtonUp("Dash")){
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
-			
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 				pressed = false;
 			
