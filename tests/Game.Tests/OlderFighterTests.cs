@@ -418,7 +418,17 @@ namespace Game.Tests
         [Fact]
         public void ADashLetGoWhileInvulnerableDoesNotResumeAfterwards()
         {
-            foreach (Type type in new[] { typeof(PlayerControllerFinal4), typeof(PlayerControllerFinalF) })
+            foreach (Type type in new[]
+            {
+                typeof(PlayerControllerFinal4),
+                typeof(PlayerControllerFinalF),
+                typeof(TenShinHan),
+                typeof(Uub),
+                typeof(Vegeta),
+                typeof(VegetaTransformation),
+                typeof(Videl),
+                typeof(Zamasu),
+            })
             {
                 EngineLoop.Reset();
                 GameObject player = Stage(out _);

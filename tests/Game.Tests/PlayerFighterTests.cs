@@ -464,6 +464,62 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADashLetGoWhileInvulnerableDoesNotResumeAfterwards()
+        {
+            List<string> failed = new List<string>();
+            foreach (Type type in new[]
+            {
+                typeof(PiccoloPlayerAnimator),
+                typeof(PiccoloPlayerAnimatorNew),
+                typeof(TenShinHanPlayerAnimator),
+                typeof(TenShinHanPlayerAnimatorNew),
+                typeof(UubPlayerAnimator),
+                typeof(UubPlayerAnimatorNew),
+                typeof(VegetaPlayerAnimator),
+                typeof(VegetaPlayerAnimatorNew),
+                typeof(VegetaPlayerAnimatorSSJ),
+                typeof(VegetaPlayerAnimatorSSJ1New),
+                typeof(VegetaPlayerAnimatorSSJ3),
+                typeof(VegetaPlayerAnimatorSSJ3New),
+                typeof(VegetaPlayerAnimatorSSJBlueNew),
+                typeof(VegetaPlayerAnimatorTransform),
+                typeof(VegitoPlayerAnimatorNew),
+                typeof(VegitoPlayerAnimatorSSJ),
+                typeof(VegitoPlayerAnimatorSSJ1New),
+                typeof(VidelPlayerAnimator),
+                typeof(VidelPlayerAnimatorNew),
+                typeof(ZamasuPlayerAnimator),
+                typeof(ZamasuPlayerAnimator1),
+                typeof(ZamasuPlayerAnimatorNew),
+            })
+            {
+                EngineLoop.Reset();
+                MonoBehaviour fighter = Rig(type);
+                EngineLoop.Run(110);
+                Press("Dash", 2);
+                Assert.True((float)type.GetField("dashtimer").GetValue(fighter) > 0f, type.Name);
+                type.GetField("invuneravel").SetValue(fighter, 0.5f);
+                Release("Dash", 60);
+                Assert.Equal(0f, (float)type.GetField("invuneravel").GetValue(fighter));
+                if ((bool)type.GetField("pressed1").GetValue(fighter) || (float)type.GetField("dashtimer").GetValue(fighter) != 0f) failed.Add(type.Name);
+            }
+            Assert.True(failed.Count == 0, string.Join(" ", failed));
+        }
+
+        [Fact]
+        public void AChargeLetGoWhileInvulnerableDoesNotKeepCharging()
+        {
+            VegetaPlayerAnimatorTransform vegeta = Rig<VegetaPlayerAnimatorTransform>();
+            EngineLoop.Run(110);
+            Press("Charge", 2);
+            Assert.True(vegeta.transformCharging);
+            vegeta.invuneravel = 0.5f;
+            Release("Charge", 60);
+            Assert.Equal(0f, vegeta.invuneravel);
+            Assert.False(vegeta.transformCharging);
+        }
+
+        [Fact]
         public void AfterAPunchLandsAnotherTouchDoesNotCutItsOneSecondHitWindowShort()
         {
             foreach (Type type in new[] { typeof(BrolyPlayerAnimator), typeof(CaulilflaPlayerAnimator), typeof(FreezaPlayerAnimator), typeof(GohanPlayerAnimator),
