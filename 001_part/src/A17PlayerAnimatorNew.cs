@@ -750,6 +750,12 @@ public class A17PlayerAnimatorNew : MonoBehaviour
             if (!destroyed)
             {
 
+                if (CrossPlatformInputManager.GetButtonUp("Dash"))
+                {
+                    dashtimer = -0.1f;
+                    pressed1 = false;
+                }
+
                 if (invuneravel == 0)
                 {
 
@@ -757,12 +763,6 @@ public class A17PlayerAnimatorNew : MonoBehaviour
 
                     // Button releases are checked before presses so that a release and a new press
                     // in the same frame leave the press in effect.
-                    if (CrossPlatformInputManager.GetButtonUp("Dash"))
-                    {
-                        dashtimer = -0.1f;
-                        pressed1 = false;
-                    }
-
                     if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
                         pressed = false;
 

@@ -451,12 +451,12 @@ public class A18PlayerAnimator : MonoBehaviour {
 			{
 				pressed = false;
 			}
-			if(!destroyed && invuneravel == 0){
 			if (CrossPlatformInputManager.GetButtonUp("Dash"))
 			{
 				dashtimer = -0.1f;
 					pressed1 = false;
 			}
+			if(!destroyed && invuneravel == 0){
 				if(control && invuneravel == 0){
 					if(CrossPlatformInputManager.GetButtonDown("Dash")){
 						pressed1 = true;

@@ -651,13 +651,13 @@ public class A18PlayerAnimatorNew : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control && !destroyed && invuneravel == 0f)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed = false;

@@ -431,11 +431,11 @@ void FixedUpdate()
 	
 	void Update() {
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))	pressed=false;
+		if(CrossPlatformInputManager.GetButtonUp("Dash")) {
+			dashtimer=-0.1f;
+			pressed1=false;
+		}
 		if(!destroyed && invuneravel==0){
-			if(CrossPlatformInputManager.GetButtonUp("Dash")) {
-				dashtimer=-0.1f;
-				pressed1=false;
-			}
 			
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast"))	pressed=false;
 			

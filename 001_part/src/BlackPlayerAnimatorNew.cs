@@ -605,13 +605,13 @@ public class BlackPlayerAnimatorNew : MonoBehaviour
 		hit = default(RaycastHit);
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			pressed = false;
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control && !destroyed && invuneravel == 0)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			// Pressing Dash opens a 0.3 s anticipation window before the dash moves, which shows
 			// the anticipation effect.
 			if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))

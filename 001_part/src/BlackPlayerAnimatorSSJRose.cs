@@ -782,18 +782,18 @@ public class BlackPlayerAnimatorSSJRose : MonoBehaviour {
 		{
 			pressed = false;
 		}
-		// Other inputs, including button releases, are read only while in control, alive and not
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+				
+		}
+		// Other inputs, including the Charge release, are read only while in control, alive and not
 		// invulnerable.
 		if (control && !destroyed && invuneravel == 0)
 		{
 
 
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-				
-			}
 			
 			if (CrossPlatformInputManager.GetButtonUp("Charge"))
 			{

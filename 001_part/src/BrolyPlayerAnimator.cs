@@ -522,13 +522,13 @@ public class BrolyPlayerAnimator : MonoBehaviour
             {
                 pressed = false;
             }
+            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash") == true)
+            {
+                dashtimer = -0.1f;
+                pressed1 = false;
+            }
             if (invuneravel == 0)
             {
-                if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash") == true)
-                {
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
                 
                 if (control && invuneravel == 0)
                 {

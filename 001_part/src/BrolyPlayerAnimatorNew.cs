@@ -670,13 +670,13 @@ public class BrolyPlayerAnimatorNew : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control == true && !destroyed && invuneravel == 0)
 		{
-			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			
 			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{

@@ -744,11 +744,11 @@ public class BrolyPlayerAnimatorSSJ1New : MonoBehaviour
 		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
 			pressed = false;
 		}
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash") ){
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if(control && destroyed == false && invuneravel == 0){
-			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash") ){
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
 				pressed = false;
 			}

@@ -583,15 +583,15 @@ public class Caulilfla : MonoBehaviour
 
 		if(!destroyed)
 		{
+			if (CrossPlatformInputManager.GetButtonUp("Dash"))
+			{
+				// Releasing Dash sets the end signal that FixedUpdate turns into a full dash
+				// stop.
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
 			if(invuneravel == 0)
 			{
-				if (CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					// Releasing Dash sets the end signal that FixedUpdate turns into a full dash
-					// stop.
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
 			
 			
 				if(control && invuneravel == 0)

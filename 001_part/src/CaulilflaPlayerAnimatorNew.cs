@@ -611,13 +611,13 @@ public class CaulilflaPlayerAnimatorNew : MonoBehaviour
 		{
 			if (destroyed == false) 
 			{
+			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) 
+			{
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
 			if (invuneravel == 0) 
 			{
-				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) 
-				{
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
 				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")) 
 				{
 					pressed = false;

@@ -629,15 +629,12 @@ public class FreezaPlayer : MonoBehaviour {
         {
 
             //Soltar os botoes para desativar os comandos;
-            if (invuneravel == 0)
+            if (CrossPlatformInputManager.GetButtonUp("Dash"))
             {
-                if (CrossPlatformInputManager.GetButtonUp("Dash"))
-                {
-                    // Negative rather than 0, so that the dashtimer < 0 block in FixedUpdate runs
-                    // once and clears Berserker and the dash effect.
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
+                // Negative rather than 0, so that the dashtimer < 0 block in FixedUpdate runs
+                // once and clears Berserker and the dash effect.
+                dashtimer = -0.1f;
+                pressed1 = false;
             }
 
 

@@ -624,8 +624,6 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 		}
 		
 		if(destroyed == false)
-		if(invuneravel == 0){
-		
 		if(CrossPlatformInputManager.GetButtonUp("Dash")){
 			// A negative value, not zero, keeps the dashtimer == 0 check below from starting a new
 			// dash in the same frame. The <= 0 branch in FixedUpdate later clears it to zero.
@@ -633,6 +631,9 @@ public class FreezaPlayerAnimator : MonoBehaviour {
 			pressed1 = false;
 			
 		}
+		
+		if(destroyed == false)
+		if(invuneravel == 0){
 		
 		if(control && invuneravel == 0){
 			//dash

@@ -679,12 +679,12 @@ public class FreezaPlayerAnimatorGoldenNew : MonoBehaviour
         // Nothing else responds to input while control is off (the 2 s intro, falling, death).
         if (!control) return;
 
-        if (!destroyed && invuneravel == 0) {
+        if (CrossPlatformInputManager.GetButtonUp("Dash")) {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
 
-            if (CrossPlatformInputManager.GetButtonUp("Dash")) {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
+        if (!destroyed && invuneravel == 0) {
 
             if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
                 pressed = false;

@@ -605,15 +605,15 @@ public class FreezaPlayerAnimatorNew : MonoBehaviour {
         var hit = new RaycastHit();
         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         // All other button handling is off while out of control, dead or invulnerable.
         if (control == true && !destroyed && invuneravel == 0)
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
-
             if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
                 pressed = false;
 

@@ -611,17 +611,18 @@ void Update()
 		{
 			pressed =false;
 		}
+		if(destroyed == false)
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = (-0.1f);
+			pressed1 = false;
+		}
+
 		if(control == true)
 		if(destroyed == false)
 		if(invuneravel == 0)
 		{
 			//button fix
-			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = (-0.1f);
-				pressed1 = false;
-			}
-
 			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed =false;

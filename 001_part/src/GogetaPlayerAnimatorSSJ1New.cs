@@ -726,14 +726,14 @@ public class GogetaPlayerAnimatorSSJ1New : MonoBehaviour
     {
       if (!this.destroyed)
       {
+        // Releasing Dash sets the timer to -0.1 so FixedUpdate clears the dash on its next tick.
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+          this.dashtimer = -0.1f;
+          this.pressed1 = false;
+        }
         if (this.invuneravel == 0)
         {
-          // Releasing Dash sets the timer to -0.1 so FixedUpdate clears the dash on its next tick.
-          if (CrossPlatformInputManager.GetButtonUp("Dash"))
-          {
-            this.dashtimer = -0.1f;
-            this.pressed1 = false;
-          }
           if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
           {
             this.pressed = false;

@@ -816,12 +816,12 @@ public class GogetaPlayerAnimatorSSJBlueNew1 : MonoBehaviour {
 
         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
+        if (CrossPlatformInputManager.GetButtonUp("Dash")) {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
         if (control && !destroyed && invuneravel == 0) {
 
-            if (CrossPlatformInputManager.GetButtonUp("Dash")) {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
             if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
                 pressed = false;
             if (CrossPlatformInputManager.GetButtonUp("Charge")) {

@@ -634,17 +634,17 @@ public class GohanPlayerAnimator : MonoBehaviour
 			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
 				pressed = false;
 
+			//Quando o Button Dash for solto...
+			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+			{
+				dashtimer = -0.1f;
+					
+				//A variavel pressed1 recebe FALSE
+				pressed1 = false;
+			}
+				
 			if(!destroyed && invuneravel == 0)
 			{
-				//Quando o Button Dash for solto...
-				if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					dashtimer = -0.1f;
-					
-					//A variavel pressed1 recebe FALSE
-					pressed1 = false;
-				}
-				
 				if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))//Kamehameha
 				{
 					//A variavel pressed recebe FALSE

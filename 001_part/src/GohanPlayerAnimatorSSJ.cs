@@ -633,14 +633,14 @@ public class GohanPlayerAnimatorSSJ : MonoBehaviour
             if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
                 pressed = false;
 
+            //Button Dash
+            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+            {
+                dashtimer = -0.1f;
+                pressed1 = false;
+            }
             if (invuneravel == 0)
             {
-                //Button Dash
-                if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-                {
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
                 if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Charge"))
                 {
                     transformCharging = false;

@@ -567,13 +567,13 @@ public class GohanPlayerAnimatorSSJ1New : MonoBehaviour {
         if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
         if (control) {
             if (!destroyed) {
+                if (CrossPlatformInputManager.GetButtonUp("Dash")) {
+                    // Releasing dash ends both the hold and the timer. The -0.1 sentinel lets
+                    // FixedUpdate run its dash cleanup.
+                    dashtimer = -0.1f;
+                    pressed1 = false;
+                }
                 if (invuneravel == 0) {
-                    if (CrossPlatformInputManager.GetButtonUp("Dash")) {
-                        // Releasing dash ends both the hold and the timer. The -0.1 sentinel lets
-                        // FixedUpdate run its dash cleanup.
-                        dashtimer = -0.1f;
-                        pressed1 = false;
-                    }
                     if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
                     if (CrossPlatformInputManager.GetButtonUp("Charge")) {
                         transformCharging = false;

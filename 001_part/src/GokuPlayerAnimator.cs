@@ -453,14 +453,14 @@ public class GokuPlayerAnimator : MonoBehaviour {
         if (destroyed == false)
         {
             if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+            // The -0.1 makes FixedUpdate's dashtimer < 0 branch run the dash teardown.
+            if (CrossPlatformInputManager.GetButtonUp("Dash"))
+            {
+                dashtimer = -0.1f;
+                pressed1 = false;
+            }
             if (invuneravel == 0)
             {
-                // The -0.1 makes FixedUpdate's dashtimer < 0 branch run the dash teardown.
-                if (CrossPlatformInputManager.GetButtonUp("Dash"))
-                {
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
                 if (control && invuneravel == 0)
                 {
                     if (CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -767,11 +767,6 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 		pressed = false;
 
-		if(!destroyed && invuneravel == 0)
-		{
-	
-		
-		
 		if(CrossPlatformInputManager.GetButtonUp("Dash"))
 		{
 			dashtimer = -0.1f;
@@ -779,6 +774,11 @@ public class GokuPlayerAnimatorSSJ3 : MonoBehaviour {
 			
 		}
 
+		if(!destroyed && invuneravel == 0)
+		{
+	
+		
+		
 
 		
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast"))

@@ -654,17 +654,17 @@ public class GokuPlayerAnimatorSSJBlueNew : MonoBehaviour
 		{
 			if(!destroyed)
 			{
+				// Releasing the button uses the same -0.1 marker as FixedUpdate to end the
+				// dash.
+				if(CrossPlatformInputManager.GetButtonUp("Dash"))
+				{
+					dashtimer = -0.1f;
+					pressed1 = false;
+				}
+
 				if(invuneravel == 0)
 				{
 					
-					// Releasing the button uses the same -0.1 marker as FixedUpdate to end the
-					// dash.
-					if(CrossPlatformInputManager.GetButtonUp("Dash"))
-					{
-						dashtimer = -0.1f;
-						pressed1 = false;
-					}
-
 					if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 					{
 						pressed = false;
