@@ -422,6 +422,10 @@ namespace Game.Tests
             {
                 typeof(PlayerControllerFinal4),
                 typeof(PlayerControllerFinalF),
+                typeof(A18),
+                typeof(Caulilfla),
+                typeof(FreezaPlayer),
+                typeof(GohanPlayer),
                 typeof(TenShinHan),
                 typeof(Uub),
                 typeof(Vegeta),
