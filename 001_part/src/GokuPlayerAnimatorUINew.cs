@@ -1015,20 +1015,20 @@ public class GokuPlayerAnimatorUINew : UnityEngine.MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			// Same -0.1 value as in FixedUpdate, so the cleanup runs on the next physics
+			// step and not here.
+			dashtimer = -0.1f;
+
+			pressed1 = false;
+		}
+
 		if (control && !destroyed)
 		{
 
 			if (invuneravel == 0)
 			{
-				if (CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					// Same -0.1 value as in FixedUpdate, so the cleanup runs on the next physics
-					// step and not here.
-					dashtimer = -0.1f;
-
-					pressed1 = false;
-				}
-
 				if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 				{
 					pressed = false;

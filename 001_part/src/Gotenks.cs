@@ -425,13 +425,13 @@ public class Gotenks : MonoBehaviour
 	public virtual void Update()
 	{
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (!destroyed && invuneravel == 0L)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (control && invuneravel == 0L)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))

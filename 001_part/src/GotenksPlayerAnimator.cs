@@ -550,14 +550,14 @@ public class GotenksPlayerAnimator : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonUp("Kiblast") == true)
             pressed = false;
 
+        if (CrossPlatformInputManager.GetButtonUp("Dash") == true)
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         if (destroyed == false && invuneravel == 0)
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash") == true)
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
-
 
             if (control && invuneravel == 0)
             {

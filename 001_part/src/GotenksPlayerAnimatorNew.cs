@@ -653,13 +653,13 @@ public class GotenksPlayerAnimatorNew : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control && !destroyed && invuneravel == (float)0)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed = false;

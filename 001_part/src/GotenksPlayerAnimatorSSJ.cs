@@ -235,7 +235,7 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 			dist = Vector3.Distance (myTransform.position, Player.position);
 			// When resistance drops below zero, the character staggers. Resistance is refilled,
 			// the recovery timer starts, and an invulnerability window opens. During that window
-			// attacks are cleared and input is ignored.
+			// attacks are cleared and presses are ignored.
 			if(resistencia<0){
 				Debug.Log("aaaaaa");
 				recomporresisttimer=resistenciacooldown;
@@ -483,12 +483,12 @@ public class GotenksPlayerAnimatorSSJ : MonoBehaviour
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast")){
 				pressed=false;
 			}
+			if(CrossPlatformInputManager.GetButtonUp("Dash")){
+				dashtimer=-0.1f;
+				pressed1=false;
+			}
 			if(invuneravel==0 ){
 
-				if(CrossPlatformInputManager.GetButtonUp("Dash")){
-					dashtimer=-0.1f;
-					pressed1=false;
-				}
 				if(CrossPlatformInputManager.GetButtonUp("Charge")) {
 					transformCharging=false;
 					pressed2=false;

@@ -542,14 +542,14 @@ public class Hitto : MonoBehaviour {
 		}
 		
 		if(!destroyed){
+			// Releasing Dash sets dashtimer to -0.1 so the next FixedUpdate clears the dash
+			// state and effect.
+			if(CrossPlatformInputManager.GetButtonUp("Dash")){
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
             if(invuneravel == 0){
 				
-				// Releasing Dash sets dashtimer to -0.1 so the next FixedUpdate clears the dash
-				// state and effect.
-				if(CrossPlatformInputManager.GetButtonUp("Dash")){
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
 					if(control && invuneravel == 0){
 						
 						if(CrossPlatformInputManager.GetButtonDown("Dash")){

@@ -240,7 +240,7 @@ public class HittoPlayerAnimator : MonoBehaviour
             //Variável referente da distancia do Player e do Humanoide
             dist = Vector3.Distance(myTransform.position, Player.position);
             // Resistance below zero means the guard broke. It starts the recovery timer, refills
-            // resistance and gives an invulnerability window during which input and attacks are
+            // resistance and gives an invulnerability window during which presses and attacks are
             // blocked.
             if (resistencia < 0)
             {
@@ -497,14 +497,14 @@ public class HittoPlayerAnimator : MonoBehaviour
             pressed = false;
         }
 
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         if (!destroyed && invuneravel == 0)
         {
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
-
             if (control && invuneravel == 0)
             {
                 // A fresh press starts the 0.3 s wind-up before the dash moves.

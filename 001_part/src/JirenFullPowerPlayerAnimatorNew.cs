@@ -628,14 +628,14 @@ public class JirenFullPowerPlayerAnimatorNew : MonoBehaviour
 			pressed = false;
 		}
 
-		if (control && !destroyed && invuneravel == 0) {
-			// Dash release sets dashtimer to -0.1 so FixedUpdate ends the dash on its next step.
-			if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-			{	
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
+		// Dash release sets dashtimer to -0.1 so FixedUpdate ends the dash on its next step.
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+		{	
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 
+		if (control && !destroyed && invuneravel == 0) {
 
 
             if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Charge")) 

@@ -641,15 +641,15 @@ public class JirenPlayerAnimatorNew: MonoBehaviour {
 		{
 			pressed = false;
 		}
+		//Resetar Timers dos inputs
+		if(CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+				
+		}
 		if(control && !destroyed && invuneravel == 0)
 		{
-			//Resetar Timers dos inputs
-			if(CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-				
-			}
 			if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed = false;

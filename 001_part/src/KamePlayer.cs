@@ -481,13 +481,13 @@ public class KamePlayer : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (!destroyed && invuneravel == 0)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (control && invuneravel == 0)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -464,13 +464,13 @@ public class KamePlayerAnimator : MonoBehaviour
     {
         if(CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
+        if(CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
         if(!destroyed && invuneravel == 0)
         {
-            if(CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
             if(control && invuneravel == 0)
             {
                 if(CrossPlatformInputManager.GetButtonDown("Dash"))

@@ -619,16 +619,16 @@ using System;
 				pressed = false;
 			}
 			
+			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) {
+					
+				// A negative dashtimer is the signal FixedUpdate uses to clear the dash state
+				// (Berserker, effect, wait) and then set it back to 0.
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
+				
 			if (!destroyed && invuneravel == 0){
 			
-				if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")) {
-					
-					// A negative dashtimer is the signal FixedUpdate uses to clear the dash state
-					// (Berserker, effect, wait) and then set it back to 0.
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
-				
 				
 				if (control && invuneravel == 0){
 					

@@ -571,16 +571,16 @@ public class KeeruPlayerAnimator : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
 
+        // Set to -0.1 so FixedUpdate runs the dash cleanup on the next step.
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         if (destroyed == false && invuneravel == 0)
         {
 
-
-            // Set to -0.1 so FixedUpdate runs the dash cleanup on the next step.
-            if (CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
 
 
             if (CrossPlatformInputManager.GetButtonUp("Kiblast"))

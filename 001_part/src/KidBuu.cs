@@ -500,14 +500,14 @@ public class KidBuu : MonoBehaviour
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			pressed = false;
 
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
+
 		if (destroyed == false && invuneravel == 0)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
-
 			if (control && invuneravel == 0)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))

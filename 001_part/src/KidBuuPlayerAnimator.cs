@@ -508,15 +508,15 @@ public class KidBuuPlayerAnimator : MonoBehaviour
         {
             pressed = false;
         }
+        if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
        if (!destroyed&&invuneravel==0)
         {
             // Button press and release edges are read here in Update, since a physics step can
             // miss a single frame's edge.
-            if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-            {
-                dashtimer = -0.1f;
-                pressed1 = false;
-            }
             if (control && invuneravel == 0)
             {
                

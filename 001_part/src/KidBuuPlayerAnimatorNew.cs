@@ -548,15 +548,15 @@ public class KidBuuPlayerAnimatorNew : MonoBehaviour {
 		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
 			pressed = false;
 		}
+		// Button releases are handled before presses, so a release and a new press in
+		// the same frame still ends in the pressed state.
+		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")){
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control) {
 			if (!destroyed) {
 				if (invuneravel == 0) {
-					// Button releases are handled before presses, so a release and a new press in
-					// the same frame still ends in the pressed state.
-					if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash")){
-						dashtimer = -0.1f;
-						pressed1 = false;
-					}
 					if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast")){
 						pressed = false;
 					}

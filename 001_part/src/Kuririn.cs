@@ -493,16 +493,16 @@ public class Kuririn : MonoBehaviour {
 
         if (!destroyed)
         {
-			if (invuneravel == 0) {
+				//Liberar dash ao soltar
+			if (CrossPlatformInputManager.GetButtonUp("Dash"))
+			{
+				// Releasing Dash sets dashtimer below zero so FixedUpdate runs its dash
+				// cleanup.
+				dashtimer = -0.1f;
+				pressed1 = false;
+			}
 
-					//Liberar dash ao soltar
-				if (CrossPlatformInputManager.GetButtonUp("Dash"))
-				{
-					// Releasing Dash sets dashtimer below zero so FixedUpdate runs its dash
-					// cleanup.
-					dashtimer = -0.1f;
-					pressed1 = false;
-				}
+			if (invuneravel == 0) {
 
 				if (control && invuneravel == 0) {
 

@@ -535,16 +535,16 @@ public class KuririnPlayerAnimator : MonoBehaviour {
                 pressed = false;
             }
 
+            if (CrossPlatformInputManager.GetButtonUp("Dash") == true)
+            {
+                // This uses the same -0.1 sentinel as FixedUpdate, so releasing the button
+                // ends the dash on the next physics step.
+                dashtimer = -0.1f;
+                pressed1 = false;
+            }
+
             if (invuneravel == 0)
             {
-                if (CrossPlatformInputManager.GetButtonUp("Dash") == true)
-                {
-                    // This uses the same -0.1 sentinel as FixedUpdate, so releasing the button
-                    // ends the dash on the next physics step.
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
-
                 if (control && invuneravel == 0)
                 {
 

@@ -501,14 +501,14 @@ public class KuririnPlayerAnimatorNew:MonoBehaviour {
 		{
 			pressed = false;
 		}
+		if( CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 // Botao ação
 		if( control == true && destroyed == false && invuneravel == 0)
 		{
-			if( CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if( CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed = false;

@@ -566,13 +566,13 @@ public class Kyabe : MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (!destroyed && invuneravel == 0f)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (control && invuneravel == 0f)
 			{
 				if (CrossPlatformInputManager.GetButtonDown("Dash"))

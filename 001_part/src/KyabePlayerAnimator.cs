@@ -531,7 +531,7 @@ public virtual void Update()
 
 	if (destroyed == false)
     {
-        if (invuneravel == 0 && CrossPlatformInputManager.GetButtonUp("Dash"))
+        if (CrossPlatformInputManager.GetButtonUp("Dash"))
         {
             dashtimer = (float) - 0.1f;
             pressed1 = false;

@@ -496,13 +496,13 @@ public class KyabePlayerAnimatorNew : MonoBehaviour
 		RaycastHit rayHit;
 		rayHit = default(RaycastHit);
 		if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
+		if (CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if (control && !destroyed && invuneravel == 0)
 		{
-			if (CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (invuneravel == 0 && CrossPlatformInputManager.GetButtonDown("Dash"))
 			{
 				pressed1 = true;

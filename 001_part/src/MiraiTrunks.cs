@@ -529,15 +529,15 @@ public class MiraiTrunks : MonoBehaviour
         if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
             pressed = false;
 
+        if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+        {
+            dashtimer = -0.1f;
+            pressed1 = false;
+        }
+
         //  Referente aos os inputs.
         if (!destroyed && invuneravel == 0)
             {
-                if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-                {
-                    dashtimer = -0.1f;
-                    pressed1 = false;
-                }
-
                 if (control && invuneravel == 0)
                 {
                 if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonDown("Dash"))

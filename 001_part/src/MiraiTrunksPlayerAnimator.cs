@@ -271,7 +271,7 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
 
             // A resistencia below zero starts a stagger. It refills resistencia, starts the
             // recovery timer and opens an invuneravel window. While that window runs, Update reads
-            // no input.
+            // no presses.
             if (resistencia < 0)
             {
                 Debug.Log("aaaaaa");
@@ -600,21 +600,21 @@ public class MiraiTrunksPlayerAnimator : MonoBehaviour {
             {
                 pressed = false;
             }
-            // All other input, including the Dash release, is ignored while invuneravel is above zero.
+            if (CrossPlatformInputManager.GetButtonUp("Dash"))
+            {
+                // Set below zero for the same reason as in FixedUpdate, so the cleanup
+                // branch runs on the next physics step.
+                dashtimer = -0.1f;
+                pressed1 = false;
+                        
+            }
+            // All other input is ignored while invuneravel is above zero.
             if (invuneravel == 0)
             {
 
                 if (destroyed == false)
                 {
                     //Attacks
-                        if (CrossPlatformInputManager.GetButtonUp("Dash"))
-                        {
-                            // Set below zero for the same reason as in FixedUpdate, so the cleanup
-                            // branch runs on the next physics step.
-                            dashtimer = -0.1f;
-                            pressed1 = false;
-                        
-                        }
                         if (CrossPlatformInputManager.GetButtonUp("Kiblast"))
                         {
                             pressed = false;

@@ -646,13 +646,13 @@ public class MiraiTrunksPlayerAnimatorNew : UnityEngine.MonoBehaviour
 		{
 			pressed = false;
 		}
+		if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
 		if ((control && !destroyed) && (invuneravel == 0f))
 		{
-			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 			if (UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed = false;

@@ -690,15 +690,15 @@ public void Update () {
 		{
 			pressed=false;
 		}
-		if(control ==true)
-			if(destroyed==false)
-			if(invuneravel==0)		
-		{
 		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Dash"))
 				{
 					dashtimer=-0.1f;	
 					pressed1=false;
 				}
+		if(control ==true)
+			if(destroyed==false)
+			if(invuneravel==0)		
+		{
 		if(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetButtonUp("Kiblast"))
 			{
 				pressed=false;

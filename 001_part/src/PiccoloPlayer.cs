@@ -448,17 +448,17 @@ public class PiccoloPlayer : MonoBehaviour {
 	public virtual void Update(){
 		if(CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
 
+		if(CrossPlatformInputManager.GetButtonUp("Dash"))
+		{
+			// Same -0.1 value as in FixedUpdate, so the dash cleanup runs on the next physics
+			// step.
+			dashtimer = -0.1f;
+			pressed1 = false;
+		}
+
 		if(!destroyed & invuneravel == 0)
 		{
 			// DASH
-
-			if(CrossPlatformInputManager.GetButtonUp("Dash"))
-			{
-				// Same -0.1 value as in FixedUpdate, so the dash cleanup runs on the next physics
-				// step.
-				dashtimer = -0.1f;
-				pressed1 = false;
-			}
 
 
 			if(control & invuneravel == 0)
