@@ -420,12 +420,21 @@ namespace Game.Tests
         {
             foreach (Type type in new[]
             {
-                typeof(PlayerControllerFinal4),
-                typeof(PlayerControllerFinalF),
                 typeof(A18),
                 typeof(Caulilfla),
                 typeof(FreezaPlayer),
                 typeof(GohanPlayer),
+                typeof(Gotenks),
+                typeof(Hitto),
+                typeof(KamePlayer),
+                typeof(Keeru),
+                typeof(KidBuu),
+                typeof(Kuririn),
+                typeof(Kyabe),
+                typeof(MiraiTrunks),
+                typeof(PiccoloPlayer),
+                typeof(PlayerControllerFinal4),
+                typeof(PlayerControllerFinalF),
                 typeof(TenShinHan),
                 typeof(Uub),
                 typeof(Vegeta),
