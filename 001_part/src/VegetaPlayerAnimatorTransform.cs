@@ -409,8 +409,6 @@ public class VegetaPlayerAnimatorTransform : MonoBehaviour
 				pressed1 = false;
 			}
 			if (CrossPlatformInputManager.GetButtonUp("Charge")) transformCharging = false;
-		}
-		if (!destroyed)
 			if (invuneravel == 0)
 			{
 				if (CrossPlatformInputManager.GetButtonUp("Kiblast")) pressed = false;
@@ -460,6 +458,7 @@ public class VegetaPlayerAnimatorTransform : MonoBehaviour
 					if (CrossPlatformInputManager.GetButtonDown("Pause")) Debug.Break();
 				}
 			}
+		}
 	}
 	public IEnumerator OnTriggerEnter(Collider colliderTrigger)
 	{
